@@ -144,8 +144,12 @@ namespace CalreTo.Tools.ChangeBitness
 
             ServiceController sc = new ServiceController(Const.Service_Name_Server);
 
+            // Status throws when the service is not installed (and always under Mono): then it is not running.
+            bool running = false;
+            try { running = sc.Status == ServiceControllerStatus.Running; } catch (Exception) { }
+
             // The service is only stopped if it is running, but it is always started at the end.
-            if (sc.Status == ServiceControllerStatus.Running)
+            if (running)
             {
                 Console.Write("CalreTo-Dienst wird beendet... ");
 

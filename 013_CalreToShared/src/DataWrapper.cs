@@ -15,7 +15,7 @@ internal class DataWrapper
 	internal readonly string text;
 	internal readonly int? id;
 
-	internal DataWrapper(string text, int? id , params object[] data)
+	internal DataWrapper(string text, int? id = null, params object[] data)
 	{
 		Shared_Tools.Assert(text != null, "[DataWrapper(text, id, data)]: Parameter: 'text' darf nicht NULL sein.");
 
