@@ -316,7 +316,7 @@ namespace CalreTo.Server
 										// Only fixed values are accepted as search conditions; any
 										// other assignment type aborts the whole run through the
 										// outer catch.
-										if (zuweisung.zuweisungsart == Feld_Zuweisungsart.Wert_Hart)
+										if (zuweisung.zuweisungsart == Feld_Zuweisungsart.fester_wert)
 										{
 											expression.Condition.Add(new DialogExpressionCondition()
 											{
@@ -381,7 +381,7 @@ namespace CalreTo.Server
 												{
 													switch (datenbank_suche_zuweisungen[j].zuweisungsart)
 													{
-														case Feld_Zuweisungsart.Wert_Hart:
+														case Feld_Zuweisungsart.fester_wert:
 															datenbank_suche_werte.Add(new IAutoIndexDataSource.Value()
 															{
 																field = field,
@@ -389,7 +389,7 @@ namespace CalreTo.Server
 															});
 															break;
 
-														case Feld_Zuweisungsart.Externe_Datenbank:
+														case Feld_Zuweisungsart.db_feld:
 															// Here the profile value names a document field; if
 															// the document has no such field, no search value is
 															// added and the database search runs without this
@@ -431,7 +431,7 @@ namespace CalreTo.Server
 												{
 													switch (datenbank_erfolg_zuweisungen[j].zuweisungsart)
 													{
-														case Feld_Zuweisungsart.Wert_Hart:
+														case Feld_Zuweisungsart.fester_wert:
 															tomap_fields.Add(new Tools.Field()
 															{
 																dbfieldname = datenbank_erfolg_zuweisungen[j].dbfieldname,
@@ -439,7 +439,7 @@ namespace CalreTo.Server
 															});
 															break;
 
-														case Feld_Zuweisungsart.Wert_Leer:
+														case Feld_Zuweisungsart.leer:
 															tomap_fields.Add(new Tools.Field()
 															{
 																dbfieldname = datenbank_erfolg_zuweisungen[j].dbfieldname,
@@ -447,7 +447,7 @@ namespace CalreTo.Server
 															});
 															break;
 
-														case Feld_Zuweisungsart.JetztDatumZuweisen:
+														case Feld_Zuweisungsart.zeitstempel:
 															tomap_fields.Add(new Tools.Field()
 															{
 																dbfieldname = datenbank_erfolg_zuweisungen[j].dbfieldname,
@@ -455,7 +455,7 @@ namespace CalreTo.Server
 															});
 															break;
 
-														case Feld_Zuweisungsart.Externe_Datenbank:
+														case Feld_Zuweisungsart.db_feld:
 
 															IAutoIndexDataSource.Field? field = null;
 															for (int this_value = 0; this_value < ext_table_fieldinfo.Count; this_value++)
@@ -503,7 +503,7 @@ namespace CalreTo.Server
 												{
 													switch (datenbank_misserfolg_zuweisungen[j].zuweisungsart)
 													{
-														case Feld_Zuweisungsart.Wert_Hart:
+														case Feld_Zuweisungsart.fester_wert:
 															tomap_fields.Add(new Tools.Field()
 															{
 																dbfieldname = datenbank_misserfolg_zuweisungen[j].dbfieldname,
@@ -511,7 +511,7 @@ namespace CalreTo.Server
 															});
 															break;
 
-														case Feld_Zuweisungsart.Wert_Leer:
+														case Feld_Zuweisungsart.leer:
 															tomap_fields.Add(new Tools.Field()
 															{
 																dbfieldname = datenbank_misserfolg_zuweisungen[j].dbfieldname,

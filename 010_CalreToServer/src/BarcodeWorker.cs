@@ -100,24 +100,24 @@ namespace CalreTo.Server
                                 for (int i_b = 0; i_b < barcodes.Count; i_b++)
                                 {
                                     if (false
-                                        || schematas[i_s].barcode_typ == Barcode_Typ.Auto
-                                        || (schematas[i_s].barcode_typ == Barcode_Typ.Add2 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderADD2)
-                                        || (schematas[i_s].barcode_typ == Barcode_Typ.Add5 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderADD5)
-                                        || (schematas[i_s].barcode_typ == Barcode_Typ.BCDMatrix && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderBcdMatrix)
+                                        || schematas[i_s].barcode_typ == Barcode_Typ.All
+                                        || (schematas[i_s].barcode_typ == Barcode_Typ.ADD2 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderADD2)
+                                        || (schematas[i_s].barcode_typ == Barcode_Typ.ADD5 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderADD5)
+                                        || (schematas[i_s].barcode_typ == Barcode_Typ.BcdMatrix && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderBcdMatrix)
                                         || (schematas[i_s].barcode_typ == Barcode_Typ.Code128 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderCode128)
                                         || (schematas[i_s].barcode_typ == Barcode_Typ.Code39 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderCode39)
                                         || (schematas[i_s].barcode_typ == Barcode_Typ.Code93 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderCode93)
-                                        || (schematas[i_s].barcode_typ == Barcode_Typ.Codebar && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderCodabar)
+                                        || (schematas[i_s].barcode_typ == Barcode_Typ.Codeabar && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderCodabar)
                                         || (schematas[i_s].barcode_typ == Barcode_Typ.DataLogic2of5 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderDataLogic2of5)
                                         || (schematas[i_s].barcode_typ == Barcode_Typ.EAN13 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderEAN13)
                                         || (schematas[i_s].barcode_typ == Barcode_Typ.EAN8 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderEAN8)
-                                        || (schematas[i_s].barcode_typ == Barcode_Typ.IATA2of5 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderIata2of5)
+                                        || (schematas[i_s].barcode_typ == Barcode_Typ.Iata2of5 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderIata2of5)
                                         || (schematas[i_s].barcode_typ == Barcode_Typ.Industrial2of5 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderIndustrial2of5)
-                                        || (schematas[i_s].barcode_typ == Barcode_Typ.I2of5 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderInterleaved2of5)
+                                        || (schematas[i_s].barcode_typ == Barcode_Typ.Interleaved2of5 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderInterleaved2of5)
                                         || (schematas[i_s].barcode_typ == Barcode_Typ.Inverted2of5 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderInverted2of5)
                                         || (schematas[i_s].barcode_typ == Barcode_Typ.Matrix2of5 && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderMatrix2of5)
-                                        || (schematas[i_s].barcode_typ == Barcode_Typ.UPCa && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderUPCA)
-                                        || (schematas[i_s].barcode_typ == Barcode_Typ.UPCe && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderUPCE))
+                                        || (schematas[i_s].barcode_typ == Barcode_Typ.UPCA && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderUPCA)
+                                        || (schematas[i_s].barcode_typ == Barcode_Typ.UPCE && barcodes[i_b].typ == Barcode1DReaderType.Barcode1DReaderUPCE))
                                     {
                                         if (!schematas[i_s].checksumme_pruefen || barcodes[i_b].checksumme_vorhanden)
                                         {
@@ -253,12 +253,12 @@ namespace CalreTo.Server
                         string index_field_value = null;
                         switch (feld_zuweisung[i].zuweisungsart)
                         {
-                            case Feld_Zuweisungsart.Barcodetext:
+                            case Feld_Zuweisungsart.barcode:
                                 {
                                     index_field_value = barcode_text;
                                     break;
                                 }
-                            case Feld_Zuweisungsart.Barcodetext_abschnitt:
+                            case Feld_Zuweisungsart.barcode_bereich:
                                 {
                                     // wert has the form "von;bis", 1-based and inclusive, and is
                                     // clamped in the same order as the schema range in
@@ -289,7 +289,7 @@ namespace CalreTo.Server
                                     index_field_value = barcode_text.Substring(substring_start, substring_ende - substring_start + 1);
                                     break;
                                 }
-                            case Feld_Zuweisungsart.Barcodetext_regular_expression:
+                            case Feld_Zuweisungsart.barcode_bereich_regex:
                                 // wert has the form "group;regex". The split is limited to two
                                 // parts, so the regex itself may contain ';'.
                                 string[] split_wert_regular = feld_zuweisung[i].wert.Split(new char[] { ';' }, 2);
@@ -316,12 +316,12 @@ namespace CalreTo.Server
                                     did_add_index = false;
                                 }
                                 break;
-                            case Feld_Zuweisungsart.Wert:
+                            case Feld_Zuweisungsart.fester_wert:
                                 {
                                     index_field_value = feld_zuweisung[i].wert;
                                     break;
                                 }
-                            case Feld_Zuweisungsart.Datum:
+                            case Feld_Zuweisungsart.tagesdatum:
                                 {
                                     // Short date in the current culture of the server process.
                                     index_field_value = DateTime.Now.ToString("d");

@@ -23,7 +23,7 @@ namespace CalreTo.Server
 
         internal override Load_Status Load(string config_path = null)
         {
-            Load_Status result = Load_Status.SUCCESS;
+            Load_Status result = Load_Status.ok;
             bool config_path_default = (config_path == null);
             if (config_path_default)
             {
@@ -66,7 +66,7 @@ namespace CalreTo.Server
                         Console.WriteLine("    max. Version: " + maxVer.ToString());
                         Console.WriteLine("   ------------------------");
                         Console.WriteLine("   -> Die Version der Konfigurationsdatei ist zu " + ((conVer < minVer) ? "alt" : "neu") + ".");
-                        return Load_Status.CF_VERSION_INVALID;
+                        return Load_Status.unsupported_version;
                     }
                     else if (conVer < maxVer)
                     {
@@ -77,7 +77,7 @@ namespace CalreTo.Server
                 else
                 {
                     Console.WriteLine("-> ungültige Konfigurationsdatei!");
-                    return Load_Status.FILE_INVALID;
+                    return Load_Status.unsupported_file;
                 }
 
                 next_guid = int.Parse(xmlRoot["Next_Guid"].InnerText);
@@ -435,7 +435,7 @@ namespace CalreTo.Server
                     }
                     catch (Exception)
                     {
-                        autoindexprofile.trennzeichen = Trennzeichen.KEINS;
+                        autoindexprofile.trennzeichen = Trennzeichen.kein_trennzeichen;
                         config_update_oldver_required = true;
                     }
                     try
@@ -533,7 +533,7 @@ namespace CalreTo.Server
                         }
                         catch (Exception)
                         {
-                            quickfinderprofile.feld_verknuepfung = Logische_Verknuepfung.AND;
+                            quickfinderprofile.feld_verknuepfung = Logische_Verknuepfung.und;
                             config_update_oldver_required = true;
                         }
 
@@ -589,7 +589,7 @@ namespace CalreTo.Server
                     Save();
                 }
 
-                result = Load_Status.SUCCESS;
+                result = Load_Status.ok;
             }
             catch (System.IO.FileNotFoundException)
             {
@@ -618,31 +618,31 @@ namespace CalreTo.Server
                         Config.me.lizenz = Shared_Tools.cryptString(_str, Shared_Tools.cryptString_CryptMethod.ENCRYPT);
                         Console.WriteLine("OK!");
                         Save();
-                        result = Load_Status.CREATED_NEW;
+                        result = Load_Status.new_config;
                     }
                     else
                     {
                         Console.WriteLine("-> die Datei wurde nicht gefunden.");
-                        result = Load_Status.FILE_NOT_FOUND;
+                        result = Load_Status.file_not_found;
                     }
                 }
                 catch (Exception fx)
                 {
                     Console.WriteLine($"-> {fx.Message}");
-                    result = Load_Status.UNKNOWN_ERROR;
+                    result = Load_Status.unknown_exception;
                 }
             }
             catch (Exception fx)
             {
                 Console.WriteLine($"-> {fx.Message}");
-                result = Load_Status.UNKNOWN_ERROR;
+                result = Load_Status.unknown_exception;
             }
 
 
             // Lizenz validieren
             try
             {
-                if ((result == Load_Status.SUCCESS) || (result == Load_Status.CREATED_NEW))
+                if ((result == Load_Status.ok) || (result == Load_Status.new_config))
                 {
                     LicenseInfos lic_infos = GetLicenseInfos();
                     Console.WriteLine();
@@ -664,10 +664,243 @@ namespace CalreTo.Server
             catch (Exception fx)
             {
                 Console.WriteLine($"-> {fx.Message}");
-                result = Load_Status.UNKNOWN_ERROR;
+                result = Load_Status.unknown_exception;
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Schreibt die aktuelle Konfiguration (Config.me) so, wie Load sie liest; Kennwörter, Lizenz und
+        /// Connector-Konfigurationen verschlüsselt.
+        /// </summary>
+        internal override Save_Status Save(string config_path = null)
+        {
+            Config config = (Config)Config.me;
+            if (config_path == null)
+            {
+                config_path = default_config_path;
+            }
+            Console.Write($"[{DateTime.Now.ToString()}]: Konfiguration wird gespeichert... ");
+            try
+            {
+                XmlDocument xmlConf = new XmlDocument();
+                xmlConf.AppendChild(xmlConf.CreateXmlDeclaration("1.0", "utf-8", null));
+                XmlElement xmlRoot = xmlConf.CreateElement("CalreTo");
+                xmlRoot.SetAttribute("Version", Shared_Tools.GetVersion().version.ToString());
+                xmlConf.AppendChild(xmlRoot);
+
+                // Hilfsfunktionen: Element mit Text anhängen / Zuweisungsliste anhängen
+                XmlElement Add(XmlNode parent, string name, object value)
+                {
+                    return (XmlElement)parent.AppendChild(Shared_Tools.getXmlElement(xmlConf, name, value?.ToString()));
+                }
+                void AddZuweisungen(XmlNode parent, string name, System.Collections.Generic.List<Zuweisung> zuweisungen)
+                {
+                    XmlElement xmlZuweisungen = Add(parent, name, null);
+                    foreach (Zuweisung zuweisung in zuweisungen)
+                    {
+                        XmlElement xmlZuw = Add(xmlZuweisungen, "Zuweisung", null);
+                        Add(xmlZuw, "DBFieldName", zuweisung.dbfieldname);
+                        Add(xmlZuw, "Zuweisungsart", (int)zuweisung.zuweisungsart);
+                        Add(xmlZuw, "Wert", zuweisung.wert);
+                    }
+                }
+
+                Add(xmlRoot, "Next_Guid", next_guid);
+                Add(xmlRoot, "DocuWare_Login_PS_BaseURL", config.docuware_login_ps_baseurl);
+                Add(xmlRoot, "DocuWare_Login_Org", config.docuware_login_org);
+                Add(xmlRoot, "DocuWare_Login_Benutzername", config.docuware_login_username);
+                Add(xmlRoot, "DocuWare_Login_Passwort", Shared_Tools.cryptString(config.docuware_login_password, Shared_Tools.cryptString_CryptMethod.ENCRYPT));
+                Add(xmlRoot, "Lizenz", config.lizenz);
+                Add(xmlRoot, "Profile_Ausfuehrungsoffset", config.profile_ausfuehrungsoffset);
+                Add(xmlRoot, "Admin_Kennwort", Shared_Tools.cryptString(config.admin_kennwort, Shared_Tools.cryptString_CryptMethod.ENCRYPT));
+                Add(xmlRoot, "Barcode_Max_Threads", config.barcode_max_threads);
+
+                XmlElement xmlSocket = Add(xmlRoot, "ServiceSocket", null);
+                Add(xmlSocket, "Socket_Enabled", config.servicesocket.socket_enabled);
+                Add(xmlSocket, "Socket_Port", config.servicesocket.socket_port);
+                Add(xmlSocket, "Socket_Timeout", config.servicesocket.socket_timeout_seconds);
+                Add(xmlSocket, "IPv4_Enabled", config.servicesocket.ipv4_enabled);
+                Add(xmlSocket, "IPv6_Enabled", config.servicesocket.ipv6_enabled);
+                Add(xmlSocket, "Encryption_Enabled", config.servicesocket.encryption_enabled);
+                Add(xmlSocket, "Fail2Ban_Enabled", config.servicesocket.fail2ban_enabled);
+                Add(xmlSocket, "Fail2Ban_Schwelle", config.servicesocket.fail2ban_schwelle);
+                Add(xmlSocket, "Fail2Ban_Ban_Minutes", config.servicesocket.fail2ban_ban_minutes);
+
+                XmlElement xmlTools = Add(xmlRoot, "External-Tools", null);
+                XmlElement xmlTesseract = Add(xmlTools, "Tesseract-OCR", null);
+                Add(xmlTesseract, "Enabled", config.external_tools.tesseract_ocr.enabled);
+                Add(xmlTesseract, "Path", config.external_tools.tesseract_ocr.path);
+                Add(xmlTesseract, "Lang", config.external_tools.tesseract_ocr.lang);
+                Add(xmlTesseract, "Timeout", config.external_tools.tesseract_ocr.timeout);
+                Add(xmlTesseract, "PSM", config.external_tools.tesseract_ocr.psm);
+                Add(xmlTesseract, "OEM", config.external_tools.tesseract_ocr.oem);
+                Add(xmlTesseract, "Max_Threads", config.external_tools.tesseract_ocr.max_threads);
+                XmlElement xmlLibreOffice = Add(xmlTools, "LibreOffice", null);
+                Add(xmlLibreOffice, "Enabled", config.external_tools.libreoffice.enabled);
+                Add(xmlLibreOffice, "Path", config.external_tools.libreoffice.path);
+                Add(xmlLibreOffice, "Timeout", config.external_tools.libreoffice.timeout);
+                Add(xmlLibreOffice, "Allow_HTML_Conversion", config.external_tools.libreoffice.allow_html_conversion);
+                Add(Add(xmlTools, "ImageMagick", null), "Enabled", config.external_tools.imagemagick.enabled);
+                XmlElement xmlEmail = Add(xmlTools, "Email", null);
+                Add(xmlEmail, "Enabled", config.external_tools.email.enabled);
+                Add(xmlEmail, "Download_External_Content", config.external_tools.email.download_external_content);
+
+                XmlElement xmlImport = Add(xmlRoot, "Import-Profile", null);
+                foreach (ImportProfil profil in config.import_profile)
+                {
+                    XmlElement xmlProfil = Add(xmlImport, "Profil", null);
+                    Add(xmlProfil, "Guid", profil.guid);
+                    Add(xmlProfil, "Aktiv", profil.aktiv);
+                    Add(xmlProfil, "Profilname", profil.profilname);
+                    Add(xmlProfil, "Manuell_startbar", profil.manuell_startbar);
+                    Add(xmlProfil, "Autostart_Modus", (int)profil.autostart_modus);
+                    Add(xmlProfil, "Ext_IM_Connector", profil.ext_im_connector);
+                    Add(xmlProfil, "Ext_IM_Connector_Config", Shared_Tools.cryptString(profil.ext_im_connector_config, Shared_Tools.cryptString_CryptMethod.ENCRYPT));
+                    Add(xmlProfil, "Archiv_Guid", profil.archiv_guid);
+                    Add(xmlProfil, "Basket_Guid", profil.basket_guid);
+                    AddZuweisungen(xmlProfil, "Zuweisungen", profil.zuweisungen);
+                }
+
+                XmlElement xmlBarcode = Add(xmlRoot, "Barcode-Profile", null);
+                foreach (BarcodeProfil profil in config.barcode_profile)
+                {
+                    XmlElement xmlProfil = Add(xmlBarcode, "Profil", null);
+                    Add(xmlProfil, "Guid", profil.guid);
+                    Add(xmlProfil, "Aktiv", profil.aktiv);
+                    Add(xmlProfil, "Profilname", profil.profilname);
+                    Add(xmlProfil, "Archiv_Guid", profil.archiv_guid);
+                    Add(xmlProfil, "Ablage_in_Archiv", profil.ablage_in_archiv);
+                    Add(xmlProfil, "Quellbriefkorb_Guid", profil.quellbriefkorb_guid);
+                    Add(xmlProfil, "Zielbriefkorb_Guid", profil.zielbriefkorb_guid);
+                    Add(xmlProfil, "Manuell_startbar", profil.manuell_startbar);
+                    Add(xmlProfil, "Dokumente_trennen", profil.dokumente_trennen);
+                    Add(xmlProfil, "Unerkannte_Dokumente_verschieben", profil.unerkannte_dokumente_verschieben);
+                    Add(xmlProfil, "Autostart_Modus", (int)profil.autostart_modus);
+                    Add(xmlProfil, "Beispieldokument_Seite", profil.beispieldokument_seite);
+                    Add(xmlProfil, "Beispieldokument_PDF", Convert.ToBase64String(profil.beispieldokument_pdf));
+
+                    BarcodeProfil_Experteneinstellungen experte = profil.experteneinstellungen;
+                    XmlElement xmlExperte = Add(xmlProfil, "Experteneinstellungen", null);
+                    Add(xmlExperte, "Import_Bild_zu_PDF_Uebersteuern", experte.import_bild_zu_pdf_uebersteuern);
+                    Add(xmlExperte, "Import_Bild_zu_PDF_Aufloesung", experte.import_bild_zu_pdf_aufloesung);
+                    Add(xmlExperte, "Import_Bild_zu_PDF_Qualitaet", experte.import_bild_zu_pdf_qualitaet);
+                    Add(xmlExperte, "PDF_Text_zu_Bild_konvertieren", experte.pdf_text_zu_bild_konvertieren);
+                    Add(xmlExperte, "PDF_Text_zu_Bild_Aufloesung", experte.pdf_text_zu_bild_aufloesung);
+                    Add(xmlExperte, "PDF_Text_zu_Bild_Qualitaet", experte.pdf_text_zu_bild_qualitaet);
+                    Add(xmlExperte, "Barcodeerkennung_Aufloesung", experte.barcode_erkennung_aufloesung);
+                    Add(xmlExperte, "Anmerkungsebenen_verschmelzen", experte.anmerkungsebenen_verschmelzen);
+                    Add(xmlExperte, "Identische_Barcodes_ignorieren", experte.identische_barcodes_ignorieren);
+                    Add(xmlExperte, "Werte_Indexfelder_uebernehmen", experte.werte_indexfelder_uebernehmen);
+                    Add(xmlExperte, "Bereits_verarbeitete_Doks_ueberspringen", experte.bereits_verarbeitete_doks_ueberspringen);
+                    Add(xmlExperte, "Barcodeerkennung_aktiv", experte.barcode_erkennung_aktiv);
+                    Add(xmlExperte, "Doks_in_Papierkorb_behalten", experte.doks_in_papierkorb_behalten);
+
+                    XmlElement xmlSchemen = Add(xmlProfil, "Erkennungsschemen", null);
+                    foreach (BarcodeProfil_Erkennungsschema codeschema in profil.erkennungsschemen)
+                    {
+                        XmlElement xmlCodeSchema = Add(xmlSchemen, "Erkennungsschema", null);
+                        Add(xmlCodeSchema, "Bezeichnung", codeschema.bezeichnung);
+                        Add(xmlCodeSchema, "Rahmen_links", codeschema.rahmen.links.ToString("R"));
+                        Add(xmlCodeSchema, "Rahmen_oben", codeschema.rahmen.oben.ToString("R"));
+                        Add(xmlCodeSchema, "Rahmen_breite", codeschema.rahmen.breite.ToString("R"));
+                        Add(xmlCodeSchema, "Rahmen_hoehe", codeschema.rahmen.hoehe.ToString("R"));
+                        Add(xmlCodeSchema, "Barcode_Typ", (int)codeschema.barcode_typ);
+                        Add(xmlCodeSchema, "Checksumme_pruefen", codeschema.checksumme_pruefen);
+                        Add(xmlCodeSchema, "Erkennungsschema_RegEx", codeschema.erkennungsschema_regex);
+                        Add(xmlCodeSchema, "Auslesebereich_von", codeschema.auslesebereich_von);
+                        Add(xmlCodeSchema, "Auslesebereich_bis", codeschema.auslesebereich_bis);
+                        Add(xmlCodeSchema, "Prefix", codeschema.prefix);
+                        Add(xmlCodeSchema, "Suffix", codeschema.suffix);
+                        Add(xmlCodeSchema, "Uebersteuern_Ablage_in_Archiv", Tools.NullableBooleanToText(codeschema.uebersteuern_ablage_in_archiv));
+                        Add(xmlCodeSchema, "Uebersteuern_Zielbriefkorb_Guid", codeschema.uebersteuern_zielbriefkorb_guid);
+                        Add(xmlCodeSchema, "Anzuhaengendes_Dokument_PDF", Convert.ToBase64String(codeschema.anzuhaengendes_dokument_pdf));
+                        Add(xmlCodeSchema, "Barcode_ist_Trenner", codeschema.barcode_ist_trenner);
+                        Add(xmlCodeSchema, "Uebersteuern_Dateiname", codeschema.uebersteuern_dateiname);
+                        Add(xmlCodeSchema, "Uebersteuern_Identische_Barcodes_ignorieren", Tools.NullableBooleanToText(codeschema.uebersteuern_identische_barcodes_ignorieren));
+                        Add(xmlCodeSchema, "Fallback", codeschema.fallback);
+                        Add(xmlCodeSchema, "Fallback_Barcode", codeschema.fallback_barcode);
+                        Add(xmlCodeSchema, "Aktiv", codeschema.aktiv);
+                        AddZuweisungen(xmlCodeSchema, "Zuweisungen", codeschema.zuweisungen);
+                    }
+                }
+
+                XmlElement xmlAutoIndex = Add(xmlRoot, "AutoIndex-Profile", null);
+                foreach (AutoIndexProfil profil in config.autoindex_profile)
+                {
+                    XmlElement xmlProfil = Add(xmlAutoIndex, "Profil", null);
+                    Add(xmlProfil, "Guid", profil.guid);
+                    Add(xmlProfil, "Aktiv", profil.aktiv);
+                    Add(xmlProfil, "Profilname", profil.profilname);
+                    Add(xmlProfil, "Archiv_Guid", profil.archiv_guid);
+                    Add(xmlProfil, "Manuell_startbar", profil.manuell_startbar);
+                    Add(xmlProfil, "Autostart_Modus", (int)profil.autostart_modus);
+                    Add(xmlProfil, "Ext_DB_Connector", profil.ext_db_connector);
+                    Add(xmlProfil, "Ext_DB_Connector_Config", Shared_Tools.cryptString(profil.ext_db_connector_config, Shared_Tools.cryptString_CryptMethod.ENCRYPT));
+                    Add(xmlProfil, "Ext_DB_Database_Name", profil.ext_db_database_name);
+                    Add(xmlProfil, "Ext_DB_Schema_Name", profil.ext_db_schema_name);
+                    Add(xmlProfil, "Ext_DB_Table_Name", profil.ext_db_table_name);
+                    Add(xmlProfil, "RunApp_RunAs_Enabled", profil.runapp_runas_enabled);
+                    Add(xmlProfil, "RunApp_RunAs_Domain", profil.runapp_runas_domain);
+                    Add(xmlProfil, "RunApp_RunAs_Username", profil.runapp_runas_username);
+                    Add(xmlProfil, "RunApp_RunAs_Password", Shared_Tools.cryptString(profil.runapp_runas_password, Shared_Tools.cryptString_CryptMethod.ENCRYPT));
+                    Add(xmlProfil, "RunApp_Pre_Filename", profil.runapp_pre_filename);
+                    Add(xmlProfil, "RunApp_Pre_Arguments", profil.runapp_pre_args);
+                    Add(xmlProfil, "RunApp_Pre_Timeout", profil.runapp_pre_timeout);
+                    Add(xmlProfil, "RunApp_Post_Filename", profil.runapp_post_filename);
+                    Add(xmlProfil, "RunApp_Post_Arguments", profil.runapp_post_args);
+                    Add(xmlProfil, "RunApp_Post_Timeout", profil.runapp_post_timeout);
+                    Add(xmlProfil, "Trennzeichen_Stichwortfelder", (int)profil.trennzeichen);
+                    Add(xmlProfil, "Erfolg_Verschieben_in_Briefkorb_Guid", profil.erfolg_verschieben_in_briefkorb_guid);
+                    Add(xmlProfil, "Misserfolg_Verschieben_in_Briefkorb_Guid", profil.misserfolg_verschieben_in_briefkorb_guid);
+                    AddZuweisungen(xmlProfil, "Suche_Zuweisungen", profil.suche_zuweisungen);
+                    AddZuweisungen(xmlProfil, "Verknuepfung_Zuweisungen", profil.verknuepfung_zuweisungen);
+                    AddZuweisungen(xmlProfil, "Zuweisung_Erfolg_Zuweisungen", profil.zuweisung_erfolg_zuweisungen);
+                    AddZuweisungen(xmlProfil, "Zuweisung_Misserfolg_Zuweisungen", profil.zuweisung_misserfolg_zuweisungen);
+                }
+
+                XmlElement xmlQuickFinder = Add(xmlRoot, "QuickFinder-Profile", null);
+                foreach (QuickFinderProfil profil in config.quickfinder_profile)
+                {
+                    XmlElement xmlProfil = Add(xmlQuickFinder, "Profil", null);
+                    Add(xmlProfil, "Guid", profil.guid);
+                    Add(xmlProfil, "Aktiv", profil.aktiv);
+                    Add(xmlProfil, "Profilname", profil.profilname);
+                    Add(xmlProfil, "Archiv_Guid", profil.archiv_guid);
+                    Add(xmlProfil, "Zeige_Dok_wenn_ein_Treffer", profil.zeige_dok_wenn_ein_treffer);
+                    Add(xmlProfil, "Abfrage_in_InvariantCulture", profil.abfrage_in_invariantculture);
+                    Add(xmlProfil, "Suchmaske_Guid", profil.suchmaske_guid);
+                    Add(xmlProfil, "Suchmodus", (int)profil.suchmodus);
+                    Add(xmlProfil, "Feld_Verknuepfung", (int)profil.feld_verknuepfung);
+                    AddZuweisungen(xmlProfil, "Suche_Zuweisungen", profil.zuweisungen);
+
+                    XmlElement xmlHotkey = Add(xmlProfil, "Hotkey", null);
+                    Add(xmlHotkey, "Aktiv", profil.hotkey.aktiv);
+                    Add(xmlHotkey, "Scancode", profil.hotkey.scancode);
+                    Add(xmlHotkey, "Mod_Alt", profil.hotkey.mod_alt);
+                    Add(xmlHotkey, "Mod_AltGr", profil.hotkey.mod_altgr);
+                    Add(xmlHotkey, "Mod_Strg", profil.hotkey.mod_strg);
+                    Add(xmlHotkey, "Mod_Shift", profil.hotkey.mod_shift);
+
+                    XmlElement xmlBerechtigungen = Add(xmlProfil, "Berechtigungen", null);
+                    foreach (Berechtigung berechtigung in profil.berechtigungen)
+                    {
+                        XmlElement xmlBer = Add(xmlBerechtigungen, "Berechtigung", null);
+                        Add(xmlBer, "Berechtigungsart", (int)berechtigung.berechtigungsart);
+                        Add(xmlBer, "Guid", berechtigung.guid);
+                    }
+                }
+
+                xmlConf.Save(config_path);
+                Console.WriteLine("OK!");
+                return Save_Status.ok;
+            }
+            catch (Exception fx)
+            {
+                Console.WriteLine($"Error!\r\n-> {fx.Message}");
+                return Save_Status.unknown_exception;
+            }
         }
 
         internal override LicenseInfos GetLicenseInfos()

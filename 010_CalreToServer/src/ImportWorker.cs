@@ -125,23 +125,23 @@ namespace CalreTo.Server
 
                                         switch ( z.zuweisungsart )
                                         {
-                                            case Feld_Zuweisungsart.ByConnector:
-                                                zr = new IImportDataSource.Zuweisung_Anfrage(z.dbfieldname, IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.Connector, z.wert);
+                                            case Feld_Zuweisungsart.db_feld:
+                                                zr = new IImportDataSource.Zuweisung_Anfrage(z.dbfieldname, IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.db_feld, z.wert);
 
                                                 break;
 
-                                            case Feld_Zuweisungsart.Date:
-                                                zr = new IImportDataSource.Zuweisung_Anfrage(z.dbfieldname, IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.Connector, DateTime.Now.ToString("d"));
+                                            case Feld_Zuweisungsart.tagesdatum:
+                                                zr = new IImportDataSource.Zuweisung_Anfrage(z.dbfieldname, IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.fester_wert, DateTime.Now.ToString("d"));
 
                                                 break;
 
-                                            case Feld_Zuweisungsart.Datetime:
-                                                zr = new IImportDataSource.Zuweisung_Anfrage(z.dbfieldname, IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.Connector, DateTime.Now);
+                                            case Feld_Zuweisungsart.zeitstempel:
+                                                zr = new IImportDataSource.Zuweisung_Anfrage(z.dbfieldname, IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.fester_wert, DateTime.Now);
 
                                                 break;
 
-                                            case Feld_Zuweisungsart.Memory:
-                                                zr = new IImportDataSource.Zuweisung_Anfrage(z.dbfieldname, IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.Memory, z.wert);
+                                            case Feld_Zuweisungsart.fester_wert:
+                                                zr = new IImportDataSource.Zuweisung_Anfrage(z.dbfieldname, IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.fester_wert, z.wert);
 
                                                 break;
 
@@ -217,7 +217,7 @@ namespace CalreTo.Server
 
                                             Console.WriteLine("[" + DateTime.Now.ToString() + "][" + pi.ToString() + "][" + (i+1).ToString() + "/" + doc_count.ToString() + "]: Dokument wird importiert...");
 
-                                            IImportDataSource.ImportStatus import_status = IImportDataSource.ImportStatus.ImportSuccess;
+                                            IImportDataSource.ImportStatus import_status = IImportDataSource.ImportStatus.erfolgreich;
 
                                             try
                                             {
@@ -238,7 +238,7 @@ namespace CalreTo.Server
                                                     {
                                                         Console.WriteLine("[" + DateTime.Now.ToString() + "][" + pi.ToString() + "]: Warnung: Archiv mit Id: \"" + document.archiv_guid + "\" wurde nicht gefunden.");
 
-                                                        import_status = IImportDataSource.ImportStatus.ImportSuccessWithError;
+                                                        import_status = IImportDataSource.ImportStatus.erfolgreich_mit_fehlern;
                                                     }
                                                 }
 
@@ -252,7 +252,7 @@ namespace CalreTo.Server
 
                                                         archive_default_use = true;
 
-                                                        import_status = IImportDataSource.ImportStatus.ImportSuccessWithError;
+                                                        import_status = IImportDataSource.ImportStatus.erfolgreich_mit_fehlern;
                                                     }
                                                 }
 
@@ -264,7 +264,7 @@ namespace CalreTo.Server
 
                                                     basket = archive_default;
 
-                                                    import_status = IImportDataSource.ImportStatus.ImportSuccessWithError;
+                                                    import_status = IImportDataSource.ImportStatus.erfolgreich_mit_fehlern;
                                                 }
 
                                                 List<FileInfo> files = new List<FileInfo>();
@@ -332,7 +332,7 @@ namespace CalreTo.Server
                                                         {
                                                             Console.WriteLine("[" + DateTime.Now.ToString() + "]: Fehler beim Setzen der Metadaten.\r\n-> DbFieldName: " + z.dbfieldname + " Wert: " + ((List<object>)z.werte)[0]?.ToString());
 
-                                                            import_status = IImportDataSource.ImportStatus.ImportSuccessWithError;
+                                                            import_status = IImportDataSource.ImportStatus.erfolgreich_mit_fehlern;
                                                         }
                                                     }
 
@@ -348,7 +348,7 @@ namespace CalreTo.Server
                                                         {
                                                             Console.WriteLine("[" + DateTime.Now.ToString() + "][" + pi.ToString() + "]: Warnung: " + ex.Message);
 
-                                                            import_status = IImportDataSource.ImportStatus.ImportSuccessWithError;
+                                                            import_status = IImportDataSource.ImportStatus.erfolgreich_mit_fehlern;
                                                         }
                                                     }
 
@@ -360,7 +360,7 @@ namespace CalreTo.Server
                                             }
                                             catch ( Exception ex )
                                             {
-                                                import_status = IImportDataSource.ImportStatus.ImportError;
+                                                import_status = IImportDataSource.ImportStatus.kritischer_fehler;
 
                                                 Console.WriteLine("[" + DateTime.Now.ToString() + "][" + pi.ToString() + "][" + (i+1).ToString() + "/" + doc_count.ToString() + "]: Dokument wurde NICHT erfolgreich importiert.");
                                                 Console.WriteLine("[" + DateTime.Now.ToString() + "][" + pi.ToString() + "][" + (i+1).ToString() + "/" + doc_count.ToString() + "]: -> " + ex.Message);

@@ -33,8 +33,8 @@ namespace CalreTo.Server
                 var service = new Service();
                 service.Debug_Start(args);
 
-                // warten, um den Service vor dem Beendigen zu bewahren
-                System.Console.ReadLine();
+                // warten, um den Service vor dem Beendigen zu bewahren (ohne Eingabe, z.B. im Hintergrund: bis zum Abbruch)
+                if(System.Console.ReadLine() == null) System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
 
                 service.Debug_Stop();
                 ConsoleRedirector.ForegroundColor = System.ConsoleColor.Gray;

@@ -57,16 +57,17 @@ namespace CalreTo.Server
         {
             InitializeComponent();
 
-            Shared_Tools.private_des_key = new byte[] {0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00};
-            Shared_Tools.private_des_iv = new byte[] {0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00};
+            Shared_Tools.private_des_key = new byte[] {0x3A, 0x91, 0x5C, 0x0E, 0xB7, 0x62, 0xD4, 0x19};
+            Shared_Tools.private_des_iv = new byte[] {0x6F, 0x08, 0xE3, 0x45, 0x9B, 0x2C, 0x71, 0xA6};
 
             Remoting.parent = this;
 
             // wir möchten den PreShutDown Event empfangen,
             // also die Flag setzen:
+            // (unter Mono gibt es das Feld nicht)
             FieldInfo serviceflags = typeof(ServiceBase).GetField("acceptedCommands", BindingFlags.NonPublic | BindingFlags.Instance);
-            int value = (int)serviceflags.GetValue(this);
-            serviceflags.SetValue(this, value | SERVICE_ACCEPT_PRESHUTDOWN);
+            if(serviceflags != null)
+                serviceflags.SetValue(this, (int)serviceflags.GetValue(this) | SERVICE_ACCEPT_PRESHUTDOWN);
         }
 
         // ###################################################
@@ -156,8 +157,8 @@ namespace CalreTo.Server
 
             // Konfigurationsdatendatei laden
             CalreTo.Remoting.Config.Load_Status load_result = Config.Init();
-            if(load_result != CalreTo.Remoting.Config.Load_Status.Load_Successful &&
-               load_result != CalreTo.Remoting.Config.Load_Status.Load_Not_Necessary)
+            if(load_result != CalreTo.Remoting.Config.Load_Status.ok &&
+               load_result != CalreTo.Remoting.Config.Load_Status.new_config)
             {
                 Console.WriteLine("-> Der Dienst wird fehlerbedingt beendet.");
                 Environment.Exit(-1);
@@ -172,11 +173,11 @@ namespace CalreTo.Server
                 var props = new Hashtable();
                 props["port"] = 60284;
                 props["authorizedGroup"] = "INTERACTIVE";
-                props["bindTo"] = "[::1]";
+                props["bindTo"] = Type.GetType("Mono.Runtime") != null ? "127.0.0.1" : "[::1]"; // Mono: keine IPv6-Literale in tcp://-URLs
 
                 var provider = new BinaryServerFormatterSinkProvider();
 
-                ChannelServices.RegisterChannel(new TcpServerChannel(props, provider), true);
+                ChannelServices.RegisterChannel(new TcpServerChannel(props, provider), Type.GetType("Mono.Runtime") == null); // Mono: TCP-Channel nicht absicherbar
                 RemotingConfiguration.RegisterWellKnownServiceType(typeof(Remoting), "Remoting", WellKnownObjectMode.Singleton);
             }
             catch(Exception)

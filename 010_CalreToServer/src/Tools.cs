@@ -374,12 +374,12 @@ namespace CalreTo.Server
     /// A single value is wrapped in a one-element list, so the keyword path splits it by the
     /// separator.
     /// </summary>
-    internal static DocumentIndexField GetDocumentIndexField(FileCabinet archiv, string dbfieldname, object wert, Trennzeichen trennzeichen = Trennzeichen.none)
+    internal static DocumentIndexField GetDocumentIndexField(FileCabinet archiv, string dbfieldname, object wert, Trennzeichen trennzeichen = Trennzeichen.kein_trennzeichen)
     {
       return GetDocumentIndexField(archiv, dbfieldname, new List<object>() { wert }, trennzeichen);
     }
 
-    internal static DocumentIndexField GetDocumentIndexField(FileCabinet archiv, string dbfieldname, List<object> werte, Trennzeichen trennzeichen = Trennzeichen.none)
+    internal static DocumentIndexField GetDocumentIndexField(FileCabinet archiv, string dbfieldname, List<object> werte, Trennzeichen trennzeichen = Trennzeichen.kein_trennzeichen)
     {
       Shared_Tools.Assert(archiv != null, "Tools.GetDocumentIndexField(...): Parameter: \"archiv\" darf nicht NULL sein.");
       Shared_Tools.Assert(dbfieldname != null, "Tools.GetDocumentIndexField(...): Parameter: \"dbfieldname\" darf nicht NULL sein.");
@@ -513,7 +513,7 @@ namespace CalreTo.Server
       return result;
     }
 
-    internal static DocumentIndexField GetDocumentIndexField(FileCabinet archiv, Table tabelle, Trennzeichen trennzeichen = Trennzeichen.none)
+    internal static DocumentIndexField GetDocumentIndexField(FileCabinet archiv, Table tabelle, Trennzeichen trennzeichen = Trennzeichen.kein_trennzeichen)
     {
       Shared_Tools.Assert(archiv != null, "Tools.GetDocumentIndexField(...): Parameter: \"archiv\" darf nicht NULL sein.");
       Shared_Tools.Assert(tabelle != null, "Tools.GetDocumentIndexField(...): Parameter: \"tabelle\" darf nicht NULL sein.");
@@ -527,7 +527,7 @@ namespace CalreTo.Server
 
       // A column holding one value is split into one value per row. Empty pieces are kept, so row
       // positions stay aligned across columns.
-      if (trennzeichen != Trennzeichen.none)
+      if (trennzeichen != Trennzeichen.kein_trennzeichen)
       {
         foreach (Table_Column column in tabelle.columns)
         {
@@ -558,7 +558,7 @@ namespace CalreTo.Server
             string dbfieldname = tabelle.dbfieldname + "[" + zelle_wert.dbfieldname + "]";
             try
             {
-              DocumentIndexField field = GetDocumentIndexField(archiv, dbfieldname, zelle_wert.werte[spalten_index], Trennzeichen.none);
+              DocumentIndexField field = GetDocumentIndexField(archiv, dbfieldname, zelle_wert.werte[spalten_index], Trennzeichen.kein_trennzeichen);
               tableRow.ColumnValue.Add(field);
             }
             catch (Exception)
@@ -868,14 +868,14 @@ namespace CalreTo.Server
 
     #region Dateien und Abhängigkeiten prüfen
 
-    internal static void CheckFilesAndDependencies(Remoting.Version server_version)
+    internal static void CheckFilesAndDependencies(CalreTo.Remoting.Version server_version)
     {
       // Each coloured status word restores this colour afterwards, so later output is not tinted.
       ConsoleColor original = ConsoleRedirector.ForegroundColor;
       Console.WriteLine("[{0}]: Prüfe Dateien und Abhängigkeiten...", DateTime.Now);
       try
       {
-        Remoting.Version productversion = server_version;
+        CalreTo.Remoting.Version productversion = server_version;
         string productversion_string_7 = productversion.ToString("{M}.{m}.{b}");
 
         foreach (string[] fileversion_low in new string[][]

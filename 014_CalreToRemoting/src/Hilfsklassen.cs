@@ -260,6 +260,7 @@ namespace CalreTo.Remoting
     internal class External_Tools_Tesseract_OCR
     {
         internal bool enabled = true;
+        internal string path = "C:\\Program Files\\Tesseract-OCR\\tesseract.exe";
         internal string lang = "deu";
         internal uint psm = 7;
         internal uint oem = 3;
