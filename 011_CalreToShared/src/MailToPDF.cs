@@ -68,7 +68,7 @@ namespace CalreTo.Shared
 
 				// Picks the format from the OLE compound-file signature rather than from the
 				// extension, so an Outlook file saved as .eml still loads as Msg.
-				MailMessageFormat format = FileSignature.CheckSignature(file_path, FileSignature.Format.MsOlecf) ? MailMessageFormat.Msg : MailMessageFormat.Eml;
+				MailMessageFormat format = FileSignature.CheckSignature(file_path, FileSignature.Format.MSG) ? MailMessageFormat.Msg : MailMessageFormat.Eml;
 				MailMessage message = MailMessage.Load(file_path, format);
 				DocumentModel document = new DocumentModel();
 
@@ -169,10 +169,10 @@ namespace CalreTo.Shared
 								"<br><br>" +
 									"<table border=0 cellspacing=1 cellpadding=2 bgcolor=#999999 width=100%>" +
 										AddHeader_GetTableRow("Datum:", message.Date.ToLocalTime().ToString(Const.DateTime_Format_Full_deDE)) +
-										AddHeader_GetTableRow("Von:", Shared_Extensions_Tools.MailAddressCollection_ToString(message.From, trennzeichen: IImportDataSource.Trennzeichen.Semikolon, show_displayname: true, show_email: true), true) +
-										AddHeader_GetTableRow("An:", Shared_Extensions_Tools.MailAddressCollection_ToString(message.To, trennzeichen: IImportDataSource.Trennzeichen.Semikolon, show_displayname: true, show_email: true), true) +
-										AddHeader_GetTableRow("Cc:", Shared_Extensions_Tools.MailAddressCollection_ToString(message.Cc, trennzeichen: IImportDataSource.Trennzeichen.Semikolon, show_displayname: true, show_email: true), true) +
-										AddHeader_GetTableRow("Bcc:", Shared_Extensions_Tools.MailAddressCollection_ToString(message.Bcc, trennzeichen: IImportDataSource.Trennzeichen.Semikolon, show_displayname: true, show_email: true), true) +
+										AddHeader_GetTableRow("Von:", Shared_Extensions_Tools.MailAddressCollection_ToString(message.From, trennzeichen: IImportDataSource.Trennzeichen.semikolon, show_displayname: true, show_email: true), true) +
+										AddHeader_GetTableRow("An:", Shared_Extensions_Tools.MailAddressCollection_ToString(message.To, trennzeichen: IImportDataSource.Trennzeichen.semikolon, show_displayname: true, show_email: true), true) +
+										AddHeader_GetTableRow("Cc:", Shared_Extensions_Tools.MailAddressCollection_ToString(message.Cc, trennzeichen: IImportDataSource.Trennzeichen.semikolon, show_displayname: true, show_email: true), true) +
+										AddHeader_GetTableRow("Bcc:", Shared_Extensions_Tools.MailAddressCollection_ToString(message.Bcc, trennzeichen: IImportDataSource.Trennzeichen.semikolon, show_displayname: true, show_email: true), true) +
 										AddHeader_GetTableRow("Betreff:", message.Subject) +
 										AddHeader_GetTableRow("Attachments:", mail_attachments, true) +
 									"</table>" +

@@ -76,7 +76,7 @@ namespace CalreTo.Shared
 		/// Returns 0 on failure. HEIC/HEIF are converted to JPEG and SVG to PNG through Magick.NET,
 		/// because GdPicture may not read these formats directly.
 		/// </summary>
-		internal static int CreateGdPictureImageFromFileEx(GdPictureImaging img, string filepath, bool enable_imagemagick = true)
+		internal static int CreateGdPictureImageFromFileEx(this GdPictureImaging img, string filepath, bool enable_imagemagick = true)
 		{
 			Shared_Tools.Assert(img != null, $"[{nameof(Shared_Extensions_Tools)}.{nameof(CreateGdPictureImageFromFileEx)}()]: Parameter: \"{nameof(img)}\" darf nicht NULL sein.");
 			Shared_Tools.Assert(filepath != null, $"[{nameof(Shared_Extensions_Tools)}.{nameof(CreateGdPictureImageFromFileEx)}()]: Parameter: \"{nameof(filepath)}\" darf nicht NULL sein.");
@@ -116,23 +116,23 @@ namespace CalreTo.Shared
 			return (image_id);
 		}
 
-		internal static string MailAddressCollection_ToString(MailAddressCollection address_collection, IImportDataSource.Trennzeichen trennzeichen = IImportDataSource.Trennzeichen.Semikolon, bool show_displayname = true, bool show_email = true)
+		internal static string MailAddressCollection_ToString(this MailAddressCollection address_collection, IImportDataSource.Trennzeichen trennzeichen = IImportDataSource.Trennzeichen.semikolon, bool show_displayname = true, bool show_email = true)
 		{
 			return (MailAddressCollection_ToString(new List<MailAddressCollection>() { address_collection }, trennzeichen, show_displayname, show_email));
 		}
 
-		internal static string MailAddressCollection_ToString(List<MailAddressCollection> address_collections, IImportDataSource.Trennzeichen trennzeichen = IImportDataSource.Trennzeichen.Semikolon, bool show_displayname = true, bool show_email = true)
+		internal static string MailAddressCollection_ToString(this List<MailAddressCollection> address_collections, IImportDataSource.Trennzeichen trennzeichen = IImportDataSource.Trennzeichen.semikolon, bool show_displayname = true, bool show_email = true)
 		{
 			string retvalue = "";
 			char separator_char = ';';
 
 			switch (trennzeichen)
 			{
-				case IImportDataSource.Trennzeichen.Semikolon:
+				case IImportDataSource.Trennzeichen.semikolon:
 					separator_char = ';';
 					break;
 
-				case IImportDataSource.Trennzeichen.Komma:
+				case IImportDataSource.Trennzeichen.komma:
 					separator_char = ',';
 					break;
 

@@ -63,7 +63,13 @@ namespace GdPicture10
 			MemoryStream copy = new MemoryStream();
 			stream.CopyTo(copy);
 			copy.Position = 0;
-			return new Bitmap(copy);
+			Bitmap bitmap = new Bitmap(copy);
+			// libgdiplus takes some data it cannot read (e.g. SVG) and fails only when the image is used
+			if (bitmap.Width <= 0 || bitmap.Height <= 0)
+			{
+				throw new ArgumentException("No image.");
+			}
+			return bitmap;
 		}
 	}
 

@@ -117,7 +117,7 @@ namespace GemBox.Document
 				lock (soffice_lock)
 				{
 					string profile = new Uri(Path.Combine(Path.GetTempPath(), "gemboxdoc_soffice_profile")).AbsoluteUri;
-					ProcessStartInfo psi = new ProcessStartInfo("soffice", $"-env:UserInstallation={profile} --headless --convert-to pdf:writer_web_pdf_Export --outdir \"{dir}\" \"{html}\"")
+					ProcessStartInfo psi = new ProcessStartInfo("soffice", $"-env:UserInstallation={profile} --headless --infilter=\"HTML (StarWriter)\" --convert-to pdf:writer_pdf_Export --outdir \"{dir}\" \"{html}\"")
 					{
 						UseShellExecute = false,
 						RedirectStandardOutput = true,
