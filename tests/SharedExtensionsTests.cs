@@ -53,6 +53,8 @@ namespace CalreTo.Tests
             string svg = Path.Combine(dir, "Bild.svg");
             File.WriteAllText(svg, "<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"200\" height=\"100\"><rect width=\"200\" height=\"100\" fill=\"red\"/></svg>");
             GdPictureImaging imaging = new GdPictureImaging();
+            // As in the client, System.Drawing (libgdiplus and its GLib) is in use before ImageMagick
+            new System.Drawing.Font("DejaVu Sans", 10f).Dispose();
 
             int id = imaging.CreateGdPictureImageFromFileEx(svg);
             Assert.NotEqual(0, id);

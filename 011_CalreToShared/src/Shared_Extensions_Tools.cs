@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Runtime.InteropServices;
 
 namespace CalreTo.Shared
 {
@@ -17,6 +18,9 @@ namespace CalreTo.Shared
 		#region Members, Constructors and Destructors
 
 		private static readonly List<ImageMagick_Extension> im_extensions;
+
+		[DllImport("libdl.so.2")]
+		private static extern IntPtr dlopen(string file, int mode);
 
 		/// <summary>
 		/// If the list cannot be built, the exception is swallowed and im_extensions stays null, so
@@ -32,6 +36,14 @@ namespace CalreTo.Shared
 					new ImageMagick_Extension() { extension = ".heif", output_quality = 100, output_format = MagickFormat.Jpg },
 					new ImageMagick_Extension() { extension = ".svg", output_quality = 100, output_format = MagickFormat.Png }
 				};
+
+				// Mono/Linux: Magick.NET's native library carries its own GLib, which aborts the process once the
+				// system GLib (libgdiplus) is loaded. Loaded first with RTLD_NOW | RTLD_DEEPBIND it keeps to its own.
+				if (Environment.OSVersion.Platform == PlatformID.Unix)
+				{
+					string architecture = RuntimeInformation.ProcessArchitecture == Architecture.Arm64 ? "arm64" : "x64";
+					dlopen(Path.Combine(Path.GetDirectoryName(typeof(MagickImage).Assembly.Location), $"libMagick.Native-Q8-{architecture}.dll.so"), 2 | 8);
+				}
 			}
 			catch (Exception)
 			{
