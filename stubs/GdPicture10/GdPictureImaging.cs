@@ -154,16 +154,17 @@ namespace GdPicture10
 		/// <summary>Pages count from 1.</summary>
 		public void TiffSelectPage(int id, int page) => ImageStore.Get(id).SelectActiveFrame(FrameDimension.Page, page - 1);
 
+		// An image without a resolution (libgdiplus reads 0 for some files) gets dpi on both axes
 		public void SetHorizontalResolution(int id, float dpi)
 		{
 			Bitmap bitmap = ImageStore.Get(id);
-			bitmap.SetResolution(dpi, bitmap.VerticalResolution);
+			bitmap.SetResolution(dpi, bitmap.VerticalResolution > 0 ? bitmap.VerticalResolution : dpi);
 		}
 
 		public void SetVerticalResolution(int id, float dpi)
 		{
 			Bitmap bitmap = ImageStore.Get(id);
-			bitmap.SetResolution(bitmap.HorizontalResolution, dpi);
+			bitmap.SetResolution(bitmap.HorizontalResolution > 0 ? bitmap.HorizontalResolution : dpi, dpi);
 		}
 
 		/// <summary>Replaces the image by a black and white one (threshold at half brightness), keeping its resolution.</summary>
