@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Runtime.InteropServices;
 
 namespace CalreTo.Shared
 {
@@ -17,6 +18,9 @@ namespace CalreTo.Shared
 		#region Members, Constructors and Destructors
 
 		private static readonly List<ImageMagick_Extension> im_extensions;
+
+		[DllImport("libdl.so.2")]
+		private static extern IntPtr dlopen(string file, int mode);
 
 		/// <summary>
 		/// If the list cannot be built, the exception is swallowed and im_extensions stays null, so
@@ -32,6 +36,14 @@ namespace CalreTo.Shared
 					new ImageMagick_Extension() { extension = ".heif", output_quality = 100, output_format = MagickFormat.Jpg },
 					new ImageMagick_Extension() { extension = ".svg", output_quality = 100, output_format = MagickFormat.Png }
 				};
+
+				// Mono/Linux: Magick.NET's native library carries its own GLib, which aborts the process once the
+				// system GLib (libgdiplus) is loaded. Loaded first with RTLD_NOW | RTLD_DEEPBIND it keeps to its own.
+				if (Environment.OSVersion.Platform == PlatformID.Unix)
+				{
+					string architecture = RuntimeInformation.ProcessArchitecture == Architecture.Arm64 ? "arm64" : "x64";
+					dlopen(Path.Combine(Path.GetDirectoryName(typeof(MagickImage).Assembly.Location), $"libMagick.Native-Q8-{architecture}.dll.so"), 2 | 8);
+				}
 			}
 			catch (Exception)
 			{
@@ -76,7 +88,7 @@ namespace CalreTo.Shared
 		/// Returns 0 on failure. HEIC/HEIF are converted to JPEG and SVG to PNG through Magick.NET,
 		/// because GdPicture may not read these formats directly.
 		/// </summary>
-		internal static int CreateGdPictureImageFromFileEx(GdPictureImaging img, string filepath, bool enable_imagemagick = true)
+		internal static int CreateGdPictureImageFromFileEx(this GdPictureImaging img, string filepath, bool enable_imagemagick = true)
 		{
 			Shared_Tools.Assert(img != null, $"[{nameof(Shared_Extensions_Tools)}.{nameof(CreateGdPictureImageFromFileEx)}()]: Parameter: \"{nameof(img)}\" darf nicht NULL sein.");
 			Shared_Tools.Assert(filepath != null, $"[{nameof(Shared_Extensions_Tools)}.{nameof(CreateGdPictureImageFromFileEx)}()]: Parameter: \"{nameof(filepath)}\" darf nicht NULL sein.");
@@ -116,23 +128,23 @@ namespace CalreTo.Shared
 			return (image_id);
 		}
 
-		internal static string MailAddressCollection_ToString(MailAddressCollection address_collection, IImportDataSource.Trennzeichen trennzeichen = IImportDataSource.Trennzeichen.Semikolon, bool show_displayname = true, bool show_email = true)
+		internal static string MailAddressCollection_ToString(this MailAddressCollection address_collection, IImportDataSource.Trennzeichen trennzeichen = IImportDataSource.Trennzeichen.semikolon, bool show_displayname = true, bool show_email = true)
 		{
 			return (MailAddressCollection_ToString(new List<MailAddressCollection>() { address_collection }, trennzeichen, show_displayname, show_email));
 		}
 
-		internal static string MailAddressCollection_ToString(List<MailAddressCollection> address_collections, IImportDataSource.Trennzeichen trennzeichen = IImportDataSource.Trennzeichen.Semikolon, bool show_displayname = true, bool show_email = true)
+		internal static string MailAddressCollection_ToString(this List<MailAddressCollection> address_collections, IImportDataSource.Trennzeichen trennzeichen = IImportDataSource.Trennzeichen.semikolon, bool show_displayname = true, bool show_email = true)
 		{
 			string retvalue = "";
 			char separator_char = ';';
 
 			switch (trennzeichen)
 			{
-				case IImportDataSource.Trennzeichen.Semikolon:
+				case IImportDataSource.Trennzeichen.semikolon:
 					separator_char = ';';
 					break;
 
-				case IImportDataSource.Trennzeichen.Komma:
+				case IImportDataSource.Trennzeichen.komma:
 					separator_char = ',';
 					break;
 

@@ -63,7 +63,13 @@ namespace GdPicture10
 			MemoryStream copy = new MemoryStream();
 			stream.CopyTo(copy);
 			copy.Position = 0;
-			return new Bitmap(copy);
+			Bitmap bitmap = new Bitmap(copy);
+			// libgdiplus takes some data it cannot read (e.g. SVG) and fails only when the image is used
+			if (bitmap.Width <= 0 || bitmap.Height <= 0)
+			{
+				throw new ArgumentException("No image.");
+			}
+			return bitmap;
 		}
 	}
 
@@ -148,16 +154,17 @@ namespace GdPicture10
 		/// <summary>Pages count from 1.</summary>
 		public void TiffSelectPage(int id, int page) => ImageStore.Get(id).SelectActiveFrame(FrameDimension.Page, page - 1);
 
+		// An image without a resolution (libgdiplus reads 0 for some files) gets dpi on both axes
 		public void SetHorizontalResolution(int id, float dpi)
 		{
 			Bitmap bitmap = ImageStore.Get(id);
-			bitmap.SetResolution(dpi, bitmap.VerticalResolution);
+			bitmap.SetResolution(dpi, bitmap.VerticalResolution > 0 ? bitmap.VerticalResolution : dpi);
 		}
 
 		public void SetVerticalResolution(int id, float dpi)
 		{
 			Bitmap bitmap = ImageStore.Get(id);
-			bitmap.SetResolution(bitmap.HorizontalResolution, dpi);
+			bitmap.SetResolution(bitmap.HorizontalResolution > 0 ? bitmap.HorizontalResolution : dpi, dpi);
 		}
 
 		/// <summary>Replaces the image by a black and white one (threshold at half brightness), keeping its resolution.</summary>
