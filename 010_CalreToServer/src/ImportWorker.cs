@@ -299,7 +299,7 @@ namespace CalreTo.Server
 
                                                             if ( !fdef.is_table )
                                                             {
-                                                                DWDocumentIndexField index = Tools.GetDocumentIndexField(archive, fdef.dbfieldname_field, (List<object>)z.werte, document.trennzeichen);
+                                                                DWDocumentIndexField index = Tools.GetDocumentIndexField(archive, fdef.dbfieldname_field, (List<object>)z.werte, (Trennzeichen)document.trennzeichen);
 
                                                                 indices.Add(index);
                                                             }
@@ -340,7 +340,7 @@ namespace CalreTo.Server
                                                     {
                                                         try
                                                         {
-                                                            DWDocumentIndexField index = Tools.GetDocumentIndexField(archive, t, document.trennzeichen);
+                                                            DWDocumentIndexField index = Tools.GetDocumentIndexField(archive, t, (Trennzeichen)document.trennzeichen);
 
                                                             indices.Add(index);
                                                         }

@@ -151,12 +151,12 @@ namespace CalreTo.Server
                 new Feature_Reply_Entry(config.servicesocket.socket_enabled, socket_available),
                 new Feature_Reply_Entry(config.servicesocket.fail2ban_enabled, socket_available),
                 new Feature_Reply_Entry(TesseractOCR.Enabled, TesseractOCR.Available),
-                new Feature_Reply_Entry(config.external_tools.imagemagick.enabled, Usable(() => ImageMagick.MagickNET.Version)),
+                new Feature_Reply_Entry(config.external_tools.imagemagick.enabled, Usable(() => typeof(ImageMagick.MagickImage).Assembly)),
                 new Feature_Reply_Entry(LibreOffice.Enabled, LibreOffice.Available),
-                new Feature_Reply_Entry(config.external_tools.email.enabled, Usable(() => new GemBox.Email.MailMessage())));
+                new Feature_Reply_Entry(config.external_tools.email.enabled, Usable(() => typeof(GemBox.Email.MailMessage).Assembly)));
         }
 
-        // prüft, ob eine Bibliothek geladen und genutzt werden kann
+        // prüft, ob die Bibliothek vorhanden ist und geladen werden kann
         private static bool Usable(Func<object> probe)
         {
             try

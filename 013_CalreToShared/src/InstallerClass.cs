@@ -38,9 +38,9 @@ namespace CalreTo.Shared
             {
                 // The service is registered before the helper runs; each call blocks until its
                 // process exits.
-                Process.Start(akt_path + @"\CalreTo.Server.exe", "install").WaitForExit();
+                Process.Start(Path.Combine(akt_path, "CalreTo.Server.exe"), "install").WaitForExit();
 
-                Process.Start(akt_path + @"\CalreTo.Tools.ChangeBitness.exe", "init").WaitForExit();
+                Process.Start(Path.Combine(akt_path, "CalreTo.Tools.ChangeBitness.exe"), "init").WaitForExit();
             }
             catch (Exception) { }
         }
@@ -59,11 +59,11 @@ namespace CalreTo.Shared
                 // Yes removes the service entirely, No only stops it so the files can be replaced.
                 if (MessageBox.Show(frm, "Soll der CalreTo-Dienst vollständig entfernt werden?", "Frage?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    Process.Start(akt_path + @"\CalreTo.Server.exe", "uninstall").WaitForExit();
+                    Process.Start(Path.Combine(akt_path, "CalreTo.Server.exe"), "uninstall").WaitForExit();
                 }
                 else
                 {
-                    Process.Start(akt_path + @"\CalreTo.Server.exe", "stop").WaitForExit();
+                    Process.Start(Path.Combine(akt_path, "CalreTo.Server.exe"), "stop").WaitForExit();
                 }
             }
             catch (Exception) { }
