@@ -77,14 +77,14 @@ namespace CalreTo.Data.AutoIndex.CSV
         public sealed override List<IAutoIndexDataSource.Database> GetDatabases()
         {
             // The containing folder of the file is reported as the single database.
-            IAutoIndexDataSource.Database db = new IAutoIndexDataSource.Database(id: 0, name: new FileInfo(config_form.datei_textBox.Text).DirectoryName, remotestatementset: null, data: null);
+            IAutoIndexDataSource.Database db = new IAutoIndexDataSource.Database(id: 0, dbname: new FileInfo(config_form.datei_textBox.Text).DirectoryName, displaytext: null, obj: null);
             return new List<IAutoIndexDataSource.Database>() { db };
         }
 
         public sealed override List<IAutoIndexDataSource.Table> GetTables(IAutoIndexDataSource.Database database)
         {
             // The file name itself is reported as the single table of that database.
-            IAutoIndexDataSource.Table tb = new IAutoIndexDataSource.Table(id: 0, database: database, name: new FileInfo(config_form.datei_textBox.Text).Name, description: "", remotestatementset: null, data: null);
+            IAutoIndexDataSource.Table tb = new IAutoIndexDataSource.Table(id: 0, database: database, tabname: new FileInfo(config_form.datei_textBox.Text).Name, schema: "", displaytext: null, obj: null);
             return new List<IAutoIndexDataSource.Table>() { tb };
         }
 
@@ -109,7 +109,7 @@ namespace CalreTo.Data.AutoIndex.CSV
                 // Überschrift?
                 string name = config_form.ueberschrift_checkBox.Checked ? zeile[i] : "Spalte " + (i + 1).ToString();
 
-                IAutoIndexDataSource.Field fd = new IAutoIndexDataSource.Field(id: i, table: table, name: name, type: "Unknown", description: null, data: null, Usage: null);
+                IAutoIndexDataSource.Field fd = new IAutoIndexDataSource.Field(id: i, table: table, fieldname: name, datatype: "Unknown", displaytext: null, obj: null, field_usage: null);
 
                 fields.Add(fd);
             }

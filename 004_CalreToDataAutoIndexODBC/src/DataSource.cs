@@ -100,6 +100,7 @@ namespace CalreTo.Data.AutoIndex.ODBC
 				cstr.Add("Pwd", this.config_form.pwd_textBox.Text);
 				this.connection = new System.Data.Odbc.OdbcConnection(cstr.ConnectionString);
 				this.connection.Open();
+				Tools.SetOdbcMetaData(this.connection);
 			}
 			catch (Exception ex)
 			{
@@ -155,7 +156,7 @@ namespace CalreTo.Data.AutoIndex.ODBC
 					// A catalog that has both tables and views is listed once. Its id is its
 					// position in the list.
 					if (databases.Where(o => o.dbname.Equals(dbname)).Count() <= 0)
-						databases.Add(new Database(databases.Count, dbname, tag: null));
+						databases.Add(new Database(databases.Count, dbname, obj: null));
 				}
 				oDataTable = null;
 
@@ -164,7 +165,7 @@ namespace CalreTo.Data.AutoIndex.ODBC
 				{
 					string dbname = oDataTable.Rows[i][oDataTable.Columns["TABLE_CAT"].Ordinal].ToString();
 					if (databases.Where(o => o.dbname.Equals(dbname)).Count() <= 0)
-						databases.Add(new Database(databases.Count, dbname, tag: null));
+						databases.Add(new Database(databases.Count, dbname, obj: null));
 				}
 				oDataTable = null;
 			}
@@ -519,7 +520,7 @@ namespace CalreTo.Data.AutoIndex.ODBC
 					for (int i = 0; i < columns.Count; i++)
 					{
 						string fieldname = columns[i].column_name;
-						fields.Add(new Field(i, table, fieldname, datatype: "DotNetObject", fieldalias: columns[i].column_alias));
+						fields.Add(new Field(i, table, fieldname, datatype: "DotNetObject", displaytext: columns[i].column_alias));
 					}
 				}
 			}

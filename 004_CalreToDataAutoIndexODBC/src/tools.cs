@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography;
+using System.Text;
 using CalreTo.Data.SDK;
 using CalreTo.Shared;
 using Microsoft.Win32;
@@ -206,6 +209,34 @@ namespace CalreTo.Data.AutoIndex.ODBC
             return rueckgabe;
         }
         
+        /// <summary>
+        /// Mono's System.Data lacks the description of the ODBC metadata collections
+        /// (OdbcMetaData.xml), so every GetSchema call throws there. In that case the connection's
+        /// pool group gets a metadata factory built from this short description of Tables, Views
+        /// and Columns; System.Data still fills them itself (SQLTables, SQLColumns). Where the
+        /// description exists, as on the .NET Framework, nothing is changed.
+        /// </summary>
+        internal static void SetOdbcMetaData(OdbcConnection connection)
+        {
+            const BindingFlags intern = BindingFlags.NonPublic | BindingFlags.Instance;
+            Assembly system_data = typeof(OdbcConnection).Assembly;
+            if (system_data.GetManifestResourceNames().Any(o => o.EndsWith("OdbcMetaData.xml")))
+                return;
+
+            object poolgroup = typeof(OdbcConnection).GetProperty("PoolGroup", intern).GetValue(connection);
+            PropertyInfo factory = poolgroup.GetType().GetProperty("MetaDataFactory", intern);
+            if (factory.GetValue(poolgroup) != null)
+                return;
+
+            string xml = "<MetaData>";
+            foreach (string collection in new[] { OdbcMetaDataCollectionNames.Tables, OdbcMetaDataCollectionNames.Views, OdbcMetaDataCollectionNames.Columns })
+                xml += "<MetaDataCollections><CollectionName>" + collection + "</CollectionName><PopulationMechanism>PrepareCollection</PopulationMechanism></MetaDataCollections>";
+            xml += "</MetaData>";
+
+            factory.SetValue(poolgroup, Activator.CreateInstance(system_data.GetType("System.Data.Odbc.OdbcMetaDataFactory"), intern, null,
+                new object[] { new MemoryStream(Encoding.UTF8.GetBytes(xml)), connection.ServerVersion, connection.ServerVersion, connection }, null));
+        }
+
         internal static List<string> GetSystemOdbcDataSources()
         {
             List<string> rueckgabe = new List<string>();
@@ -224,6 +255,15 @@ namespace CalreTo.Data.AutoIndex.ODBC
                 {
                     rueckgabe = registrykey.GetValueNames().ToList();
                     rueckgabe = rueckgabe.OrderBy(o => o).ToList();
+                }
+                else
+                {
+                    // No registry (Mono on Linux): unixODBC keeps the data sources as sections of
+                    // odbc.ini, the user's ($ODBCINI) and the system's ($ODBCSYSINI or /etc).
+                    foreach (string ini in new[] { Environment.GetEnvironmentVariable("ODBCINI"), (Environment.GetEnvironmentVariable("ODBCSYSINI") ?? "/etc") + "/odbc.ini" })
+                        if (File.Exists(ini))
+                            rueckgabe.AddRange(File.ReadAllLines(ini).Select(o => o.Trim()).Where(o => o.StartsWith("[") && o.EndsWith("]")).Select(o => o.Trim('[', ']')));
+                    rueckgabe = rueckgabe.Distinct().OrderBy(o => o).ToList();
                 }
             }
             catch (Exception)
