@@ -38,7 +38,7 @@ namespace CalreTo.Tests
             const string text = "DWFieldType=\"Text\" Length=\"40\"", dec = "DWFieldType=\"Decimal\" Precision=\"2\"";
             Write("organization.xml", "<Organization Name=\"Muster GmbH\"><User Id=\"U1\" Name=\"admin\" Password=\"geheim\" /></Organization>");
             Write("cabinets/belege/cabinet.xml", "<FileCabinet Name=\"Belege\">"
-                + string.Concat("STATUS KUNDENNR NAME ORT RECHNUNGSNR BELEGNR BELEGART".Split(' ').Select(f => $"<Field DBFieldName=\"{f}\" {text} />"))
+                + string.Concat("TAG STATUS KUNDENNR NAME ORT RECHNUNGSNR BELEGNR BELEGART".Split(' ').Select(f => $"<Field DBFieldName=\"{f}\" {text} />"))
                 + $"<Field DBFieldName=\"DATUM\" DWFieldType=\"Date\" /><Field DBFieldName=\"BETRAG\" {dec} />"
                 + $"<Field DBFieldName=\"POSITIONEN\" DWFieldType=\"Table\"><Column DBFieldName=\"ARTIKEL\" {text} /><Column DBFieldName=\"PREIS\" {dec} /></Field></FileCabinet>");
             Write("cabinets/rechnungen/cabinet.xml", $"<FileCabinet Name=\"Rechnungseingang\"><Field DBFieldName=\"RECHNUNGSNR\" {text} /></FileCabinet>");
@@ -59,22 +59,22 @@ namespace CalreTo.Tests
         }
 
         /// <summary>
-        /// A document of "belege" (or of another cabinet) with text fields, and a file.
+        /// A document with text fields (TAG = its id, STATUS = the search value of its profile) and a file.
         /// </summary>
-        internal void Document(int id, string fields, string cabinet = "belege", string file = "dok.txt", byte[] data = null)
+        internal void Document(int id, string status, string fields = "", string cabinet = "belege", string file = "dok.txt", byte[] data = null)
         {
-            Write($"cabinets/{cabinet}/{id}/fields.xml", "<Fields>" + fields + "</Fields>");
+            Write($"cabinets/{cabinet}/{id}/fields.xml", "<Fields>" + Text("TAG", id.ToString()) + Text("STATUS", status) + fields + "</Fields>");
             Write($"cabinets/{cabinet}/{id}/1_{file}", data ?? new byte[] { 0x20 });
         }
 
         internal static string Text(string field, string value) => $"<Field FieldName=\"{field}\"><String>{value}</String></Field>";
 
         /// <summary>
-        /// The fields (name → text) of the document in the cabinet whose field has the value, or null.
+        /// The fields (name → text) of the document with the TAG in the cabinet, or null.
         /// </summary>
-        internal Dictionary<string, string> Fields(string cabinet, string field, string value) => Directory.GetDirectories(Path.Combine(Dir, "cabinets", cabinet))
+        internal Dictionary<string, string> Fields(string cabinet, int tag) => Directory.GetDirectories(Path.Combine(Dir, "cabinets", cabinet))
             .Select(d => XDocument.Load(Path.Combine(d, "fields.xml")).Root.Elements("Field").ToDictionary(f => (string)f.Attribute("FieldName"), f => f.Value))
-            .SingleOrDefault(f => f.TryGetValue(field, out string v) && v == value);
+            .SingleOrDefault(f => f["TAG"] == tag.ToString());
 
         public void Dispose()
         {
@@ -147,7 +147,7 @@ namespace CalreTo.Tests
         [Fact]
         public void Csv_DocumentWithAMatchingRow_GetsItsColumns_AndMovesToTheSuccessBasket_BetweenThePrograms()
         {
-            store.Document(101, AutoIndexStore.Text("STATUS", "CSV") + AutoIndexStore.Text("KUNDENNR", "K1") + AutoIndexStore.Text("NAME", "alt"));
+            store.Document(101, "CSV", AutoIndexStore.Text("KUNDENNR", "K1") + AutoIndexStore.Text("NAME", "alt"));
             AutoIndexProfil profile = Csv("CSV", store.Dir, "kunden.csv",
                 Z("NAME", Feld_Zuweisungsart.db_feld, "Name"), Z("ORT", Feld_Zuweisungsart.db_feld, "Ort"), Z("STATUS", Feld_Zuweisungsart.fester_wert, "indexiert"));
             profile.runapp_pre_filename = profile.runapp_post_filename = "/bin/sh";
@@ -156,12 +156,142 @@ namespace CalreTo.Tests
 
             string history = Run(profile);
 
-            Dictionary<string, string> fields = store.Fields("erfolg", "KUNDENNR", "K1");
+            Dictionary<string, string> fields = store.Fields("erfolg", 101);
             Assert.True(fields != null, history);
             Assert.Equal(new[] { "Müller GmbH", "Bonn", "indexiert" }, new[] { fields["NAME"], fields["ORT"], fields["STATUS"] });
-            Assert.Null(store.Fields("belege", "KUNDENNR", "K1"));
+            Assert.Null(store.Fields("belege", 101));
             Assert.Equal("vorher CSV\nnachher CSV\n", File.ReadAllText(Path.Combine(store.Dir, "programme.txt")));
             Assert.Contains("-> Erfolg: 1   Misserfolg: 0   Fehler: 0", history);
+        }
+
+        [Fact]
+        public void NoMatchingRow_GivesTheFailureValues_AndMovesToTheFailureBasket()
+        {
+            store.Document(111, "KEIN", AutoIndexStore.Text("KUNDENNR", "K9") + AutoIndexStore.Text("NAME", "alt"));
+            AutoIndexProfil profile = Csv("KEIN", store.Dir, "kunden.csv", Z("NAME", Feld_Zuweisungsart.db_feld, "Name"));
+            profile.zuweisung_misserfolg_zuweisungen.Add(Z("NAME", Feld_Zuweisungsart.leer));
+            // a field the archive lacks is only logged, the other values are still written
+            profile.zuweisung_misserfolg_zuweisungen.Add(Z("GELOESCHT", Feld_Zuweisungsart.leer));
+
+            string history = Run(profile);
+
+            Dictionary<string, string> fields = store.Fields("fehler", 111);
+            Assert.True(fields != null, history);
+            Assert.Equal(new[] { "unbekannt", "" }, new[] { fields["STATUS"], fields["NAME"] });
+        }
+
+        [Fact]
+        public void TableColumn_IsMergedWithTheDocumentsRows()
+        {
+            string rows = string.Concat(new[] { "Schraube", "Mutter" }.Select(a => $"<Row><ColumnValue FieldName=\"ARTIKEL\"><String>{a}</String></ColumnValue><ColumnValue FieldName=\"PREIS\"><Decimal>9</Decimal></ColumnValue></Row>"));
+            store.Document(121, "TABELLE", AutoIndexStore.Text("KUNDENNR", "K5") + "<Field FieldName=\"POSITIONEN\"><Table>" + rows + "</Table></Field>");
+
+            string history = Run(Csv("TABELLE", store.Dir, "kunden.csv", Z("POSITIONEN[PREIS]", Feld_Zuweisungsart.db_feld, "Preise")));
+
+            Dictionary<string, string> fields = store.Fields("erfolg", 121);
+            Assert.True(fields != null, history);
+            Assert.Equal("Schraube1.50Mutter2.50", fields["POSITIONEN"]);
+        }
+
+        [Fact]
+        public void ProfileWithoutItsDatabaseOrTable_IsReportedAndLeavesItsDocuments_AndTheNextProfileRuns()
+        {
+            store.Document(131, "OHNE-DB", AutoIndexStore.Text("KUNDENNR", "K1"));
+            store.Document(132, "OHNE-TAB", AutoIndexStore.Text("KUNDENNR", "K1"));
+
+            string history = Run(Csv("OHNE-DB", Path.Combine(store.Dir, "fehlt"), "kunden.csv"), Csv("OHNE-TAB", store.Dir, "fehlt.csv"));
+
+            Assert.Contains("-> Datenbank: ERROR!", history);
+            Assert.Contains("Aktives Profil: OHNE-TAB", history);
+            Assert.Contains("-> Tabelle: ERROR!", history);
+            Assert.Equal("OHNE-DB", store.Fields("belege", 131)["STATUS"]);
+            Assert.Equal("OHNE-TAB", store.Fields("belege", 132)["STATUS"]);
+        }
+
+        [Fact]
+        public void Odbc_TableAndSqlQuery_InPostgreSql_GiveTheirColumns()
+        {
+            File.WriteAllText(AutoIndexStore.OdbcIni, "[calreto_ai]\nDriver=PostgreSQL Unicode\nServername=/var/run/postgresql\nDatabase=calreto\n");
+            using (var connection = new OdbcConnection("DSN=calreto_ai;Uid=calreto;Pwd=calreto"))
+            {
+                connection.Open();
+                new OdbcCommand("DROP TABLE IF EXISTS ai_kunden", connection).ExecuteNonQuery();
+                new OdbcCommand("CREATE TABLE ai_kunden (nr varchar(10), name varchar(40), ort varchar(40), umsatz numeric(10,2))", connection).ExecuteNonQuery();
+                foreach (object[] row in new[] { new object[] { "K2", "Weber KG", "Bonn", 1234.5m }, new object[] { "K3", "Alt GmbH", "Nirgendwo", 1m } })
+                {
+                    var insert = new OdbcCommand("INSERT INTO ai_kunden VALUES (?, ?, ?, ?)", connection);
+                    foreach (object value in row)
+                        insert.Parameters.AddWithValue("@p", value);
+                    insert.ExecuteNonQuery();
+                }
+            }
+            string Config(int typ, string sql, string bedingung) => $"<CONFIG><DSN>calreto_ai</DSN><UID>calreto</UID><PWD>calreto</PWD><Abfragetyp>{typ}</Abfragetyp><SQL-Abfrage>{sql}</SQL-Abfrage><SQL-Bedingung>{bedingung}</SQL-Bedingung></CONFIG>";
+            AutoIndexProfil table = Profile("ODBC-T", "ODBC", Config(0, "", ""), "calreto", "public", "ai_kunden", Z("NAME", Feld_Zuweisungsart.db_feld, "name"), Z("BETRAG", Feld_Zuweisungsart.db_feld, "umsatz"));
+            AutoIndexProfil query = Profile("ODBC-S", "ODBC", Config(1, "SELECT nr, name AS kunde, ort FROM ai_kunden", "ort &lt;&gt; 'Nirgendwo'"), "calreto", "*", "SQL-Statement", Z("ORT", Feld_Zuweisungsart.db_feld, "ort"));
+            foreach (AutoIndexProfil profile in new[] { table, query })
+                profile.verknuepfung_zuweisungen.Add(Z("nr", Feld_Zuweisungsart.db_feld, "KUNDENNR"));
+            store.Document(141, "ODBC-T", AutoIndexStore.Text("KUNDENNR", "K2"));
+            store.Document(142, "ODBC-S", AutoIndexStore.Text("KUNDENNR", "K2"));
+            store.Document(143, "ODBC-S", AutoIndexStore.Text("KUNDENNR", "K3"));
+
+            string history = Run(table, query);
+
+            Assert.True(store.Fields("erfolg", 141) != null, history);
+            Assert.Equal(new[] { "Weber KG", "1234.50" }, new[] { store.Fields("erfolg", 141)["NAME"], store.Fields("erfolg", 141)["BETRAG"] });
+            Assert.Equal("Bonn", store.Fields("erfolg", 142)["ORT"]);
+            Assert.Equal("unbekannt", store.Fields("fehler", 143)["STATUS"]);
+        }
+
+        /// <summary>
+        /// A PDF (uncompressed, one blank page) with the XML as embedded file, as ZUGFeRD / Factur-X carry the invoice.
+        /// </summary>
+        private static byte[] Pdf(string name, string xml)
+        {
+            string[] objects = { "<< /Type /Catalog /Pages 2 0 R /Names << /EmbeddedFiles << /Names [(" + name + ") 4 0 R] >> >> >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] >>", "<< /Type /Filespec /F (" + name + ") /EF << /F 5 0 R >> >>",
+                $"<< /Type /EmbeddedFile /Subtype /text#2Fxml /Length {xml.Length} >>\nstream\n{xml}\nendstream" };
+            var pdf = new StringBuilder("%PDF-1.7\n");
+            var offsets = new List<int>();
+            for (int i = 0; i < objects.Length; i++)
+            {
+                offsets.Add(pdf.Length);
+                pdf.Append($"{i + 1} 0 obj\n{objects[i]}\nendobj\n");
+            }
+            int xref = pdf.Length;
+            pdf.Append($"xref\n0 {objects.Length + 1}\n0000000000 65535 f \n" + string.Concat(offsets.Select(o => $"{o:D10} 00000 n \n")));
+            pdf.Append($"trailer\n<< /Size {objects.Length + 1} /Root 1 0 R >>\nstartxref\n{xref}\n%%EOF\n");
+            return Encoding.ASCII.GetBytes(pdf.ToString());
+        }
+
+        [Fact]
+        public void ERechnung_InvoiceOfTheSecondCabinet_GivesNumberDateAndAmounts_NegatedForACreditNote()
+        {
+            string cii = "<rsm:CrossIndustryInvoice xmlns:rsm=\"urn:un:unece:uncefact:data:standard:CrossIndustryInvoice:100\" xmlns:ram=\"urn:un:unece:uncefact:data:standard:ReusableAggregateBusinessInformationEntity:100\" "
+                + "xmlns:udt=\"urn:un:unece:uncefact:data:standard:UnqualifiedDataType:100\"><rsm:ExchangedDocument><ram:ID>R-100</ram:ID><ram:TypeCode>380</ram:TypeCode>"
+                + "<ram:IssueDateTime><udt:DateTimeString format=\"102\">20240315</udt:DateTimeString></ram:IssueDateTime></rsm:ExchangedDocument><rsm:SupplyChainTradeTransaction>"
+                + "<ram:ApplicableHeaderTradeSettlement><ram:SpecifiedTradeSettlementHeaderMonetarySummation><ram:DuePayableAmount>119.00</ram:DuePayableAmount>"
+                + "</ram:SpecifiedTradeSettlementHeaderMonetarySummation></ram:ApplicableHeaderTradeSettlement></rsm:SupplyChainTradeTransaction></rsm:CrossIndustryInvoice>";
+            string ubl = "<Invoice xmlns=\"urn:oasis:names:specification:ubl:schema:xsd:Invoice-2\" xmlns:cac=\"urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2\" "
+                + "xmlns:cbc=\"urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2\"><cbc:ID>R-200</cbc:ID><cbc:IssueDate>2024-03-20</cbc:IssueDate>"
+                + "<cbc:InvoiceTypeCode>381</cbc:InvoiceTypeCode><cac:LegalMonetaryTotal><cbc:TaxInclusiveAmount currencyID=\"EUR\">59.50</cbc:TaxInclusiveAmount></cac:LegalMonetaryTotal></Invoice>";
+            store.Document(351, null, AutoIndexStore.Text("RECHNUNGSNR", "R-100"), "rechnungen", "rechnung.pdf", Pdf("factur-x.xml", cii));
+            store.Document(352, null, AutoIndexStore.Text("RECHNUNGSNR", "R-200"), "rechnungen", "rechnung.xml", Encoding.UTF8.GetBytes(ubl));
+            store.Document(151, "ER", AutoIndexStore.Text("RECHNUNGSNR", "R-100"));
+            store.Document(152, "ER", AutoIndexStore.Text("RECHNUNGSNR", "R-200"));
+            string config = "<CONFIG><PS_URL>file://" + store.Dir + "</PS_URL><Organisation>Muster GmbH</Organisation><Benutzername>admin</Benutzername><Passwort>geheim</Passwort>"
+                + "<Stichwort_Trennzeichen>,</Stichwort_Trennzeichen><Systemfelder_anzeigen>False</Systemfelder_anzeigen><Belegarten_Definition><Standard_Belegart>Handelsrechnung</Standard_Belegart>"
+                + "<Standard_Betraege_invertieren>False</Standard_Betraege_invertieren><Belegarten_definieren_Enabled>True</Belegarten_definieren_Enabled>"
+                + "<Definition><Zeile><Code>381</Code><Belegart>Gutschrift</Belegart><Betraege_invertieren>True</Betraege_invertieren></Zeile></Definition></Belegarten_Definition></CONFIG>";
+            AutoIndexProfil profile = Profile("ER", "ERechnung", config, "DocuWare", "", "rechnungen", Z("BELEGNR", Feld_Zuweisungsart.db_feld, "XML_Belegnummer"),
+                Z("DATUM", Feld_Zuweisungsart.db_feld, "XML_Belegdatum"), Z("BETRAG", Feld_Zuweisungsart.db_feld, "XML_Bruttobetrag"), Z("BELEGART", Feld_Zuweisungsart.db_feld, "XML_Belegart"));
+            profile.verknuepfung_zuweisungen.Add(Z("RECHNUNGSNR", Feld_Zuweisungsart.db_feld, "RECHNUNGSNR"));
+
+            string history = Run(profile);
+
+            Dictionary<string, string> pdf = store.Fields("erfolg", 151), xml = store.Fields("erfolg", 152);
+            Assert.True(pdf != null && xml != null, history);
+            Assert.Equal(new[] { "R-100", "119.00", "Handelsrechnung" }, new[] { pdf["BELEGNR"], pdf["BETRAG"], pdf["BELEGART"] });
+            Assert.Equal(new[] { "R-200", "2024-03-20", "-59.50", "Gutschrift" }, new[] { xml["BELEGNR"], xml["DATUM"], xml["BETRAG"], xml["BELEGART"] });
         }
     }
 }
