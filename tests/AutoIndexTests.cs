@@ -215,19 +215,19 @@ namespace CalreTo.Tests
             using (var connection = new OdbcConnection("DSN=calreto_ai;Uid=calreto;Pwd=calreto"))
             {
                 connection.Open();
-                new OdbcCommand("DROP TABLE IF EXISTS ai_kunden", connection).ExecuteNonQuery();
-                new OdbcCommand("CREATE TABLE ai_kunden (nr varchar(10), name varchar(40), ort varchar(40), umsatz numeric(10,2))", connection).ExecuteNonQuery();
+                new OdbcCommand("DROP TABLE IF EXISTS \"AI_Kunden\"", connection).ExecuteNonQuery();
+                new OdbcCommand("CREATE TABLE \"AI_Kunden\" (nr varchar(10), \"Name\" varchar(40), ort varchar(40), umsatz numeric(10,2))", connection).ExecuteNonQuery();
                 foreach (object[] row in new[] { new object[] { "K2", "Weber KG", "Bonn", 1234.5m }, new object[] { "K3", "Alt GmbH", "Nirgendwo", 1m } })
                 {
-                    var insert = new OdbcCommand("INSERT INTO ai_kunden VALUES (?, ?, ?, ?)", connection);
+                    var insert = new OdbcCommand("INSERT INTO \"AI_Kunden\" VALUES (?, ?, ?, ?)", connection);
                     foreach (object value in row)
                         insert.Parameters.AddWithValue("@p", value);
                     insert.ExecuteNonQuery();
                 }
             }
             string Config(int typ, string sql, string bedingung) => $"<CONFIG><DSN>calreto_ai</DSN><UID>calreto</UID><PWD>calreto</PWD><Abfragetyp>{typ}</Abfragetyp><SQL-Abfrage>{sql}</SQL-Abfrage><SQL-Bedingung>{bedingung}</SQL-Bedingung></CONFIG>";
-            AutoIndexProfil table = Profile("ODBC-T", "ODBC", Config(0, "", ""), "calreto", "public", "ai_kunden", Z("NAME", Feld_Zuweisungsart.db_feld, "name"), Z("BETRAG", Feld_Zuweisungsart.db_feld, "umsatz"));
-            AutoIndexProfil query = Profile("ODBC-S", "ODBC", Config(1, "SELECT nr, name AS kunde, ort FROM ai_kunden", "ort &lt;&gt; 'Nirgendwo'"), "calreto", "*", "SQL-Statement", Z("ORT", Feld_Zuweisungsart.db_feld, "ort"));
+            AutoIndexProfil table = Profile("ODBC-T", "ODBC", Config(0, "", ""), "calreto", "public", "AI_Kunden", Z("NAME", Feld_Zuweisungsart.db_feld, "Name"), Z("BETRAG", Feld_Zuweisungsart.db_feld, "umsatz"));
+            AutoIndexProfil query = Profile("ODBC-S", "ODBC", Config(1, "SELECT nr, \"Name\" AS kunde, ort FROM \"AI_Kunden\"", "ort &lt;&gt; 'Nirgendwo'"), "calreto", "*", "SQL-Statement", Z("ORT", Feld_Zuweisungsart.db_feld, "ort"));
             foreach (AutoIndexProfil profile in new[] { table, query })
                 profile.verknuepfung_zuweisungen.Add(Z("nr", Feld_Zuweisungsart.db_feld, "KUNDENNR"));
             store.Document(141, "ODBC-T", AutoIndexStore.Text("KUNDENNR", "K2"));

@@ -137,7 +137,9 @@ namespace CalreTo.Data.AutoIndex.ODBC
                 if (driver.StartsWith("sqlncli") && driver.EndsWith(".dll")) { driver = "sqlnclix.dll"; }
                 if (driver.StartsWith("msodbcsql") && driver.EndsWith(".dll")) { driver = "msodbcsqlxx.dll"; }
                 if (driver.StartsWith("myodbc") && driver.EndsWith(".dll")) { driver = "myodbcx.dll"; }
-                if (driver.StartsWith("psqlodbc") && driver.EndsWith(".dll")) { driver = "psqlodbcx.dll"; }
+                if (driver.StartsWith("psqlodbc") && (driver.EndsWith(".dll") || driver.EndsWith(".so"))) { driver = "psqlodbcx.dll"; }
+                // unixODBC (Linux) names the MariaDB driver libmaodbc.so
+                if (driver == "libmaodbc.so") { driver = "maodbc.dll"; }
 
                 switch (driver)
                 {
