@@ -290,7 +290,7 @@ namespace CalreTo.Tests
 
             Dictionary<string, string> pdf = store.Fields("erfolg", 151), xml = store.Fields("erfolg", 152);
             Assert.True(pdf != null && xml != null, history);
-            Assert.Equal(new[] { "R-100", "119.00", "Handelsrechnung" }, new[] { pdf["BELEGNR"], pdf["BETRAG"], pdf["BELEGART"] });
+            Assert.Equal(new[] { "R-100", "2024-03-15", "119.00", "Handelsrechnung" }, new[] { pdf["BELEGNR"], pdf["DATUM"], pdf["BETRAG"], pdf["BELEGART"] });
             Assert.Equal(new[] { "R-200", "2024-03-20", "-59.50", "Gutschrift" }, new[] { xml["BELEGNR"], xml["DATUM"], xml["BETRAG"], xml["BELEGART"] });
         }
     }

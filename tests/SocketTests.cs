@@ -22,6 +22,10 @@ namespace CalreTo.Tests
     {
         private readonly Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp) { ReceiveTimeout = 60000 };
         private ICryptoTransform encryptor, decryptor;
+        // made before the first connection: the service waits only Socket_Timeout seconds for a request
+        private static readonly RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(Const.SocketCommunicationHelper_RSA_Keysize);
+
+        static SocketClient() { }
 
         internal SocketClient(string local_address = "127.0.0.1")
         {
@@ -76,7 +80,6 @@ namespace CalreTo.Tests
 
         internal object EnableEncryption()
         {
-            using (var rsa = new RSACryptoServiceProvider(Const.SocketCommunicationHelper_RSA_Keysize))
             {
                 object response = Request(new SC.EnableEncryption_Request { public_rsa_parameters = rsa.ExportParameters(false) });
                 if (!(response is SC.EnableEncryption_Response encryption))

@@ -258,15 +258,6 @@ namespace CalreTo.Data.AutoIndex.ODBC
                     rueckgabe = registrykey.GetValueNames().ToList();
                     rueckgabe = rueckgabe.OrderBy(o => o).ToList();
                 }
-                else
-                {
-                    // No registry (Mono on Linux): unixODBC keeps the data sources as sections of
-                    // odbc.ini, the user's ($ODBCINI) and the system's ($ODBCSYSINI or /etc).
-                    foreach (string ini in new[] { Environment.GetEnvironmentVariable("ODBCINI"), (Environment.GetEnvironmentVariable("ODBCSYSINI") ?? "/etc") + "/odbc.ini" })
-                        if (File.Exists(ini))
-                            rueckgabe.AddRange(File.ReadAllLines(ini).Select(o => o.Trim()).Where(o => o.StartsWith("[") && o.EndsWith("]")).Select(o => o.Trim('[', ']')));
-                    rueckgabe = rueckgabe.Distinct().OrderBy(o => o).ToList();
-                }
             }
             catch (Exception)
             {

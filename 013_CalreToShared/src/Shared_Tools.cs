@@ -262,7 +262,7 @@ internal static class Shared_Tools
 	{
 		text = text.Trim();
 
-		if(DateTime.TryParseExact(text, [Const.DateTime_Format_DateTime_deDE, Const.DateTime_Format_Date_deDE], Const.CultureInfo_deDE, DateTimeStyles.AllowWhiteSpaces, out DateTime d) ||
+		if(DateTime.TryParseExact(text, [Const.DateTime_Format_DateTime_deDE, Const.DateTime_Format_Date_deDE, "yyyyMMdd"], Const.CultureInfo_deDE, DateTimeStyles.AllowWhiteSpaces, out DateTime d) ||
 			DateTime.TryParse(text, Const.CultureInfo_deDE, DateTimeStyles.AllowWhiteSpaces, out d) ||
 			DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out d))
 		{
