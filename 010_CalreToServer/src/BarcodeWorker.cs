@@ -286,7 +286,7 @@ namespace CalreTo.Server
                                     {
                                         substring_ende = barcode_text.Length - 1;
                                     }
-                                    index_field_value = barcode_text.Substring(substring_start, substring_ende - substring_start + 1);
+                                    index_field_value = barcode_text.Length > 0 ? barcode_text.Substring(substring_start, substring_ende - substring_start + 1) : "";
                                     break;
                                 }
                             case Feld_Zuweisungsart.barcode_bereich_regex:

@@ -34,6 +34,14 @@ namespace DocuWare.Platform.ServerClient
 		}
 
 		/// <summary>
+		/// Moves the document into the organization's trash bin.
+		/// </summary>
+		public void DeleteSelfRelation()
+		{
+			Store.Delete(this);
+		}
+
+		/// <summary>
 		/// Always a ZIP of the document's files in upload order, whatever the download settings.
 		/// </summary>
 		public Stream PostToFileDownloadRelationForStream(FileDownload download)

@@ -66,6 +66,14 @@ namespace DocuWare.Platform.ServerClient
 		}
 
 		/// <summary>
+		/// All documents of the cabinet or basket, in the order of their ids.
+		/// </summary>
+		public DocumentsQueryResult GetDocumentsQueryResultFromDocumentsRelation()
+		{
+			return new DocumentsQueryResult { Items = Store.Search(Id, new DialogExpression()) };
+		}
+
+		/// <summary>
 		/// The custom search covers every field of the cabinet.
 		/// </summary>
 		public Dialog GetDialogFromCustomSearchRelation()

@@ -34,6 +34,7 @@
 //   <root>/cabinets/<id>/<document id>/<n>_<file name>
 //                                 the document's files, n = 1, 2, ... in upload order
 //   <root>/nextid                 the last document id given out; ids are unique in the whole store
+//   <root>/trash/<document id>/   a deleted document, until it is deleted from the trash bin
 //
 // One lock guards all reads and writes of documents and the id counter, which is also opened without sharing.
 
@@ -287,6 +288,32 @@ namespace DocuWare.Platform.ServerClient
 				}
 				SaveFields(document.FileCabinetId, document.Id, current);
 				return new DocumentIndexFields { Field = current };
+			}
+		}
+
+		private string TrashDir(int id) => Path.Combine(Root, "trash", id.ToString(CultureInfo.InvariantCulture));
+
+		/// <summary>
+		/// A deleted document's folder moves to <root>/trash/<document id>.
+		/// </summary>
+		internal void Delete(Document document)
+		{
+			lock (sync)
+			{
+				LoadDocument(document.FileCabinetId, document.Id);
+				Directory.CreateDirectory(Path.Combine(Root, "trash"));
+				Directory.Move(DocumentDir(document.FileCabinetId, document.Id), TrashDir(document.Id));
+			}
+		}
+
+		internal List<int> Purge(List<int> ids)
+		{
+			lock (sync)
+			{
+				Check();
+				List<int> deleted = ids.Where(id => Directory.Exists(TrashDir(id))).ToList();
+				deleted.ForEach(id => Directory.Delete(TrashDir(id), true));
+				return deleted;
 			}
 		}
 

@@ -40,17 +40,39 @@ namespace DocuWare.Platform.ServerClient
 		}
 
 		/// <summary>
-		/// The store keeps no deleted documents, so the trash bin is always empty.
+		/// The documents deleted from any cabinet, kept in <root>/trash/<document id>.
 		/// </summary>
 		public TrashBin GetTrashBinFromTrashBinRelation()
 		{
 			Store.Check();
-			return new TrashBin();
+			return new TrashBin { Store = Store };
 		}
 	}
 
 	public class TrashBin
 	{
+		internal FolderStore Store;
+
+		/// <summary>
+		/// Deletes the given documents from the trash bin for good.
+		/// </summary>
+		public BatchDeleteResult PostToBatchDeleteRelationForBatchDeleteResult(BatchDeleteDocumentsSource source)
+		{
+			return new BatchDeleteResult { Id = Store.Purge(source.Id) };
+		}
+	}
+
+	public class BatchDeleteDocumentsSource
+	{
+		public List<int> Id { get; set; } = new List<int>();
+	}
+
+	/// <summary>
+	/// The ids of the documents that were in the trash bin and are deleted now.
+	/// </summary>
+	public class BatchDeleteResult
+	{
+		public List<int> Id { get; set; } = new List<int>();
 	}
 
 	public class FileCabinets
