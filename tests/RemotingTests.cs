@@ -148,6 +148,7 @@ namespace CalreTo.Tests
             config.import_profile.Add(new ImportProfil { guid = 201, aktiv = true, manuell_startbar = true, profilname = "Manuell-IM" });
             config.import_profile.Add(new ImportProfil { guid = 202, aktiv = true, manuell_startbar = false, profilname = "Geplant-IM" });
             config.autoindex_profile.Add(new AutoIndexProfil { guid = 203, aktiv = true, manuell_startbar = true, profilname = "Manuell-AI" });
+            config.barcode_profile.Add(new BarcodeProfil { guid = 204, aktiv = true, manuell_startbar = true, profilname = "Manuell-BC" });
             Assert.True(Remoting.SetConfig(config));
 
             Assert.True(Remoting.StartImport());
@@ -159,6 +160,8 @@ namespace CalreTo.Tests
 
             Assert.True(Remoting.StartAutoIndex());
             WaitForHistory(Remoting, "AutoIndex wurde gestartet.");
+            Assert.True(Remoting.StartBarcodeerkennung());
+            WaitForHistory(Remoting, "Aktives Profil: Manuell-BC");
         }
 
         [Fact]

@@ -46,12 +46,6 @@ namespace CalreTo.Server
                     {
                         if (!Directory.Exists(temp_pfad)) Directory.CreateDirectory(temp_pfad);
 
-                        Console.WriteLine("[" + DateTime.Now.ToString() + "]: DocuWare-Login.");
-                        Remoting.parent.status_no = 1;
-                        Remoting.parent.status_text = "Verbindung zu DocuWare herstellen...";
-                        Remoting.parent.status_percent = 0;
-                        connection = DocuWareHelper.Login();
-
                         for (int i = 0; i < profile.Count; i++)
                         {
                             if (profile[i].aktiv)
@@ -59,6 +53,14 @@ namespace CalreTo.Server
                                 ThreadMonitor.Update();
                                 Console.WriteLine("[" + DateTime.Now.ToString() + "][" + i.ToString() + "]: Aktives Profil: " + profile[i].profilname);
                                 Remoting.parent.status_profil = profile[i].profilname;
+                                if (connection == null)
+                                {
+                                    Console.WriteLine("[" + DateTime.Now.ToString() + "]: DocuWare-Login.");
+                                    Remoting.parent.status_no = 1;
+                                    Remoting.parent.status_text = "Verbindung zu DocuWare herstellen...";
+                                    Remoting.parent.status_percent = 0;
+                                    connection = DocuWareHelper.Login();
+                                }
                                 Remoting.parent.status_no = 1;
                                 Remoting.parent.status_text = "Informationen sammeln...";
                                 Remoting.parent.status_percent = 0;
@@ -150,7 +152,8 @@ namespace CalreTo.Server
             /// </summary>
             private string DokumentVerarbeiten(ServiceConnection connection, BarcodeProfil p, FileCabinet archiv, FileCabinet quellbriefkorb, FileCabinet zielbriefkorb, Document document, string position)
             {
-                string dok_pfad = temp_pfad + "\\" + document.Id.ToString();
+                // A full path, as LibreOffice is handed the files' paths.
+                string dok_pfad = Path.GetFullPath(temp_pfad + "\\" + document.Id.ToString());
                 Directory.CreateDirectory(dok_pfad);
 
                 string zip_datei = dok_pfad + ".zip";
