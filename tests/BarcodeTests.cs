@@ -39,6 +39,8 @@ namespace CalreTo.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "calreto_barcode_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            // uploads count from 1, the test's own documents from 9001
+            File.WriteAllText(Path.Combine(dir, "nextid"), "0");
             File.WriteAllText(Path.Combine(dir, "organization.xml"), "<Organization Name=\"Muster GmbH\"><User Id=\"U1\" Name=\"admin\" Password=\"geheim\" /></Organization>");
             var archiv = new XElement("FileCabinet", new XAttribute("Name", "Archiv"),
                 new[] { "BELEG", "NUMMER", "KENNUNG", "FIRMA", "NOTIZ" }.Select(f => new XElement("Field", new XAttribute("DBFieldName", f), new XAttribute("DWFieldType", "Text"), new XAttribute("Length", 40))),
@@ -219,15 +221,18 @@ namespace CalreTo.Tests
         }
 
         [Fact]
-        public void IdenticalBarcodesOnFollowingPages_StayInOnePart_AndTheOriginalIsKeptInTheTrashBin()
+        public void IdenticalBarcodesOnFollowingPages_StayInOnePart_SchemeOverrides_AndTheOriginalIsKeptInTheTrashBin()
         {
             string id = AddDocument("q4", new Dictionary<string, byte[]> { ["a.pdf"] = Pdf("128:A-1", "128:A-1", "128:A-2") });
             BarcodeProfil profil = Profil("4", Schema(Barcode_Typ.Code128, ".+", ("BELEG", Feld_Zuweisungsart.barcode, null)));
             profil.experteneinstellungen.identische_barcodes_ignorieren = true;
             profil.experteneinstellungen.doks_in_papierkorb_behalten = true;
+            profil.erkennungsschemen[0].anzuhaengendes_dokument_pdf = Pdf("");
+            profil.erkennungsschemen[0].uebersteuern_dateiname = "Teil";
             Run(profil);
 
-            Assert.Equal(new[] { "A-1:2", "A-2:1" }, Documents("z4").Select(d => d.Felder["BELEG"] + ":" + d.Seiten));
+            // each part with the scheme's document appended, under its file name
+            Assert.Equal(new[] { "1_Teil.pdf:A-1:3", "1_Teil.pdf:A-2:2" }, Documents("z4").Select(d => d.Datei + ":" + d.Felder["BELEG"] + ":" + d.Seiten));
             Assert.True(Directory.Exists(Path.Combine(Store, "trash", id)));
         }
 

@@ -283,7 +283,7 @@ namespace CalreTo.Server
                             PdfClonePage(anhang, seite, teil_pdf);
                         }
                     }
-                    string teil_datei = Shared_Tools.CreateTempFilename(temp_pfad, (string.IsNullOrEmpty(schema?.uebersteuern_dateiname) ? dateiname : schema.uebersteuern_dateiname) + ".pdf");
+                    string teil_datei = Shared_Tools.CreateTempFilename(Directory.CreateDirectory(dok_pfad + ".teil").FullName, (string.IsNullOrEmpty(schema?.uebersteuern_dateiname) ? dateiname : schema.uebersteuern_dateiname) + ".pdf");
                     using (FileStream stream = File.Create(teil_datei))
                     {
                         teil_pdf.SaveToStream(stream, true);
@@ -297,6 +297,7 @@ namespace CalreTo.Server
                         Console.WriteLine("[" + DateTime.Now.ToString() + "]" + position + "Warnung: Die Indexwerte für den Barcode: \"" + teil.barcode + "\" konnten nicht gesetzt werden.");
                     }
                     EasyFileUploadExtensions.EasyUploadDocument(ziel, new FileInfo[] { new FileInfo(teil_datei) }, metadaten.Fields.ToArray());
+                    File.Delete(teil_datei);
                     abgelegt++;
                     Console.WriteLine("[" + DateTime.Now.ToString() + "]" + position + "Barcode: \"" + teil.barcode + "\", " + teil.seiten.Count.ToString() + " Seite(n) abgelegt in: " + ziel.Name);
                 }
