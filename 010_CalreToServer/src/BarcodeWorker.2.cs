@@ -15,8 +15,8 @@ namespace CalreTo.Server
     internal partial class BarcodeWorker
     {
         /// <summary>
-        /// Documents a profile has read and left in its source basket, as "profile guid:document id". Later runs
-        /// skip them when the profile's expert setting says so.
+        /// Documents a profile has read and left in its source basket, as "profile guid:basket id:document id".
+        /// Later runs skip them when the profile's expert setting says so.
         /// </summary>
         private static readonly HashSet<string> verarbeitete_dokumente = new HashSet<string>();
 
@@ -89,7 +89,7 @@ namespace CalreTo.Server
 
                                     // Successfully processed documents leave the basket, so only the ones
                                     // left there are found again.
-                                    if (!verarbeitete_dokumente.Add(profile[i].guid.ToString() + ":" + dokumente[d].Id.ToString()) && profile[i].experteneinstellungen.bereits_verarbeitete_doks_ueberspringen)
+                                    if (!verarbeitete_dokumente.Add(profile[i].guid.ToString() + ":" + quellbriefkorb.Id + ":" + dokumente[d].Id.ToString()) && profile[i].experteneinstellungen.bereits_verarbeitete_doks_ueberspringen)
                                     {
                                         Console.WriteLine("[" + DateTime.Now.ToString() + "]" + position + "Dokument " + dokumente[d].Id.ToString() + " wurde bereits verarbeitet und wird übersprungen.");
                                         continue;
