@@ -27,11 +27,17 @@ namespace CalreTo.Server
                 // in use again.
                 last_logout_second = -1;
 
+                // Wurden die Anmeldedaten seitdem geändert, wird eine neue Verbindung hergestellt.
+                var config = Config.me;
+                string login = string.Join("\n", config.docuware_login_ps_baseurl, config.docuware_login_org, config.docuware_login_username, config.docuware_login_password);
+                if ( sc != null && login != sc_login )
+                {
+                    Reset();
+                }
+
                 if ( sc == null )
                 {
                     Console.WriteLine("[" + DateTime.Now.ToString() + "][DocuWareHelper.Login]: Verbindung zu DocuWare hestellen.");
-
-                    var config = Config.me;
 
                     Uri uri = new Uri(config.docuware_login_ps_baseurl.TrimEnd('/') + "/docuware/platform");
                     string username = config.docuware_login_username;
@@ -42,6 +48,7 @@ namespace CalreTo.Server
                     var user_agent = Service.server_version.UserAgent;
 
                     sc = Shared_Extensions_Tools.ServiceConnection_Create(uri, username, password, organization, null, message_handler, user_agent);
+                    sc_login = login;
                 }
                 else
                 {
@@ -204,6 +211,7 @@ namespace CalreTo.Server
         #region Variables
 
         private static DW.ServiceConnection sc = null;
+        private static string sc_login = null;
         private static List<FileCabinetInfo> filecabinetinfos = null;
         private static volatile int last_logout_second = -1;
 
