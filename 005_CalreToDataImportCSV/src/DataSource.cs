@@ -40,11 +40,11 @@ namespace CalreTo.Data.Import.CSV
         {
             // The order of these entries is only a display order; SetConfig selects the entry by
             // its separator value, not by its position.
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("kein Trennzeichen", data: Trennzeichen.Kein));
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Semikolon", data: Trennzeichen.Semikolon));
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Komma", data: Trennzeichen.Komma));
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Tabulator", data: Trennzeichen.Tab));
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Pipe", data: Trennzeichen.Pipe));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("kein Trennzeichen", data: Trennzeichen.kein_trennzeichen));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Semikolon", data: Trennzeichen.semikolon));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Komma", data: Trennzeichen.komma));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Tabulator", data: Trennzeichen.tabulator));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Pipe", data: Trennzeichen.pipe));
             config_form.trennzeichen_comboBox.SelectedIndex = 0;
         }
 
@@ -76,13 +76,13 @@ namespace CalreTo.Data.Import.CSV
         }
 
         public sealed override Konfigurierbarkeit Konfigurierbarkeit_Archiv_Guid()
-            => Konfigurierbarkeit.Manuell;
+            => Konfigurierbarkeit.muss_konfiguriert_werden;
 
         public sealed override Konfigurierbarkeit Konfigurierbarkeit_Basket_Guid()
-           => Konfigurierbarkeit.Vorgegeben;
+           => Konfigurierbarkeit.kann_konfiguriert_werden;
 
         public sealed override Konfigurierbarkeit Konfigurierbarkeit_Zuweisungen()
-            => Konfigurierbarkeit.Manuell;
+            => Konfigurierbarkeit.muss_konfiguriert_werden;
 
         public sealed override bool Init(Settings settings)
         {
@@ -200,7 +200,7 @@ namespace CalreTo.Data.Import.CSV
                         // value through unchanged as a single value.
                         var zuweisung_werte = new List<object>() { za.wert }; // Normalzuweisung
 
-                        if (zuweisungsart == Zuweisung_Anfrage_Zuweisungsart.csvfile)
+                        if (zuweisungsart == Zuweisung_Anfrage_Zuweisungsart.db_feld)
                         {
                             // The configured value names a column by its title from the column
                             // grid; the column's position in that grid is used as the index into
@@ -243,7 +243,7 @@ namespace CalreTo.Data.Import.CSV
 
             try
             {
-                if (status != ImportStatus.Fehlgeschlagen)
+                if (status != ImportStatus.kritischer_fehler)
                 {
                     // The document is deleted before its sidecar; if that first delete throws, the
                     // sidecar is kept and the result is false.

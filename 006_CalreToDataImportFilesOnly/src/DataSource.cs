@@ -38,11 +38,11 @@ namespace CalreTo.Data.Import.FilesOnly
         {
             // The order of these items decides what index 0 means. SelectedIndex 0 makes "no
             // separator" the default until SetConfig selects another entry.
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("kein Trennzeichen", null, IImportDataSource.Trennzeichen.KEIN));
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Semikolon", null, IImportDataSource.Trennzeichen.SEMIKOLON));
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Komma", null, IImportDataSource.Trennzeichen.KOMMA));
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Tabulator", null, IImportDataSource.Trennzeichen.TABULATOR));
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Pipe", null, IImportDataSource.Trennzeichen.PIPE));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("kein Trennzeichen", null, IImportDataSource.Trennzeichen.kein_trennzeichen));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Semikolon", null, IImportDataSource.Trennzeichen.semikolon));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Komma", null, IImportDataSource.Trennzeichen.komma));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Tabulator", null, IImportDataSource.Trennzeichen.tabulator));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Pipe", null, IImportDataSource.Trennzeichen.pipe));
             config_form.trennzeichen_comboBox.SelectedIndex = 0;
         }
 
@@ -93,17 +93,17 @@ namespace CalreTo.Data.Import.FilesOnly
 
         public sealed override IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Archiv_Guid()
         {
-            return IImportDataSource.Konfigurierbarkeit.MANUELL;
+            return IImportDataSource.Konfigurierbarkeit.kann_konfiguriert_werden;
         }
 
         public sealed override IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Basket_Guid()
         {
-            return IImportDataSource.Konfigurierbarkeit.MANUELL;
+            return IImportDataSource.Konfigurierbarkeit.kann_konfiguriert_werden;
         }
 
         public sealed override IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Zuweisungen()
         {
-            return IImportDataSource.Konfigurierbarkeit.UFR;
+            return IImportDataSource.Konfigurierbarkeit.muss_konfiguriert_werden;
         }
 
         /// <summary>
@@ -306,9 +306,9 @@ namespace CalreTo.Data.Import.FilesOnly
                     var art = zuweisung.zuweisungsart;
                     var wert = zuweisung.wert;
 
-                    // Only UFR assignments are resolved here. Any other kind passes its configured
+                    // Only db_feld assignments are resolved here. Any other kind passes its configured
                     // value through unchanged.
-                    if (art == IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.UFR)
+                    if (art == IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.db_feld)
                     {
                         // The groups below are tried in order, and the first one that recognises
                         // the field name sets erledigt. A name that no group recognises ends up as
@@ -453,10 +453,10 @@ namespace CalreTo.Data.Import.FilesOnly
 
             try
             {
-                // Any status other than FAILED_RETRY deletes the source file, failures included.
-                // Only FAILED_RETRY keeps it in the folder. The delete acts on the file last
+                // Any status other than kritischer_fehler deletes the source file, erfolgreich_mit_fehlern included.
+                // Only kritischer_fehler keeps it in the folder. The delete acts on the file last
                 // returned by NextDocument.
-                if (status != IImportDataSource.ImportStatus.FAILED_RETRY) { File.Delete(files[files_idx]); }
+                if (status != IImportDataSource.ImportStatus.kritischer_fehler) { File.Delete(files[files_idx]); }
 
                 result = true;
             }

@@ -80,9 +80,9 @@ namespace CalreTo.Data.Import.IMAP
                 "Alle Empfänger - komplett", "Alle Empfänger - Anzeigename", "Alle Empfänger - E-Mail Adresse",
             };
 
-        public sealed override IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Archiv_Guid() => IImportDataSource.Konfigurierbarkeit.Nutzer_Konfigurierbar;
-        public sealed override IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Basket_Guid() => IImportDataSource.Konfigurierbarkeit.Modul_Konfigurierbar;
-        public sealed override IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Zuweisungen() => IImportDataSource.Konfigurierbarkeit.Nutzer_Konfigurierbar;
+        public sealed override IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Archiv_Guid() => IImportDataSource.Konfigurierbarkeit.muss_konfiguriert_werden;
+        public sealed override IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Basket_Guid() => IImportDataSource.Konfigurierbarkeit.kann_konfiguriert_werden;
+        public sealed override IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Zuweisungen() => IImportDataSource.Konfigurierbarkeit.muss_konfiguriert_werden;
 
 
         /// <summary>
@@ -374,7 +374,7 @@ namespace CalreTo.Data.Import.IMAP
                     List<Object> values = new List<Object>() { item.wert };
                     // Only placeholder assignments are resolved against the mail. Other kinds pass
                     // item.wert through unchanged as a single value.
-                    if (zuweisungsart == IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.String_mit_Platzhaltern)
+                    if (zuweisungsart == IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.db_feld)
                     {
                         switch (item.wert.ToString())
                         {
@@ -499,7 +499,7 @@ namespace CalreTo.Data.Import.IMAP
         }
 
         /// <summary>
-        /// Moves the current message to the target folder, or to the error folder on Fail, and then
+        /// Moves the current message to the target folder, or to the error folder on kritischer_fehler, and then
         /// deletes its temp files. The files are deleted even when the move fails. The result is
         /// true only if both the move and all deletions worked.
         /// </summary>
@@ -517,7 +517,7 @@ namespace CalreTo.Data.Import.IMAP
 
                 try
                 {
-                    if (status != IImportDataSource.ImportStatus.Fail)
+                    if (status != IImportDataSource.ImportStatus.kritischer_fehler)
                     {
                         Tools.ImapClient_MoveMessage_Ex(imap_client, message.Uid, ziel_folder_name);
                     }

@@ -30,8 +30,8 @@ namespace CalreTo.Data.Import.IMAP
             wo_reihenfolge_comboBox.Items.Add(new DataWrapper("E-Mail zuerst", data: new object[] { DataSource.Reihenfolge.Email_zuerst }));
             wo_reihenfolge_comboBox.Items.Add(new DataWrapper("Anhänge zuerst", data: new object[] { DataSource.Reihenfolge.Anhaege_zuerst }));
 
-            wo_trennzeichen_comboBox.Items.Add(new DataWrapper("Semikolon", data: new object[] { IImportDataSource.Trennzeichen.Semikolon }));
-            wo_trennzeichen_comboBox.Items.Add(new DataWrapper("Komma", data: new object[] { IImportDataSource.Trennzeichen.Komma }));
+            wo_trennzeichen_comboBox.Items.Add(new DataWrapper("Semikolon", data: new object[] { IImportDataSource.Trennzeichen.semikolon }));
+            wo_trennzeichen_comboBox.Items.Add(new DataWrapper("Komma", data: new object[] { IImportDataSource.Trennzeichen.komma }));
 
             filter_attachment_modus_comboBox.Items.Add(new DataWrapper("Dateianhang verbieten", data: new object[] { DataSource.Filtermodus.verbieten }));
             filter_attachment_modus_comboBox.Items.Add(new DataWrapper("Dateianhang erlauben", data: new object[] { DataSource.Filtermodus.erlauben }));

@@ -78,17 +78,17 @@ namespace CalreTo.Data.Import.XML
 
         public override sealed IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Archiv_Guid()
         {
-            return IImportDataSource.Konfigurierbarkeit.Erzwingen;
+            return IImportDataSource.Konfigurierbarkeit.muss_konfiguriert_werden;
         }
 
         public override sealed IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Basket_Guid()
         {
-            return IImportDataSource.Konfigurierbarkeit.Optional;
+            return IImportDataSource.Konfigurierbarkeit.kann_konfiguriert_werden;
         }
 
         public override sealed IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Zuweisungen()
         {
-            return IImportDataSource.Konfigurierbarkeit.Erzwingen;
+            return IImportDataSource.Konfigurierbarkeit.muss_konfiguriert_werden;
         }
 
         #endregion
@@ -248,7 +248,7 @@ namespace CalreTo.Data.Import.XML
 
                     List<object> values = new List<object> { zuweisung_anfrage.wert };
 
-                    if (zuweisungsart == IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.XPATH)
+                    if (zuweisungsart == IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.db_feld)
                     {
                         string csv_fieldname = zuweisung_anfrage.wert.ToString();
 
@@ -277,7 +277,7 @@ namespace CalreTo.Data.Import.XML
                             {
                                 string value = xpathNodes.Current.Value;
                                 if (Attr_Trim) { value = value.Trim(); }
-                                if (Attr_Merge && values.Count > 0 && trennzeichen != IImportDataSource.Trennzeichen.LEER)
+                                if (Attr_Merge && values.Count > 0 && trennzeichen != IImportDataSource.Trennzeichen.kein_trennzeichen)
                                 {
                                     string tmp = (values[0]?.ToString()) + trennzeichen_string + " " + value;
                                     values.RemoveAt(0);
@@ -320,7 +320,7 @@ namespace CalreTo.Data.Import.XML
 
             try
             {
-                if (status != IImportDataSource.ImportStatus.ERROR)
+                if (status != IImportDataSource.ImportStatus.kritischer_fehler)
                 {
                     File.Delete(dokumente[dokumente_idx].xml);
                     foreach (string path in dokumente[dokumente_idx].dokumente)

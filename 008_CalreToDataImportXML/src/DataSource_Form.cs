@@ -1,4 +1,4 @@
-using CalreTo.Remoting;
+using static CalreTo.Data.SDK.IImportDataSource;
 using CalreTo.Shared;
 using System;
 using System.Windows.Forms;
@@ -38,17 +38,17 @@ namespace CalreTo.Data.Import.XML
         {
             InitializeComponent();
 
-            trennzeichen_comboBox.Items.Add(new DataWrapper("kein Trennzeichen", null, Trennzeichen.None));
-            trennzeichen_comboBox.Items.Add(new DataWrapper("Semikolon", null, Trennzeichen.Semikolon));
-            trennzeichen_comboBox.Items.Add(new DataWrapper("Komma", null, Trennzeichen.Komma));
-            trennzeichen_comboBox.Items.Add(new DataWrapper("Tabulator", null, Trennzeichen.Tabulator));
-            trennzeichen_comboBox.Items.Add(new DataWrapper("Pipe", null, Trennzeichen.Pipe));
+            trennzeichen_comboBox.Items.Add(new DataWrapper("kein Trennzeichen", null, Trennzeichen.kein_trennzeichen));
+            trennzeichen_comboBox.Items.Add(new DataWrapper("Semikolon", null, Trennzeichen.semikolon));
+            trennzeichen_comboBox.Items.Add(new DataWrapper("Komma", null, Trennzeichen.komma));
+            trennzeichen_comboBox.Items.Add(new DataWrapper("Tabulator", null, Trennzeichen.tabulator));
+            trennzeichen_comboBox.Items.Add(new DataWrapper("Pipe", null, Trennzeichen.pipe));
 
             quelle_xpath_angabe_comboBox.Items.Add(new DataWrapper(Pfadangabe.Relativ.GetType().GetEnumName((int)Pfadangabe.Relativ).Replace('_', ' '), null, Pfadangabe.Relativ));
             quelle_xpath_angabe_comboBox.Items.Add(new DataWrapper(Pfadangabe.Absolut.GetType().GetEnumName((int)Pfadangabe.Absolut).Replace('_', ' '), null, Pfadangabe.Absolut));
 
             // Setting the index fires the SelectedIndexChanged handler, which casts SelectedItem,
-            // so the items must be added first. Index 0 is Trennzeichen.None, so the merge warning
+            // so the items must be added first. Index 0 is Trennzeichen.kein_trennzeichen, so the merge warning
             // starts visible.
             trennzeichen_comboBox.SelectedIndex = 0;
             quelle_xpath_angabe_comboBox.SelectedIndex = 0;
@@ -74,7 +74,7 @@ namespace CalreTo.Data.Import.XML
         {
             Trennzeichen t = (Trennzeichen)((DataWrapper)trennzeichen_comboBox.SelectedItem).data;
 
-            merge_label.Visible = t == Trennzeichen.None;
+            merge_label.Visible = t == Trennzeichen.kein_trennzeichen;
         }
 
         private void all_checkBox_CheckedChanged(object sender, EventArgs e)
