@@ -324,7 +324,10 @@ namespace CalreTo.Data.Import.FilesOnly
                             // here.
                             if (wert.ToString().StartsWith(prefix))
                             {
-                                var owner = File.GetAccessControl(fileinfo.FullName).GetOwner(typeof(NTAccount)).ToString();
+                                string owner;
+                                try { owner = File.GetAccessControl(fileinfo.FullName).GetOwner(typeof(NTAccount)).ToString(); }
+                                // Mono has no ACLs here: the owner is the Unix owner of the file (Mono.Posix).
+                                catch (PlatformNotSupportedException) { owner = ((dynamic)Activator.CreateInstance(Type.GetType("Mono.Unix.UnixFileInfo, Mono.Posix, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756", true), fileinfo.FullName)).OwnerUser.UserName; }
 
                                 if (wert.ToString().Contains(" ohne Domain"))
                                 {
@@ -347,8 +350,8 @@ namespace CalreTo.Data.Import.FilesOnly
                                 // The level number is taken from the field name built by
                                 // GetFields.
                                 var i = int.Parse(wert.ToString().Substring(prefix.Length));
-                                var x = config_form.pfad_textBox.Text.Split(new char[] { '\\' });
-                                var y = fileinfo.DirectoryName.Split(new char[] { '\\' });
+                                var x = config_form.pfad_textBox.Text.Split(new char[] { Path.DirectorySeparatorChar });
+                                var y = fileinfo.DirectoryName.Split(new char[] { Path.DirectorySeparatorChar });
                                 // z is the index of the last segment of the configured root, which
                                 // is level 0. With root C:\Import\In and a file in
                                 // C:\Import\In\A\B: level 0 is "In", level 1 is "A", level 2 is

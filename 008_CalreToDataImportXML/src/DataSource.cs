@@ -229,7 +229,7 @@ namespace CalreTo.Data.Import.XML
 
                         if (dokument_path_is_relative)
                         {
-                            string basisverzeichnis = xmlFile.DirectoryName.TrimEnd('\\') + "\\";
+                            string basisverzeichnis = xmlFile.DirectoryName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                             filepath = Path.GetFullPath(basisverzeichnis + filepath);
                             Shared_Tools.Assert(filepath.StartsWith(basisverzeichnis, StringComparison.OrdinalIgnoreCase), "Dokumentendatei: \"" + filepath + "\" liegt außerhalb von \"" + basisverzeichnis + "\".");
                         }

@@ -477,7 +477,7 @@ namespace CalreTo.Server
         case DWFieldType.Date:
           if (wert != null)
           {
-            DateTime d = Shared_Tools.DateTime_ParseExt(wert.ToString());
+            DateTime d = wert is DateTime dt ? dt : Shared_Tools.DateTime_ParseExt(wert.ToString());
             // Date fields keep only the date part. The time of day is dropped.
             result.Item = d.Date;
           }
@@ -486,7 +486,7 @@ namespace CalreTo.Server
         case DWFieldType.DateTime:
           if (wert != null)
           {
-            DateTime d = Shared_Tools.DateTime_ParseExt(wert.ToString());
+            DateTime d = wert is DateTime dt ? dt : Shared_Tools.DateTime_ParseExt(wert.ToString());
             // DateTime fields are sent in UTC.
             result.Item = d.ToUniversalTime();
           }
