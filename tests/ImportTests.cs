@@ -141,7 +141,7 @@ namespace CalreTo.Tests
             string[] bleiben = { Datei(Path.Combine(root, "A", "Rechnung_1.txt"), 2), Datei(Path.Combine(root, "A", "B", "Rechnung_2.pdf"), 0), Datei(Path.Combine(root, "Rechnung_3.pdf"), 11),
                 Datei(Path.Combine(root, "Angebot_4.pdf"), 2), Datei(Path.Combine(root, "Rechnung_5.pdf"), 2, DateTime.Now) };
 
-            string run = Run("FilesOnly", FilesOnlyConfig(root), "archiv", Z("NAME", Feld_Zuweisungsart.db_feld, "Dateiname"), Z("EBENE", Feld_Zuweisungsart.db_feld, "Unterordner - Ebene 1"),
+            string run = Run("FilesOnly", FilesOnlyConfig(root + "/"), "archiv", Z("NAME", Feld_Zuweisungsart.db_feld, "Dateiname"), Z("EBENE", Feld_Zuweisungsart.db_feld, "Unterordner - Ebene 1"),
                 Z("BETRAG", Feld_Zuweisungsart.db_feld, "RegEx #1"), Z("DATUM", Feld_Zuweisungsart.db_feld, "Änderungsdatum"), Z("EINGANG", Feld_Zuweisungsart.db_feld, "Besitzer ohne Domain"),
                 Z("STICHWORTE", Feld_Zuweisungsart.db_feld, "Dateinamenerweiterung"), Z("BETREFF", Feld_Zuweisungsart.fester_wert, "Dateien"));
 

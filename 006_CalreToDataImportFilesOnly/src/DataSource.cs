@@ -350,7 +350,7 @@ namespace CalreTo.Data.Import.FilesOnly
                                 // The level number is taken from the field name built by
                                 // GetFields.
                                 var i = int.Parse(wert.ToString().Substring(prefix.Length));
-                                var x = config_form.pfad_textBox.Text.Split(new char[] { Path.DirectorySeparatorChar });
+                                var x = config_form.pfad_textBox.Text.TrimEnd(Path.DirectorySeparatorChar).Split(new char[] { Path.DirectorySeparatorChar });
                                 var y = fileinfo.DirectoryName.Split(new char[] { Path.DirectorySeparatorChar });
                                 // z is the index of the last segment of the configured root, which
                                 // is level 0. With root C:\Import\In and a file in
