@@ -38,11 +38,11 @@ namespace CalreTo.Data.Import.FilesOnly
         {
             // The order of these items decides what index 0 means. SelectedIndex 0 makes "no
             // separator" the default until SetConfig selects another entry.
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("kein Trennzeichen", null, IImportDataSource.Trennzeichen.KEIN));
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Semikolon", null, IImportDataSource.Trennzeichen.SEMIKOLON));
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Komma", null, IImportDataSource.Trennzeichen.KOMMA));
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Tabulator", null, IImportDataSource.Trennzeichen.TABULATOR));
-            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Pipe", null, IImportDataSource.Trennzeichen.PIPE));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("kein Trennzeichen", null, IImportDataSource.Trennzeichen.kein_trennzeichen));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Semikolon", null, IImportDataSource.Trennzeichen.semikolon));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Komma", null, IImportDataSource.Trennzeichen.komma));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Tabulator", null, IImportDataSource.Trennzeichen.tabulator));
+            config_form.trennzeichen_comboBox.Items.Add(new DataWrapper("Pipe", null, IImportDataSource.Trennzeichen.pipe));
             config_form.trennzeichen_comboBox.SelectedIndex = 0;
         }
 
@@ -93,17 +93,17 @@ namespace CalreTo.Data.Import.FilesOnly
 
         public sealed override IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Archiv_Guid()
         {
-            return IImportDataSource.Konfigurierbarkeit.MANUELL;
+            return IImportDataSource.Konfigurierbarkeit.kann_konfiguriert_werden;
         }
 
         public sealed override IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Basket_Guid()
         {
-            return IImportDataSource.Konfigurierbarkeit.MANUELL;
+            return IImportDataSource.Konfigurierbarkeit.kann_konfiguriert_werden;
         }
 
         public sealed override IImportDataSource.Konfigurierbarkeit Konfigurierbarkeit_Zuweisungen()
         {
-            return IImportDataSource.Konfigurierbarkeit.UFR;
+            return IImportDataSource.Konfigurierbarkeit.muss_konfiguriert_werden;
         }
 
         /// <summary>
@@ -306,9 +306,9 @@ namespace CalreTo.Data.Import.FilesOnly
                     var art = zuweisung.zuweisungsart;
                     var wert = zuweisung.wert;
 
-                    // Only UFR assignments are resolved here. Any other kind passes its configured
+                    // Only db_feld assignments are resolved here. Any other kind passes its configured
                     // value through unchanged.
-                    if (art == IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.UFR)
+                    if (art == IImportDataSource.Zuweisung_Anfrage_Zuweisungsart.db_feld)
                     {
                         // The groups below are tried in order, and the first one that recognises
                         // the field name sets erledigt. A name that no group recognises ends up as
@@ -324,7 +324,10 @@ namespace CalreTo.Data.Import.FilesOnly
                             // here.
                             if (wert.ToString().StartsWith(prefix))
                             {
-                                var owner = File.GetAccessControl(fileinfo.FullName).GetOwner(typeof(NTAccount)).ToString();
+                                string owner;
+                                try { owner = File.GetAccessControl(fileinfo.FullName).GetOwner(typeof(NTAccount)).ToString(); }
+                                // Mono has no ACLs here: the owner is the Unix owner of the file (Mono.Posix).
+                                catch (PlatformNotSupportedException) { owner = ((dynamic)Activator.CreateInstance(Type.GetType("Mono.Unix.UnixFileInfo, Mono.Posix, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756", true), fileinfo.FullName)).OwnerUser.UserName; }
 
                                 if (wert.ToString().Contains(" ohne Domain"))
                                 {
@@ -347,8 +350,8 @@ namespace CalreTo.Data.Import.FilesOnly
                                 // The level number is taken from the field name built by
                                 // GetFields.
                                 var i = int.Parse(wert.ToString().Substring(prefix.Length));
-                                var x = config_form.pfad_textBox.Text.Split(new char[] { '\\' });
-                                var y = fileinfo.DirectoryName.Split(new char[] { '\\' });
+                                var x = config_form.pfad_textBox.Text.TrimEnd(Path.DirectorySeparatorChar).Split(new char[] { Path.DirectorySeparatorChar });
+                                var y = fileinfo.DirectoryName.Split(new char[] { Path.DirectorySeparatorChar });
                                 // z is the index of the last segment of the configured root, which
                                 // is level 0. With root C:\Import\In and a file in
                                 // C:\Import\In\A\B: level 0 is "In", level 1 is "A", level 2 is
@@ -453,10 +456,10 @@ namespace CalreTo.Data.Import.FilesOnly
 
             try
             {
-                // Any status other than FAILED_RETRY deletes the source file, failures included.
-                // Only FAILED_RETRY keeps it in the folder. The delete acts on the file last
+                // Any status other than kritischer_fehler deletes the source file, erfolgreich_mit_fehlern included.
+                // Only kritischer_fehler keeps it in the folder. The delete acts on the file last
                 // returned by NextDocument.
-                if (status != IImportDataSource.ImportStatus.FAILED_RETRY) { File.Delete(files[files_idx]); }
+                if (status != IImportDataSource.ImportStatus.kritischer_fehler) { File.Delete(files[files_idx]); }
 
                 result = true;
             }

@@ -256,13 +256,14 @@ internal static class Shared_Tools
 	}
 
 	/// <summary>
-	/// Liest zuerst die deutschen Formate (Const), dann ISO/invariant und en-US. Wirft eine Exception, wenn nichts passt.
+	/// Liest zuerst die deutschen Formate (Const) und das Format der eingestellten Kultur (so wie "Tagesdatum" geschrieben wird), dann ISO/invariant und en-US. Wirft eine Exception, wenn nichts passt.
 	/// </summary>
 	internal static DateTime DateTime_ParseExt(string text)
 	{
 		text = text.Trim();
 
 		if(DateTime.TryParseExact(text, [Const.DateTime_Format_DateTime_deDE, Const.DateTime_Format_Date_deDE, "yyyyMMdd"], Const.CultureInfo_deDE, DateTimeStyles.AllowWhiteSpaces, out DateTime d) ||
+			DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out d) ||
 			DateTime.TryParse(text, Const.CultureInfo_deDE, DateTimeStyles.AllowWhiteSpaces, out d) ||
 			DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out d))
 		{
