@@ -159,12 +159,12 @@ namespace CalreTo.Client
 
 
 				this.extras_trennzeichen_comboBox.Items.Clear();
-				this.extras_trennzeichen_comboBox.Items.Add(new DataWrapper("kein Trennzeichen", data: Remoting.Trennzeichen.Keines));
-				this.extras_trennzeichen_comboBox.Items.Add(new DataWrapper("Semikolon", data: Remoting.Trennzeichen.Semikolon));
-				this.extras_trennzeichen_comboBox.Items.Add(new DataWrapper("Komma", data: Remoting.Trennzeichen.Komma));
-				this.extras_trennzeichen_comboBox.Items.Add(new DataWrapper("Tabulator", data: Remoting.Trennzeichen.Tabulator));
-				this.extras_trennzeichen_comboBox.Items.Add(new DataWrapper("Nullzeichen", data: Remoting.Trennzeichen.Nullzeichen));
-				this.extras_trennzeichen_comboBox.Items.Add(new DataWrapper("Pipe", data: Remoting.Trennzeichen.Pipe));
+				this.extras_trennzeichen_comboBox.Items.Add(new DataWrapper("kein Trennzeichen", data: Remoting.Trennzeichen.kein_trennzeichen));
+				this.extras_trennzeichen_comboBox.Items.Add(new DataWrapper("Semikolon", data: Remoting.Trennzeichen.semikolon));
+				this.extras_trennzeichen_comboBox.Items.Add(new DataWrapper("Komma", data: Remoting.Trennzeichen.komma));
+				this.extras_trennzeichen_comboBox.Items.Add(new DataWrapper("Tabulator", data: Remoting.Trennzeichen.tabulator));
+				this.extras_trennzeichen_comboBox.Items.Add(new DataWrapper("Nullzeichen", data: Remoting.Trennzeichen.nullzeichen));
+				this.extras_trennzeichen_comboBox.Items.Add(new DataWrapper("Pipe", data: Remoting.Trennzeichen.pipe));
 				// Index 2 selects "Komma" as the default separator.
 				this.extras_trennzeichen_comboBox.SelectedIndex = 2;
 
@@ -414,7 +414,7 @@ namespace CalreTo.Client
 							// For this type the saved wert is the chosen item's name, not the Wert
 							// cell. That is a DB field name in the assignment grids and a DocuWare
 							// DBFieldName in the link grid.
-							if (dgv_rowcell_cell3_value_datawrapper_id == Remoting.Feld_Zuweisungsart.Direktzuweisung_Indexfeld) //Ausnahmebehandlung wg. Umbenennung vom Indexfeld!
+							if (dgv_rowcell_cell3_value_datawrapper_id == Remoting.Feld_Zuweisungsart.db_feld) //Ausnahmebehandlung wg. Umbenennung vom Indexfeld!
 							{
 								zuweisung_temp.dbfieldname = dgv_temp.Rows[j].Cells[1].Value.ToString();
 								zuweisung_temp.zuweisungsart = dgv_rowcell_cell3_value_datawrapper_id;
@@ -910,14 +910,14 @@ namespace CalreTo.Client
 
 					{
 						var db_schnittstelle_zuweisungsarten = new List<DataWrapper>();
-						db_schnittstelle_zuweisungsarten.Add(new DataWrapper("-", id: (int)Remoting.Feld_Zuweisungsart.Nicht_setzen, data: null));
-						db_schnittstelle_zuweisungsarten.Add(new DataWrapper("fester Wert", id: (int)Remoting.Feld_Zuweisungsart.Direktzuweisung_Fester_Wert, data: null));
-						db_schnittstelle_zuweisungsarten.Add(new DataWrapper("Indexfeld leeren", id: (int)Remoting.Feld_Zuweisungsart.Direktzuweisung_Indexfeld_leeren, data: null));
-						db_schnittstelle_zuweisungsarten.Add(new DataWrapper("Zeitstempel", id: (int)Remoting.Feld_Zuweisungsart.Direktzuweisung_Zeitstempel, data: null));
+						db_schnittstelle_zuweisungsarten.Add(new DataWrapper("-", id: (int)Remoting.Feld_Zuweisungsart.keine_zuweisung, data: null));
+						db_schnittstelle_zuweisungsarten.Add(new DataWrapper("fester Wert", id: (int)Remoting.Feld_Zuweisungsart.fester_wert, data: null));
+						db_schnittstelle_zuweisungsarten.Add(new DataWrapper("Indexfeld leeren", id: (int)Remoting.Feld_Zuweisungsart.leer, data: null));
+						db_schnittstelle_zuweisungsarten.Add(new DataWrapper("Zeitstempel", id: (int)Remoting.Feld_Zuweisungsart.zeitstempel, data: null));
 
 						for (int i = 0; i < db_felder.Count; i++)
 						{
-							db_schnittstelle_zuweisungsarten.Add(new DataWrapper("Feld: " + db_felder[i].ToString(), id: (int)Remoting.Feld_Zuweisungsart.Direktzuweisung_Indexfeld, data: db_felder[i]));
+							db_schnittstelle_zuweisungsarten.Add(new DataWrapper("Feld: " + db_felder[i].ToString(), id: (int)Remoting.Feld_Zuweisungsart.db_feld, data: db_felder[i]));
 						}
 
 						for (int i = 0; i < db_schnittstelle_zuweisungsarten.Count; i++)
@@ -980,8 +980,8 @@ namespace CalreTo.Client
 
 
 					{
-						verknuepfung_zuweisungsart_Column.Items.Add(new DataWrapper("-", id: (int)Remoting.Feld_Zuweisungsart.Nicht_setzen, data: null));
-						verknuepfung_zuweisungsart_Column.Items.Add(new DataWrapper("fester Wert", id: (int)Remoting.Feld_Zuweisungsart.Direktzuweisung_Fester_Wert, data: null));
+						verknuepfung_zuweisungsart_Column.Items.Add(new DataWrapper("-", id: (int)Remoting.Feld_Zuweisungsart.keine_zuweisung, data: null));
+						verknuepfung_zuweisungsart_Column.Items.Add(new DataWrapper("fester Wert", id: (int)Remoting.Feld_Zuweisungsart.fester_wert, data: null));
 
 						for (int i = 0; i < docuware_indexfelder.Count; i++)
 						{
@@ -992,7 +992,7 @@ namespace CalreTo.Client
 							if (docuware_feld.Scope != DocuWare.Platform.ServerClient.FileCabinetFieldScope.System && docuware_feld.DWFieldType != DocuWare.Platform.ServerClient.DWFieldType.Table || docuware_indexfelder[i].data.ToString().Equals("dwdocid", StringComparison.InvariantCultureIgnoreCase)) //besondere ausnahmefelder
 							{
 								verknuepfung_zuweisungsart_Column.Items.Add(new DataWrapper("Feld: " + docuware_indexfelder[i].text,
-									id: (int)Remoting.Feld_Zuweisungsart.Direktzuweisung_Indexfeld,
+									id: (int)Remoting.Feld_Zuweisungsart.db_feld,
 									data: docuware_indexfelder[i].data));
 							}
 						}
@@ -1104,7 +1104,7 @@ namespace CalreTo.Client
 										// stored wert are skipped. The failure grid has no such
 										// items, so a stored Indexfeld assignment there falls
 										// through to the "not found" warning below.
-										if (i == 2 && zuweisungen_temp[j].zuweisungsart == Remoting.Feld_Zuweisungsart.Direktzuweisung_Indexfeld && ((Data.SDK.IAutoIndexDataSource.Field)((DataWrapper)comboBoxColumn_temp.Items[k]).data).fieldname.ToString().Equals(zuweisungen_temp[j].wert, StringComparison.InvariantCultureIgnoreCase) == false)
+										if (i == 2 && zuweisungen_temp[j].zuweisungsart == Remoting.Feld_Zuweisungsart.db_feld && ((Data.SDK.IAutoIndexDataSource.Field)((DataWrapper)comboBoxColumn_temp.Items[k]).data).fieldname.ToString().Equals(zuweisungen_temp[j].wert, StringComparison.InvariantCultureIgnoreCase) == false)
 											continue;
 
 										dgv_row_cell_value = comboBoxColumn_temp.Items[k];
@@ -1114,14 +1114,14 @@ namespace CalreTo.Client
 
 								if (dgv_row_cell_value == null)
 								{
-									if (zuweisungen_temp[j].zuweisungsart == Remoting.Feld_Zuweisungsart.Direktzuweisung_Indexfeld)
+									if (zuweisungen_temp[j].zuweisungsart == Remoting.Feld_Zuweisungsart.db_feld)
 									{
 										MessageBox.Show("Das Feld: \"" + zuweisungen_temp[j].wert + "\" wurde nicht gefunden.\nAlle Referenzen dieses Feldes werden entfernt!", "WARNUNG!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 									}
 									continue;
 								}
 
-								if (((DataWrapper)dgv_row_cell_value).id == (int)Remoting.Feld_Zuweisungsart.Direktzuweisung_Indexfeld) //spezial behandlung
+								if (((DataWrapper)dgv_row_cell_value).id == (int)Remoting.Feld_Zuweisungsart.db_feld) //spezial behandlung
 								{
 									if (dgv_temp != verknuepfung_dataGridView)
 									{
@@ -1354,18 +1354,18 @@ namespace CalreTo.Client
 					// wheat for "-", light green for the automatic types.
 					switch (cell_combobox_value_id)
 					{
-						case Remoting.Feld_Zuweisungsart.Nicht_setzen:
+						case Remoting.Feld_Zuweisungsart.keine_zuweisung:
 							cell_val.Value = "";
 							cell_val.ReadOnly = true;
 							cell_val.Style.BackColor = Color.Wheat;
 							break;
-						case Remoting.Feld_Zuweisungsart.Direktzuweisung_Fester_Wert:
+						case Remoting.Feld_Zuweisungsart.fester_wert:
 							cell_val.ReadOnly = false;
 							cell_val.Style.BackColor = Color.White;
 							break;
-						case Remoting.Feld_Zuweisungsart.Direktzuweisung_Zeitstempel:
-						case Remoting.Feld_Zuweisungsart.Direktzuweisung_Indexfeld_leeren:
-						case Remoting.Feld_Zuweisungsart.Direktzuweisung_Indexfeld:
+						case Remoting.Feld_Zuweisungsart.zeitstempel:
+						case Remoting.Feld_Zuweisungsart.leer:
+						case Remoting.Feld_Zuweisungsart.db_feld:
 						default:
 							cell_val.Value = "";
 							cell_val.ReadOnly = true;

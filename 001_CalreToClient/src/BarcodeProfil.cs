@@ -114,12 +114,12 @@ namespace CalreTo.Client {
                 }
                 // The kinds must exist before the archive is selected below. That selection fills
                 // the grid, and every new row takes Items[0] as its kind.
-                Zuweisungsart_Column.Items.Add(new DataWrapper("-", (int)Feld_Zuweisungsart.KeineZuweisung_0));
-                Zuweisungsart_Column.Items.Add(new DataWrapper("Barcode - komplett", (int)Feld_Zuweisungsart.Barcode_1));
-                Zuweisungsart_Column.Items.Add(new DataWrapper("Barcode - Bereich", (int)Feld_Zuweisungsart.BarcodeBereich_4));
-                Zuweisungsart_Column.Items.Add(new DataWrapper("Barcode - Bereich (RegEx)", (int)Feld_Zuweisungsart.BarcodeBereichRegEx_9));
-                Zuweisungsart_Column.Items.Add(new DataWrapper("fester Wert", (int)Feld_Zuweisungsart.FesterWert_2));
-                Zuweisungsart_Column.Items.Add(new DataWrapper("Tagesdatum", (int)Feld_Zuweisungsart.Tagesdatum_3));
+                Zuweisungsart_Column.Items.Add(new DataWrapper("-", (int)Feld_Zuweisungsart.keine_zuweisung));
+                Zuweisungsart_Column.Items.Add(new DataWrapper("Barcode - komplett", (int)Feld_Zuweisungsart.barcode));
+                Zuweisungsart_Column.Items.Add(new DataWrapper("Barcode - Bereich", (int)Feld_Zuweisungsart.barcode_bereich));
+                Zuweisungsart_Column.Items.Add(new DataWrapper("Barcode - Bereich (RegEx)", (int)Feld_Zuweisungsart.barcode_bereich_regex));
+                Zuweisungsart_Column.Items.Add(new DataWrapper("fester Wert", (int)Feld_Zuweisungsart.fester_wert));
+                Zuweisungsart_Column.Items.Add(new DataWrapper("Tagesdatum", (int)Feld_Zuweisungsart.tagesdatum));
                 for (int i = 0; i < fc_not_basket.Count; i++) {
                     DataWrapper dw = new DataWrapper(fc_not_basket[i].Name, null, fc_not_basket[i].Id.ToLower());
                     archiv_comboBox.Items.Add(dw);
@@ -147,7 +147,7 @@ namespace CalreTo.Client {
                         autostart_comboBox.Items.Add(dw);
                         // The autostart choice starts at "no autostart". Modes for which
                         // GetDataWrapperFromAutostartModi returns null are not offered.
-                        if ((int)dw.data == (int)AutoStart_Modis.KeinAutostart_negEins) {
+                        if ((int)dw.data == (int)AutoStart_Modis.kein_autostart) {
                             autostart_comboBox.SelectedItem = dw;
                         }
                     }
@@ -397,10 +397,10 @@ namespace CalreTo.Client {
                                     // get no "Tagesdatum", and date fields get none of the three
                                     // barcode kinds. So a date field offers only "-", "fester
                                     // Wert" and "Tagesdatum".
-                                    if ((field.DWFieldType != DWFieldType.Int && field.DWFieldType != DWFieldType.Decimal) || (zuweisungsart != Feld_Zuweisungsart.Tagesdatum_3)) {
-                                        if ((field.DWFieldType != DWFieldType.Date && field.DWFieldType != DWFieldType.DateTime) || (zuweisungsart != Feld_Zuweisungsart.Barcode_1)) {
-                                            if ((field.DWFieldType != DWFieldType.Date && field.DWFieldType != DWFieldType.DateTime) || (zuweisungsart != Feld_Zuweisungsart.BarcodeBereich_4)) {
-                                                if ((field.DWFieldType != DWFieldType.Date && field.DWFieldType != DWFieldType.DateTime) || (zuweisungsart != Feld_Zuweisungsart.BarcodeBereichRegEx_9)) {
+                                    if ((field.DWFieldType != DWFieldType.Int && field.DWFieldType != DWFieldType.Decimal) || (zuweisungsart != Feld_Zuweisungsart.tagesdatum)) {
+                                        if ((field.DWFieldType != DWFieldType.Date && field.DWFieldType != DWFieldType.DateTime) || (zuweisungsart != Feld_Zuweisungsart.barcode)) {
+                                            if ((field.DWFieldType != DWFieldType.Date && field.DWFieldType != DWFieldType.DateTime) || (zuweisungsart != Feld_Zuweisungsart.barcode_bereich)) {
+                                                if ((field.DWFieldType != DWFieldType.Date && field.DWFieldType != DWFieldType.DateTime) || (zuweisungsart != Feld_Zuweisungsart.barcode_bereich_regex)) {
                                                     ComboBoxCell.Items.Add(Zuweisungsart_Column.Items[j]);
                                                 }
                                             }
@@ -505,14 +505,14 @@ namespace CalreTo.Client {
                                     }
                                 }
                                 string s = zuweisung.wert;
-                                if (zuweisung.zuweisungsart == Feld_Zuweisungsart.BarcodeBereich_4) {
+                                if (zuweisung.zuweisungsart == Feld_Zuweisungsart.barcode_bereich) {
                                     //von: 1; bis: 100
                                     string[] words = s.Split(new char[] { ';' });
                                     if (words.Length == 2) {
                                         s = $"von: {words[0]}; bis: {words[1]} -> [Doppelklick zum Ändern]";
                                     }
                                 }
-                                if (zuweisung.zuweisungsart == Feld_Zuweisungsart.BarcodeBereichRegEx_9) {
+                                if (zuweisung.zuweisungsart == Feld_Zuweisungsart.barcode_bereich_regex) {
                                     //[0]: .+
                                     string[] words = s.Split(new char[] { ';' }, 2);
                                     if (words.Length == 2) {
@@ -616,7 +616,7 @@ namespace CalreTo.Client {
                 for (int i = 0; i < zuweisungen_dataGridView.Rows.Count; i++) {
                     DataGridViewTextBoxCell Cell_Wert = (DataGridViewTextBoxCell)zuweisungen_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Wert];
                     DataGridViewComboBoxCell Cell_Zuweisungsart = (DataGridViewComboBoxCell)zuweisungen_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Zuweisungsart];
-                    Feld_Zuweisungsart z_art = Feld_Zuweisungsart.KeineZuweisung_0;
+                    Feld_Zuweisungsart z_art = Feld_Zuweisungsart.keine_zuweisung;
                     for (int j = 0; j < Cell_Zuweisungsart.Items.Count; j++) {
                         // The cell's current item is looked up by its display text.
                         if (Cell_Zuweisungsart.Value.Equals(Cell_Zuweisungsart.Items[j].ToString())) {
@@ -625,27 +625,27 @@ namespace CalreTo.Client {
                         }
                     }
                     switch (z_art) {
-                        case Feld_Zuweisungsart.FesterWert_2: {
+                        case Feld_Zuweisungsart.fester_wert: {
                                 Cell_Wert.ReadOnly = false;
                                 Cell_Wert.Style.BackColor = Color.White;
                             }
                             break;
                         // With no assignment, the value is cleared and locked.
-                        case Feld_Zuweisungsart.KeineZuweisung_0:
+                        case Feld_Zuweisungsart.keine_zuweisung:
                             Cell_Wert.Value = "";
                             Cell_Wert.ReadOnly = true;
                             Cell_Wert.Style.BackColor = Color.Wheat;
                             break;
                         // A range value can only be changed by double-click. An empty cell gets
                         // the default range 1 to 100.
-                        case Feld_Zuweisungsart.BarcodeBereich_4:
+                        case Feld_Zuweisungsart.barcode_bereich:
                             Cell_Wert.ReadOnly = true;
                             Cell_Wert.Style.BackColor = Color.LightGreen;
                             if (Cell_Wert.Value == null || Cell_Wert.Value.ToString().Length < 1) {
                                 Cell_Wert.Value = "von: 1; bis: 100 -> [Doppelklick zum Ändern]";
                             }
                             break;
-                        case Feld_Zuweisungsart.BarcodeBereichRegEx_9:
+                        case Feld_Zuweisungsart.barcode_bereich_regex:
                             Cell_Wert.ReadOnly = true;
                             Cell_Wert.Style.BackColor = Color.LightGreen;
                             if (Cell_Wert.Value == null || Cell_Wert.Value.ToString().Length < 1) {
@@ -708,8 +708,8 @@ namespace CalreTo.Client {
                             break;
                         }
                     }
-                    if (zuweisungsart != Feld_Zuweisungsart.KeineZuweisung_0) {
-                        if (zuweisungsart == Feld_Zuweisungsart.BarcodeBereich_4) {
+                    if (zuweisungsart != Feld_Zuweisungsart.keine_zuweisung) {
+                        if (zuweisungsart == Feld_Zuweisungsart.barcode_bereich) {
                             //von: 1; bis: 100 -> [Doppelklick zum Ändern]
                             Match m = barcode_bereich_regex.Match(wert);
                             if (m.Groups.Count == 3) {
@@ -718,7 +718,7 @@ namespace CalreTo.Client {
                                 wert = $"{m.Groups[1].Value};{m.Groups[2].Value}";
                             }
                         }
-                        if (zuweisungsart == Feld_Zuweisungsart.BarcodeBereichRegEx_9) {
+                        if (zuweisungsart == Feld_Zuweisungsart.barcode_bereich_regex) {
                             //[0]: .+ -> [Doppelklick zum Ändern]
                             Match m = barcode_bereich_regex_regex.Match(wert);
                             if (m.Groups.Count == 3) {
@@ -1016,28 +1016,28 @@ namespace CalreTo.Client {
                                 y_max = (float)(100.0 * y_max / gdpi.GetHeight(id));
                                 Barcode_Typ akt_barcode_typ = (Barcode_Typ)((DataWrapper)barcode_typ_comboBox.SelectedItem).id.Value;
                                 bool barcode_typ_ok = false;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Alle_Barcodetypen_0;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.All;
                                 // Each line pairs one type choice in the dialog with the raw value
                                 // the reader reports for that type. "Alle Barcodetypen" accepts
                                 // any type. A new Barcode_Typ member needs its own line here, or
                                 // it never counts as valid.
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.UPCA_1 && (int)tmp.barcode_typ == 1048576;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.UPCE_2 && (int)tmp.barcode_typ == 524288;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Code128_3 && (int)tmp.barcode_typ == 128;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Code93_4 && (int)tmp.barcode_typ == 4096;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Code39_5 && (int)tmp.barcode_typ == 32;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Code11_6 && (int)tmp.barcode_typ == 16384;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Codabar_7 && (int)tmp.barcode_typ == 64;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.EAN128_8 && (int)tmp.barcode_typ == 256;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.EAN8_10 && (int)tmp.barcode_typ == 32768;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Interleaved2of5_11 && (int)tmp.barcode_typ == 131072;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.PDF417_12 && (int)tmp.barcode_typ == 8;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Postnet_13 && (int)tmp.barcode_typ == 1;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.QRCode_14 && (int)tmp.barcode_typ == 4;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Datamatrix_15 && (int)tmp.barcode_typ == 2;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.MicroQRCode_16 && (int)tmp.barcode_typ == 16;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Aztek_17 && (int)tmp.barcode_typ == 65536;
-                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.RSS14_18 && (int)tmp.barcode_typ == 262144;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.ADD2 && (int)tmp.barcode_typ == 1048576;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.ADD5 && (int)tmp.barcode_typ == 524288;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.BcdMatrix && (int)tmp.barcode_typ == 128;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Code128 && (int)tmp.barcode_typ == 4096;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Code39 && (int)tmp.barcode_typ == 32;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Code93 && (int)tmp.barcode_typ == 16384;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Codeabar && (int)tmp.barcode_typ == 64;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.DataLogic2of5 && (int)tmp.barcode_typ == 256;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.EAN13 && (int)tmp.barcode_typ == 32768;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.EAN8 && (int)tmp.barcode_typ == 131072;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Iata2of5 && (int)tmp.barcode_typ == 8;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Industrial2of5 && (int)tmp.barcode_typ == 1;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Interleaved2of5 && (int)tmp.barcode_typ == 4;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Inverted2of5 && (int)tmp.barcode_typ == 2;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.Matrix2of5 && (int)tmp.barcode_typ == 16;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.UPCA && (int)tmp.barcode_typ == 65536;
+                                barcode_typ_ok |= akt_barcode_typ == Barcode_Typ.UPCE && (int)tmp.barcode_typ == 262144;
                                 tmp.gueltig &= barcode_typ_ok;
                                 // With the checksum option on, only barcodes the reader reports as
                                 // having a checksum pass.
@@ -1132,7 +1132,7 @@ namespace CalreTo.Client {
                     break;
                 }
             }
-            if (zuweisungsart == Feld_Zuweisungsart.BarcodeBereich_4) {
+            if (zuweisungsart == Feld_Zuweisungsart.barcode_bereich) {
                 short Bereich_Von = 1;
                 short Bereich_Bis = 10;
                 //von: 1; bis: 100
@@ -1145,7 +1145,7 @@ namespace CalreTo.Client {
                 BarcodeProfil_Bereich_Aendern.BereichAendern(zuweisungen_dataGridView.Rows[e.RowIndex].Cells[(int)Zuweisung_DGV_Columns.Feld].Value.ToString(), ref Bereich_Von, ref Bereich_Bis);
                 zuweisungen_dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = $"von: {Bereich_Von}; bis: {Bereich_Bis} -> [Doppelklick zum Ändern]";
             }
-            if (zuweisungsart == Feld_Zuweisungsart.BarcodeBereichRegEx_9) {
+            if (zuweisungsart == Feld_Zuweisungsart.barcode_bereich_regex) {
                 short ausschnitt_von = 0;
                 string ausschnitt_regex = ".+";
                 //[0]: .+
@@ -1213,7 +1213,7 @@ namespace CalreTo.Client {
                         wert = "";
                     }
                     // An empty fixed value is not checked.
-                    if (zuweisungsart == Feld_Zuweisungsart.FesterWert_2 && wert.Length > 0) {
+                    if (zuweisungsart == Feld_Zuweisungsart.fester_wert && wert.Length > 0) {
                         switch (dbfeldtyp) {
                             case DWFieldType.Int:
                             case DWFieldType.Decimal:
@@ -1247,15 +1247,15 @@ namespace CalreTo.Client {
                                 break;
                         }
                     }
-                    if (zuweisungsart == Feld_Zuweisungsart.Barcode_1 || zuweisungsart == Feld_Zuweisungsart.BarcodeBereich_4 || zuweisungsart == Feld_Zuweisungsart.BarcodeBereichRegEx_9) {
+                    if (zuweisungsart == Feld_Zuweisungsart.barcode || zuweisungsart == Feld_Zuweisungsart.barcode_bereich || zuweisungsart == Feld_Zuweisungsart.barcode_bereich_regex) {
                         if (dbfeldtyp == DWFieldType.Int || dbfeldtyp == DWFieldType.Decimal) {
-                            if (zuweisungsart == Feld_Zuweisungsart.Barcode_1) {
+                            if (zuweisungsart == Feld_Zuweisungsart.barcode) {
                                 zuweisungen_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Wert].Value = "ACHTUNG! Barcode muss numerisch sein!";
                             }
                             zuweisungen_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Wert].ToolTipText = "ACHTUNG! Barcode muss numerisch sein!";
                             check = false;
                         } else {
-                            if (zuweisungsart == Feld_Zuweisungsart.Barcode_1) {
+                            if (zuweisungsart == Feld_Zuweisungsart.barcode) {
                                 zuweisungen_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Wert].Value = "";
                             }
                         }

@@ -14,12 +14,12 @@ namespace CalreTo.Client
         #region Field(s)
         private readonly BarcodeProfil_Erkennungsschema schema;
         private readonly List<DataWrapper> zielbriefkoerbe;
-        private readonly BarcodeProfil_Experteneinstellungen experteneinstellungen;
+        private readonly Remoting.BarcodeProfil_Experteneinstellungen experteneinstellungen;
         private  byte[] anzuhaengendes_dokument_pdf;
         #endregion
 
         #region Constructor
-        internal BarcodeProfil_Erweiterte_Einstellungen(BarcodeProfil_Erkennungsschema schema, List<DataWrapper> zielbriefkoerbe, BarcodeProfil_Experteneinstellungen experteneinstellungen)
+        internal BarcodeProfil_Erweiterte_Einstellungen(BarcodeProfil_Erkennungsschema schema, List<DataWrapper> zielbriefkoerbe, Remoting.BarcodeProfil_Experteneinstellungen experteneinstellungen)
         {
             InitializeComponent();
 

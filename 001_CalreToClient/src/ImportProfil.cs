@@ -325,7 +325,7 @@ namespace CalreTo.Client
 
 				foreach (DataGridViewRow dataGridViewRow_loop in zuweisungen_dataGridView.Rows)
 				{
-					Feld_Zuweisungsart zuweisungsart      = Feld_Zuweisungsart.KEINE_ZUWEISUNG;
+					Feld_Zuweisungsart zuweisungsart      = Feld_Zuweisungsart.keine_zuweisung;
 					String             zuweisungsart_wert = "";
 
 					foreach (DataWrapper dw in this.Zuweisungsart_Column.Items)
@@ -345,11 +345,11 @@ namespace CalreTo.Client
 					}
 
 					// Rows left at "-" are not saved.
-					if (zuweisungsart != Feld_Zuweisungsart.KEINE_ZUWEISUNG)
+					if (zuweisungsart != Feld_Zuweisungsart.keine_zuweisung)
 					{
 						Zuweisung zuweisung = new Zuweisung();
 
-						if (zuweisungsart == Feld_Zuweisungsart.DBFELD)
+						if (zuweisungsart == Feld_Zuweisungsart.db_feld)
 						{
 							zuweisung.dbfieldname   = dataGridViewRow_loop.Cells[(Int32)Zuweisung_DGV_Columns.DBFieldName].Value.ToString();
 							zuweisung.zuweisungsart = zuweisungsart;
@@ -522,10 +522,10 @@ namespace CalreTo.Client
 				this.akt_connector.SetConfigDialogEnabled(false, this.treiber_einstellungen_groupBox);
 				this.treiber_uebernehmen_button.Enabled                    = false;
 				this.treiber_aendern_button.Enabled                        = true;
-				this.archiv_comboBox.Enabled                               = this.akt_connector.Konfigurierbarkeit_Archiv_Guid() != IImportDataSource.Konfigurierbarkeit.NICHT_KONFIGURIERBAR;
-				this.briefkorb_comboBox.Enabled                            = this.akt_connector.Konfigurierbarkeit_Basket_Guid() != IImportDataSource.Konfigurierbarkeit.NICHT_KONFIGURIERBAR;
+				this.archiv_comboBox.Enabled                               = this.akt_connector.Konfigurierbarkeit_Archiv_Guid() != IImportDataSource.Konfigurierbarkeit.nicht_konfigurierbar;
+				this.briefkorb_comboBox.Enabled                            = this.akt_connector.Konfigurierbarkeit_Basket_Guid() != IImportDataSource.Konfigurierbarkeit.nicht_konfigurierbar;
 				// Assignments can be edited only when the archive box is also enabled.
-				this.zuweisungen_dataGridView.Enabled                      = this.archiv_comboBox.Enabled && (this.akt_connector.Konfigurierbarkeit_Zuweisungen() != IImportDataSource.Konfigurierbarkeit.NICHT_KONFIGURIERBAR);
+				this.zuweisungen_dataGridView.Enabled                      = this.archiv_comboBox.Enabled && (this.akt_connector.Konfigurierbarkeit_Zuweisungen() != IImportDataSource.Konfigurierbarkeit.nicht_konfigurierbar);
 
 				// Rebuild the grid and the label colours for the current selection before any
 				// saved values are restored.
@@ -624,7 +624,7 @@ namespace CalreTo.Client
 							// items, the item's source field name must also equal the saved wert.
 							gefunden |= dataWrapper_item_id == zuweisung.zuweisungsart;
 
-							if (dataWrapper_item_id == Feld_Zuweisungsart.DBFELD)
+							if (dataWrapper_item_id == Feld_Zuweisungsart.db_feld)
 							{
 								gefunden &= dataWrapper_item.data.ToString().Equals(zuweisung.wert, StringComparison.InvariantCultureIgnoreCase);
 							}
@@ -705,7 +705,7 @@ namespace CalreTo.Client
 
 				// The label is red only if an archive is mandatory; it goes back to normal as soon
 				// as a cabinet is selected.
-				this.archiv_label.ForeColor = this.akt_connector.Konfigurierbarkeit_Archiv_Guid() == IImportDataSource.Konfigurierbarkeit.PFLICHTZUWEISUNG ? Color.Red : SystemColors.ControlText;
+				this.archiv_label.ForeColor = this.akt_connector.Konfigurierbarkeit_Archiv_Guid() == IImportDataSource.Konfigurierbarkeit.muss_konfiguriert_werden ? Color.Red : SystemColors.ControlText;
 
 				if ((dw.data != null) && (dw.data.GetType() == typeof(FileCabinet)))
 				{
@@ -720,19 +720,19 @@ namespace CalreTo.Client
 					if (dbFelder == null) dbFelder = new List<String>();
 
 					// New rows start with
-					// zuweisungsarten[(Int32)Feld_Zuweisungsart.KEINE_ZUWEISUNG]. That is the "-"
+					// zuweisungsarten[(Int32)Feld_Zuweisungsart.keine_zuweisung]. That is the "-"
 					// entry only while that enum value equals its position here (0), so keep these
 					// four entries in enum order.
-					zuweisungsarten.Add(new DataWrapper("-", (Int32)Feld_Zuweisungsart.KEINE_ZUWEISUNG, null));
-					zuweisungsarten.Add(new DataWrapper("fester Wert", (Int32)Feld_Zuweisungsart.FESTER_WERT, null));
-					zuweisungsarten.Add(new DataWrapper("Tagesdatum", (Int32)Feld_Zuweisungsart.TAGESDATUM, null));
-					zuweisungsarten.Add(new DataWrapper("Zeitstempel", (Int32)Feld_Zuweisungsart.TIMESTAMP, null));
+					zuweisungsarten.Add(new DataWrapper("-", (Int32)Feld_Zuweisungsart.keine_zuweisung, null));
+					zuweisungsarten.Add(new DataWrapper("fester Wert", (Int32)Feld_Zuweisungsart.fester_wert, null));
+					zuweisungsarten.Add(new DataWrapper("Tagesdatum", (Int32)Feld_Zuweisungsart.tagesdatum, null));
+					zuweisungsarten.Add(new DataWrapper("Zeitstempel", (Int32)Feld_Zuweisungsart.zeitstempel, null));
 
 					dbFelder = dbFelder.OrderBy(f => f).ToList();
 
 					foreach (String DBFieldName in dbFelder)
 					{
-						zuweisungsarten.Add(new DataWrapper($"Feld: {DBFieldName}", (Int32)Feld_Zuweisungsart.DBFELD, DBFieldName));
+						zuweisungsarten.Add(new DataWrapper($"Feld: {DBFieldName}", (Int32)Feld_Zuweisungsart.db_feld, DBFieldName));
 					}
 
 					// The rows were cleared at the start of this handler, so no cell still holds a
@@ -756,7 +756,7 @@ namespace CalreTo.Client
 									id++,
 									dw_loop.DBFieldName,
 									new DataWrapper(dw_loop.DisplayName, null, dw_loop),
-									zuweisungsarten[(Int32)Feld_Zuweisungsart.KEINE_ZUWEISUNG],
+									zuweisungsarten[(Int32)Feld_Zuweisungsart.keine_zuweisung],
 									""
 									);
 							}
@@ -768,7 +768,7 @@ namespace CalreTo.Client
 										id++,
 										$"{dw_loop.DBFieldName}[{tableFieldColumn.DBFieldName}]",
 										new DataWrapper($"{dw_loop.DisplayName}[{tableFieldColumn.DisplayName}]", null, tableFieldColumn),
-										zuweisungsarten[(Int32)Feld_Zuweisungsart.KEINE_ZUWEISUNG],
+										zuweisungsarten[(Int32)Feld_Zuweisungsart.keine_zuweisung],
 										""
 										);
 								}
@@ -801,7 +801,7 @@ namespace CalreTo.Client
 
 				Boolean result = true;
 				// The label is red only when a basket is mandatory and none is selected.
-				result &= this.akt_connector.Konfigurierbarkeit_Basket_Guid() == IImportDataSource.Konfigurierbarkeit.PFLICHTZUWEISUNG;
+				result &= this.akt_connector.Konfigurierbarkeit_Basket_Guid() == IImportDataSource.Konfigurierbarkeit.muss_konfiguriert_werden;
 				result &= dw.data == null;
 				this.briefkorb_label.ForeColor = result ? Color.Red : SystemColors.ControlText;
 			}
@@ -845,14 +845,14 @@ namespace CalreTo.Client
 				// row turns it back to normal.
 				Boolean result = true;
 				result &= dw.data != null;
-				result |= this.akt_connector.Konfigurierbarkeit_Archiv_Guid() == IImportDataSource.Konfigurierbarkeit.PFLICHTZUWEISUNG;
-				result &= this.akt_connector.Konfigurierbarkeit_Zuweisungen() == IImportDataSource.Konfigurierbarkeit.PFLICHTZUWEISUNG;
+				result |= this.akt_connector.Konfigurierbarkeit_Archiv_Guid() == IImportDataSource.Konfigurierbarkeit.muss_konfiguriert_werden;
+				result &= this.akt_connector.Konfigurierbarkeit_Zuweisungen() == IImportDataSource.Konfigurierbarkeit.muss_konfiguriert_werden;
 
 				foreach (DataGridViewRow dgvRow in dgv.Rows)
 				{
 					DataGridViewTextBoxCell  dgvWert            = (DataGridViewTextBoxCell)dgvRow.Cells[(Int32)Zuweisung_DGV_Columns.Wert];
 					DataGridViewComboBoxCell dgvZuweisungsart   = (DataGridViewComboBoxCell)dgvRow.Cells[(Int32)Zuweisung_DGV_Columns.Zuweisungsart];
-					Feld_Zuweisungsart       zuweisungsart      = Feld_Zuweisungsart.KEINE_ZUWEISUNG;
+					Feld_Zuweisungsart       zuweisungsart      = Feld_Zuweisungsart.keine_zuweisung;
 
 					for (Int32 i = 0; i < dgvZuweisungsart.Items.Count; i++)
 					{
@@ -863,11 +863,11 @@ namespace CalreTo.Client
 						}
 					}
 
-					if (zuweisungsart != Feld_Zuweisungsart.KEINE_ZUWEISUNG)
+					if (zuweisungsart != Feld_Zuweisungsart.keine_zuweisung)
 					{
 						// Only a fixed value is typed by the user. Other types have their Wert
 						// cleared and locked.
-						if (zuweisungsart == Feld_Zuweisungsart.FESTER_WERT)
+						if (zuweisungsart == Feld_Zuweisungsart.fester_wert)
 						{
 							dgvWert.ReadOnly             = false;
 							dgvWert.Style.BackColor  = Color.White;
@@ -886,7 +886,7 @@ namespace CalreTo.Client
 						dgvWert.Style.BackColor  = Color.Wheat;
 					}
 
-					result &= zuweisungsart == Feld_Zuweisungsart.KEINE_ZUWEISUNG;
+					result &= zuweisungsart == Feld_Zuweisungsart.keine_zuweisung;
 				}
 
 				this.zuweisung_label.ForeColor = result ? Color.Red : SystemColors.ControlText;

@@ -23,9 +23,9 @@ namespace CalreTo.Client {
 
             // The mutex name carries the Global prefix, so one instance is allowed across all
             // sessions on the machine. Only the creator widens its ACL, letting ordinary users of
-            // other sessions open and wait on it.
+            // other sessions open and wait on it. Mono has no mutex ACLs (PlatformNotSupportedException).
             mutex = new Mutex(false, "Global\\CalreTo4", out bool _created_new);
-            if (_created_new) {
+            if (_created_new && Type.GetType("Mono.Runtime") == null) {
                 MutexSecurity _mutex_security = mutex.GetAccessControl();
                 _mutex_security.AddAccessRule(new MutexAccessRule(new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null), MutexRights.Modify | MutexRights.Synchronize, AccessControlType.Allow));
                 mutex.SetAccessControl(_mutex_security);
@@ -57,8 +57,10 @@ namespace CalreTo.Client {
             }
 
             try {
-                ChannelServices.RegisterChannel(new TcpChannel(), true);
-                remoting = (IRemoting)Activator.GetObject(typeof(IRemoting), "tcp://[::1]:60284/Remoting");
+                // Mono cannot secure the TCP channel nor parse IPv6 literals in tcp:// URLs; the
+                // service binds to the same address.
+                ChannelServices.RegisterChannel(new TcpChannel(), Type.GetType("Mono.Runtime") == null);
+                remoting = (IRemoting)Activator.GetObject(typeof(IRemoting), "tcp://" + (Type.GetType("Mono.Runtime") != null ? "127.0.0.1" : "[::1]") + ":60284/Remoting");
                 // GetObject only builds a proxy. Helo is the first real round trip, so an
                 // unreachable service throws here and ends in the catch.
                 _ = remoting.Helo();
@@ -105,7 +107,7 @@ namespace CalreTo.Client {
             string _current_status = "";
             short _current_progress = -1;
             StatusException? _current_exception = null;
-            bool? _requested = remoting.GetAktStatus(out _current_idx, out _current_profile_name, out _current_status, out _current_progress, out _current_exception);
+            bool? _requested = Tools.GetAktStatus(remoting, out _current_idx, out _current_profile_name, out _current_status, out _current_progress, out _current_exception);
             if (_requested == true) {
                 profil_label.Text = "Profil: " + _current_profile_name;
                 status_label.Text = "Status: " + _current_status;

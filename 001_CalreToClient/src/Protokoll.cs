@@ -73,7 +73,9 @@ namespace CalreTo.Client
 
             this.contextmenu.Items.Add("-");
 
-            this.contextmenu.Items.Add("Alles auswählen", Properties.Resources.select_all, (a, b) => this.protokoll_richTextBox.SelectAll());
+            // Select over the whole length: Mono's RichTextBox.SelectAll selects nothing when the text
+            // ends with a line break.
+            this.contextmenu.Items.Add("Alles auswählen", Properties.Resources.select_all, (a, b) => this.protokoll_richTextBox.Select(0, this.protokoll_richTextBox.TextLength));
 
             this.contextmenu.Items.Add("-");
 
@@ -179,15 +181,15 @@ namespace CalreTo.Client
                     switch (profil_typ)
                     {
                         case 0:
-                            ev = (a, b) => remoting.StartImport(new List<ImportProfil> { (ImportProfil)profil });
+                            ev = (a, b) => remoting.StartImport(new List<Remoting.ImportProfil> { (Remoting.ImportProfil)profil });
                             break;
 
                         case 1:
-                            ev = (a, b) => remoting.StartBarcodeerkennung(new List<BarcodeProfil> { (BarcodeProfil)profil });
+                            ev = (a, b) => remoting.StartBarcodeerkennung(new List<Remoting.BarcodeProfil> { (Remoting.BarcodeProfil)profil });
                             break;
 
                         case 2:
-                            ev = (a, b) => remoting.StartAutoIndex(new List<AutoIndexProfil> { (AutoIndexProfil)profil });
+                            ev = (a, b) => remoting.StartAutoIndex(new List<Remoting.AutoIndexProfil> { (Remoting.AutoIndexProfil)profil });
                             break;
                     }
 

@@ -46,7 +46,7 @@ namespace CalreTo.Client
             {
                 // Trimming a trailing '/' keeps the platform path free of a double slash. A failed
                 // connection closes the dialog before any list is filled.
-                ps = Shared_Extensions_Tools.ServiceConnection_Create(new Uri($"{docuware_ps_baseurl.TrimEnd('/')}/docuware/platform"), docuware_username, docuware_password, docuware_org, httpmessagehandler: Shared.Extensions.HttpMessageRetryHandler.Create(), useragentheader: MainForm.version.UserAgent);
+                ps = Shared_Extensions_Tools.ServiceConnection_Create(new Uri($"{docuware_ps_baseurl.TrimEnd('/')}/docuware/platform"), docuware_username, docuware_password, docuware_org, httpClientHandler: Shared.Extensions.HttpMessageRetryHandler.Create(), userAgent: MainForm.version.UserAgent);
 
             }
             catch (Exception ex)
@@ -73,9 +73,9 @@ namespace CalreTo.Client
                 // These items must exist before the first archive is selected, because filling the
                 // grid copies them into each row.
                 Suchmaske_Zuweisungsart_Column.Items.Add(new DataWrapper("-", 0));
-                Suchmaske_Zuweisungsart_Column.Items.Add(new DataWrapper("fester Wert", (int)Feld_Zuweisungsart.FESTWERT));
-                Suchmaske_Zuweisungsart_Column.Items.Add(new DataWrapper("Suchbegriff", (int)Feld_Zuweisungsart.SUCHBEGRIFF));
-                Suchmaske_Zuweisungsart_Column.Items.Add(new DataWrapper("Tagesdatum", (int)Feld_Zuweisungsart.TAGESDATUM));
+                Suchmaske_Zuweisungsart_Column.Items.Add(new DataWrapper("fester Wert", (int)Feld_Zuweisungsart.fester_wert));
+                Suchmaske_Zuweisungsart_Column.Items.Add(new DataWrapper("Suchbegriff", (int)Feld_Zuweisungsart.suchbegriff));
+                Suchmaske_Zuweisungsart_Column.Items.Add(new DataWrapper("Tagesdatum", (int)Feld_Zuweisungsart.tagesdatum));
                 for (int i = 0; i < archives.Count; i++)
                 {
                     // Ids are stored in lower case; all later comparisons ignore case anyway.
@@ -101,7 +101,7 @@ namespace CalreTo.Client
                         {
                             DataWrapper dw = new DataWrapper($"Benutzer: {user.Name}", data: new Berechtigung()
                             {
-                                berechtigungsart = Berechtigungsart.BENUTZER,
+                                berechtigungsart = Berechtigungsart.benutzer,
                                 guid = user.Id,
                             });
                             berechtigung_verfuegbar_listBox.Items.Add(dw);
@@ -125,7 +125,7 @@ namespace CalreTo.Client
                         {
                             DataWrapper dw = new DataWrapper($"Rolle: {role.Name}", data: new Berechtigung()
                             {
-                                berechtigungsart = Berechtigungsart.ROLLE,
+                                berechtigungsart = Berechtigungsart.rolle,
                                 guid = role.Id,
                             });
                             berechtigung_verfuegbar_listBox.Items.Add(dw);
@@ -146,7 +146,7 @@ namespace CalreTo.Client
                         {
                             DataWrapper dw = new DataWrapper($"Gruppe: {group.Name}", data: new Berechtigung()
                             {
-                                berechtigungsart = Berechtigungsart.GRUPPE,
+                                berechtigungsart = Berechtigungsart.gruppe,
                                 guid = group.Id,
                             });
                             berechtigung_verfuegbar_listBox.Items.Add(dw);
@@ -288,18 +288,18 @@ namespace CalreTo.Client
                     //Feld Verknüpfung
                     switch (profil_loadfrom.feld_verknuepfung)
                     {
-                        case Logische_Verknuepfung.OR: oder_verknuepfung_radioButton.Checked = true; break;
-                        case Logische_Verknuepfung.AND: und_verknuepfung_radioButton.Checked = true; break;
+                        case Logische_Verknuepfung.oder: oder_verknuepfung_radioButton.Checked = true; break;
+                        case Logische_Verknuepfung.und: und_verknuepfung_radioButton.Checked = true; break;
                     }
                     //Suchmodus
                     switch (profil_loadfrom.suchmodus)
                     {
-                        case QuickFinder_Suchmodus.NORMAL: suchmodus_normal_radioButton.Checked = true; break;
-                        case QuickFinder_Suchmodus.SELEKTION: suchmodus_selektion_radioButton.Checked = true; break;
-                        case QuickFinder_Suchmodus.ZWISCHENABLAGE: suchmodus_zwischenablage_radioButton.Checked = true; break;
-                        case QuickFinder_Suchmodus.SELKETION_UND_ZWISCHENABLAGE: suchmodus_selektionzwischenablage_radioButton.Checked = true; break;
-                        case QuickFinder_Suchmodus.EINGABEAUFFORDERUNG: suchmodus_eingabeaufforderung_radioButton.Checked = true; break;
-                        case QuickFinder_Suchmodus.OCR: suchmodus_ocr_radioButton.Checked = true; break;
+                        case QuickFinder_Suchmodus.normal: suchmodus_normal_radioButton.Checked = true; break;
+                        case QuickFinder_Suchmodus.selektion: suchmodus_selektion_radioButton.Checked = true; break;
+                        case QuickFinder_Suchmodus.zwischenablage: suchmodus_zwischenablage_radioButton.Checked = true; break;
+                        case QuickFinder_Suchmodus.selektion_und_zwischenablage: suchmodus_selektionzwischenablage_radioButton.Checked = true; break;
+                        case QuickFinder_Suchmodus.eingabeaufforderung: suchmodus_eingabeaufforderung_radioButton.Checked = true; break;
+                        case QuickFinder_Suchmodus.ocr: suchmodus_ocr_radioButton.Checked = true; break;
                     }
                     //Archiv
                     for (int i = 0; i < archiv_comboBox.Items.Count; i++)
@@ -511,7 +511,7 @@ namespace CalreTo.Client
                                 for (int j = 0; j < Suchmaske_Zuweisungsart_Column.Items.Count; j++)
                                 {
                                     Feld_Zuweisungsart zuweisungsart = (Feld_Zuweisungsart)((DataWrapper)Suchmaske_Zuweisungsart_Column.Items[j]).id;
-                                    if ((((field.DWFieldType == DocuWare.Platform.ServerClient.DWFieldType.Date) || (field.DWFieldType == DocuWare.Platform.ServerClient.DWFieldType.DateTime)) && (zuweisungsart == Feld_Zuweisungsart.TAGESDATUM)) == false)
+                                    if ((((field.DWFieldType == DocuWare.Platform.ServerClient.DWFieldType.Date) || (field.DWFieldType == DocuWare.Platform.ServerClient.DWFieldType.DateTime)) && (zuweisungsart == Feld_Zuweisungsart.tagesdatum)) == false)
                                     {
                                         cb.Items.Add(Suchmaske_Zuweisungsart_Column.Items[j]);
                                     }
@@ -547,7 +547,7 @@ namespace CalreTo.Client
                 {
                     DataGridViewTextBoxCell tb_wert = (DataGridViewTextBoxCell)suchmaske_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Wert]; //Textbox gemappt
                     DataGridViewComboBoxCell cb_zuweisungsart = (DataGridViewComboBoxCell)suchmaske_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Zuweisungsart]; //Combobox gemappt
-                    Feld_Zuweisungsart sel_zuweisungsart = Feld_Zuweisungsart.KEINE;
+                    Feld_Zuweisungsart sel_zuweisungsart = Feld_Zuweisungsart.keine_zuweisung;
                     for (int j = 0; j < cb_zuweisungsart.Items.Count; j++)
                     {
                         if (cb_zuweisungsart.Value.Equals(cb_zuweisungsart.Items[j].ToString()) == true)
@@ -560,12 +560,12 @@ namespace CalreTo.Client
                     // so a fixed value typed earlier is lost when the kind changes.
                     switch (sel_zuweisungsart)
                     {
-                        case Feld_Zuweisungsart.KEINE:
+                        case Feld_Zuweisungsart.keine_zuweisung:
                             tb_wert.Value = "";
                             tb_wert.ReadOnly = true;
                             tb_wert.Style.BackColor = Color.Wheat; //keine Zuweisung
                             break;
-                        case Feld_Zuweisungsart.FESTWERT:
+                        case Feld_Zuweisungsart.fester_wert:
                             tb_wert.ReadOnly = false;
                             tb_wert.Style.BackColor = Color.White; //ganz normal
                             break;
@@ -605,50 +605,50 @@ namespace CalreTo.Client
                 profil.suchmaske_guid = (string)sel_suchmaske.data;
                 // Fallbacks for the case that no radio button of a group is checked; the checks
                 // below override them.
-                profil.feld_verknuepfung = Logische_Verknuepfung.AND; //Standard-Einstellung
-                profil.suchmodus = QuickFinder_Suchmodus.NORMAL; //Standard-Einstellung
+                profil.feld_verknuepfung = Logische_Verknuepfung.und; //Standard-Einstellung
+                profil.suchmodus = QuickFinder_Suchmodus.normal; //Standard-Einstellung
                 profil.zuweisungen = new List<Zuweisung>();
                 profil.hotkey = new Hotkey();
                 profil.berechtigungen = new List<Berechtigung>();
                 //Feld Verknüpfung
                 if (und_verknuepfung_radioButton.Checked == true)
                 {
-                    profil.feld_verknuepfung = Logische_Verknuepfung.AND;
+                    profil.feld_verknuepfung = Logische_Verknuepfung.und;
                 }
                 if (oder_verknuepfung_radioButton.Checked == true)
                 {
-                    profil.feld_verknuepfung = Logische_Verknuepfung.OR;
+                    profil.feld_verknuepfung = Logische_Verknuepfung.oder;
                 }
                 //Suchmodus
                 if (suchmodus_normal_radioButton.Checked == true)
                 {
-                    profil.suchmodus = QuickFinder_Suchmodus.NORMAL;
+                    profil.suchmodus = QuickFinder_Suchmodus.normal;
                 }
                 if (suchmodus_selektion_radioButton.Checked == true)
                 {
-                    profil.suchmodus = QuickFinder_Suchmodus.SELEKTION;
+                    profil.suchmodus = QuickFinder_Suchmodus.selektion;
                 }
                 if (suchmodus_zwischenablage_radioButton.Checked == true)
                 {
-                    profil.suchmodus = QuickFinder_Suchmodus.ZWISCHENABLAGE;
+                    profil.suchmodus = QuickFinder_Suchmodus.zwischenablage;
                 }
                 if (suchmodus_selektionzwischenablage_radioButton.Checked == true)
                 {
-                    profil.suchmodus = QuickFinder_Suchmodus.SELKETION_UND_ZWISCHENABLAGE;
+                    profil.suchmodus = QuickFinder_Suchmodus.selektion_und_zwischenablage;
                 }
                 if (suchmodus_eingabeaufforderung_radioButton.Checked == true)
                 {
-                    profil.suchmodus = QuickFinder_Suchmodus.EINGABEAUFFORDERUNG;
+                    profil.suchmodus = QuickFinder_Suchmodus.eingabeaufforderung;
                 }
                 if (suchmodus_ocr_radioButton.Checked == true)
                 {
-                    profil.suchmodus = QuickFinder_Suchmodus.OCR;
+                    profil.suchmodus = QuickFinder_Suchmodus.ocr;
                 }
                 //Zuweisungen
                 for (int i = 0; i < suchmaske_dataGridView.Rows.Count; i++)
                 {
                     string sel_feld = suchmaske_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.DBFieldName].Value.ToString(); //Feldname
-                    Feld_Zuweisungsart sel_zuweisungsart = Feld_Zuweisungsart.KEINE;
+                    Feld_Zuweisungsart sel_zuweisungsart = Feld_Zuweisungsart.keine_zuweisung;
                     string sel_wert = suchmaske_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Wert].Value != null ? suchmaske_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Wert].Value.ToString() : ""; //Textbox Wert (kann null sein)
                     for (int j = 0; j < Suchmaske_Zuweisungsart_Column.Items.Count; j++)
                     {
@@ -660,7 +660,7 @@ namespace CalreTo.Client
                     }
                     // Rows left at "-" are not stored. On load such fields simply keep the "-"
                     // that every fresh row starts with.
-                    if (sel_zuweisungsart != Feld_Zuweisungsart.KEINE) //das leere Feld nicht in die Liste aufnehmen, weil das irgendwann zu Problemen führt!
+                    if (sel_zuweisungsart != Feld_Zuweisungsart.keine_zuweisung) //das leere Feld nicht in die Liste aufnehmen, weil das irgendwann zu Problemen führt!
                     {
                         Zuweisung zuweisung = new Zuweisung();
                         zuweisung.dbfieldname = sel_feld;
@@ -809,7 +809,7 @@ namespace CalreTo.Client
             bool berechtigung_ok = berechtigung_gewaehlt_listBox.Items.Count > 0;
             for (int i = 0; i < suchmaske_dataGridView.Rows.Count; i++)
             {
-                Feld_Zuweisungsart sel_zuweisungsart = Feld_Zuweisungsart.KEINE;
+                Feld_Zuweisungsart sel_zuweisungsart = Feld_Zuweisungsart.keine_zuweisung;
                 for (int j = 0; j < Suchmaske_Zuweisungsart_Column.Items.Count; j++)
                 {
                     if (suchmaske_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Zuweisungsart].Value.ToString().Equals(((DataWrapper)Suchmaske_Zuweisungsart_Column.Items[j]).text) == true)
@@ -820,7 +820,7 @@ namespace CalreTo.Client
                 }
                 // A single row with "Suchbegriff" is enough to require a mode other than
                 // Standardsuche.
-                if (sel_zuweisungsart == Feld_Zuweisungsart.SUCHBEGRIFF)
+                if (sel_zuweisungsart == Feld_Zuweisungsart.suchbegriff)
                 {
                     //Suchmodus darf bei "Suchbegriff" nicht auf "-Standardsuche-" gesetzt sein!
                     suchmodus_ok = !suchmodus_normal_radioButton.Checked;
