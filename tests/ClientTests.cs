@@ -180,6 +180,7 @@ namespace CalreTo.Tests
             Assert.Single(C<ComboBox>(einstellungen, "import_comboBox").Items);
             C<Button>(einstellungen, "speichern_button").PerformClick();
             Warten(() => einstellungen.IsDisposed || !einstellungen.Visible);
+            Assert.True(Feld<Button>(einstellungen, "start_button").Enabled && Feld<Button>(einstellungen, "config_button").Enabled);
 
             Assert.Contains("file:///srv/nachher", ConfigXml);
             Assert.Contains("<Barcode_Max_Threads>7</Barcode_Max_Threads>", ConfigXml);
