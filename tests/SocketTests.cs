@@ -24,6 +24,7 @@ namespace CalreTo.Tests
         private ICryptoTransform encryptor, decryptor;
         // made before the first connection: the service waits only Socket_Timeout seconds for a request
         private static readonly RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(Const.SocketCommunicationHelper_RSA_Keysize);
+        private static readonly RSAParameters public_key = rsa.ExportParameters(false);
 
         static SocketClient() { }
 
@@ -81,7 +82,7 @@ namespace CalreTo.Tests
         internal object EnableEncryption()
         {
             {
-                object response = Request(new SC.EnableEncryption_Request { public_rsa_parameters = rsa.ExportParameters(false) });
+                object response = Request(new SC.EnableEncryption_Request { public_rsa_parameters = public_key });
                 if (!(response is SC.EnableEncryption_Response encryption))
                     return response;
                 int block = rsa.KeySize / 8;
