@@ -1050,9 +1050,9 @@ namespace CalreTo.Client {
                                 // A barcode counts only if its whole enclosing box lies inside the
                                 // selected frame. Touching the frame edge is allowed, and partial
                                 // overlap is rejected.
-                                tmp.gueltig &= (barcode_rahmen.rahmen.Top <= y_max);
+                                tmp.gueltig &= (barcode_rahmen.rahmen.Top <= y_min);
                                 tmp.gueltig &= (barcode_rahmen.rahmen.Left <= x_min);
-                                tmp.gueltig &= (barcode_rahmen.rahmen.Bottom >= y_min);
+                                tmp.gueltig &= (barcode_rahmen.rahmen.Bottom >= y_max);
                                 tmp.gueltig &= (barcode_rahmen.rahmen.Right >= x_max);
                                 // The read range in the UI is 1-based and inclusive. It is turned
                                 // into 0-based indexes and clamped to the barcode length, so

@@ -198,8 +198,8 @@ namespace GdPicture10
 		}
 
 		/// <summary>
-		/// Reads all 1D barcodes of the image. ZXing gives the two ends of the scan line of a 1D code, so the
-		/// four corners are those ends: 1 and 4 at the start, 2 and 3 at the end.
+		/// Reads all 1D barcodes of the image. ZXing gives the two ends of the scan line of a 1D code; the four
+		/// corners are those ends moved across the line as far as the bars reach: 1 and 4 at the start, 2 and 3 at the end.
 		/// </summary>
 		public void Barcode1DReaderDoScan(int id)
 		{
@@ -209,15 +209,20 @@ namespace GdPicture10
 			reader.Options.PossibleFormats = formats.Keys.ToList();
 			Bitmap bitmap = ImageStore.Get(id);
 			Result[] results;
+			byte[] luminances;
 			lock (bitmap)
 			{
 				results = reader.DecodeMultiple(bitmap) ?? new Result[0];
+				luminances = new BitmapLuminanceSource(bitmap).Matrix;
 			}
 			foreach (Result result in results.Where(r => r.ResultPoints.Length >= 2))
 			{
 				ResultPoint a = result.ResultPoints.First();
 				ResultPoint b = result.ResultPoints.Last();
-				PointF[] corners = new PointF[] { new PointF(a.X, a.Y), new PointF(b.X, b.Y), new PointF(b.X, b.Y), new PointF(a.X, a.Y) };
+				float length = (float)Math.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y)), nx = (a.Y - b.Y) / length, ny = (b.X - a.X) / length;
+				int up = Extent(luminances, bitmap.Width, a, b, -nx, -ny), down = Extent(luminances, bitmap.Width, a, b, nx, ny);
+				PointF[] corners = new PointF[] { new PointF(a.X - up * nx, a.Y - up * ny), new PointF(b.X - up * nx, b.Y - up * ny),
+					new PointF(b.X + down * nx, b.Y + down * ny), new PointF(a.X + down * nx, a.Y + down * ny) };
 				barcodes.Add(new Barcode() { value = result.Text, type = formats[result.BarcodeFormat], corners = corners });
 				// A 2 or 5 digit add-on beside an EAN/UPC code is a barcode of its own
 				if (result.ResultMetadata != null && result.ResultMetadata.TryGetValue(ResultMetadataType.UPC_EAN_EXTENSION, out object extension))
@@ -226,6 +231,25 @@ namespace GdPicture10
 					barcodes.Add(new Barcode() { value = extension.ToString(), type = type, corners = corners });
 				}
 			}
+		}
+
+		/// <summary>
+		/// How many pixels the bars reach from the scan line a-b in the direction (nx, ny): as long as the lines beside it
+		/// repeat nine in ten of its dark and light pixels.
+		/// </summary>
+		private static int Extent(byte[] luminances, int width, ResultPoint a, ResultPoint b, float nx, float ny)
+		{
+			int height = luminances.Length / width, n = (int)Math.Max(Math.Abs(b.X - a.X), Math.Abs(b.Y - a.Y)) + 1, k = 0;
+			bool Dark(float x, float y) => x >= 0 && y >= 0 && x < width && y < height && luminances[(int)y * width + (int)x] < 128;
+			while (k < width + height && Enumerable.Range(0, n).Count(i =>
+			{
+				float x = a.X + (b.X - a.X) * i / n, y = a.Y + (b.Y - a.Y) * i / n;
+				return Dark(x, y) != Dark(x + nx * (k + 1), y + ny * (k + 1));
+			}) * 10 < n)
+			{
+				k++;
+			}
+			return k;
 		}
 
 		public int Barcode1DReaderGetBarcodeCount() => barcodes.Count;
