@@ -90,7 +90,7 @@ namespace CalreTo.Tests
         /// <summary>
         /// A page for each text: "" empty, "128:..." a Code128, "EAN:..." an EAN-13.
         /// </summary>
-        private static Bitmap Page(string barcode)
+        internal static Bitmap Page(string barcode)
         {
             var page = new Bitmap(850, 1100);
             page.SetResolution(100, 100);
@@ -108,7 +108,7 @@ namespace CalreTo.Tests
             return page;
         }
 
-        private static byte[] Pdf(params string[] barcodes)
+        internal static byte[] Pdf(params string[] barcodes)
         {
             var pdf = new PdfDocument();
             foreach (string barcode in barcodes)
@@ -125,7 +125,7 @@ namespace CalreTo.Tests
             return stream.ToArray();
         }
 
-        private static byte[] Tiff(params string[] barcodes)
+        internal static byte[] Tiff(params string[] barcodes)
         {
             // loads Magick's native library apart from the GLib of libgdiplus, as the service does
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(CalreTo.Shared.Shared_Extensions_Tools).TypeHandle);
