@@ -76,11 +76,17 @@ namespace CalreTo.Tests
             f.DialogResult = antwort;
         };
 
-        internal static Action<Form> Datei(string pfad) => f =>
+        internal static Action<Form> Datei(string pfad)
         {
-            Alle(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = pfad;
-            Alle(f).OfType<Button>().First(b => b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick();
-        };
+            // Monos Dateidialog öffnet im zuletzt benutzten Ordner (~/.mono/mwf_config); gibt es ihn nicht mehr, im
+            // Desktop, und weist dann jeden Dateinamen ab, solange ~/Desktop fehlt
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetDirectoryName(pfad) });
+            return f =>
+            {
+                Alle(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = pfad;
+                Alle(f).OfType<Button>().First(b => b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick();
+            };
+        }
 
         internal static ImportProfil Importprofil(string name, bool manuell) =>
             new ImportProfil { guid = name.GetHashCode(), profilname = name, aktiv = true, manuell_startbar = manuell, ext_im_connector = "CalreTo.Data.Import.Fehlt" };
