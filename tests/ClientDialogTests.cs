@@ -100,6 +100,25 @@ namespace CalreTo.Tests
 
         private static System.Collections.IList Arten(DataGridView grid, string spalte) => ((DataGridViewComboBoxColumn)grid.Columns[spalte]).Items;
 
+        /// <summary>
+        /// Chooses the kind of the field's row as a user's choice reaches the grid: through the combo box editing
+        /// control of its cell. A value is then typed into the cell to its right, which only "fester Wert" unlocks.
+        /// </summary>
+        private static void Zuweisen(DataGridView grid, string feld, int spalte, string art, string wert = null)
+        {
+            DataGridViewRow zeile = Zeile(grid, feld);
+            grid.CurrentCell = zeile.Cells[spalte];
+            Assert.True(grid.CurrentCell.IsInEditMode || grid.BeginEdit(false));
+            var combobox = (ComboBox)grid.EditingControl;
+            combobox.SelectedIndex = Texte(combobox.Items).ToList().FindIndex(t => t.StartsWith(art));
+            if (wert == null)
+                return;
+            grid.CurrentCell = zeile.Cells[spalte + 1];
+            Assert.True(grid.CurrentCell.IsInEditMode || grid.BeginEdit(true));
+            grid.EditingControl.Text = wert;
+            grid.EndEdit();
+        }
+
         [Fact]
         public void Import_NeuUndBearbeiten_MitPlugin_Zuweisungen_UndDasGespeicherteProfilLaeuft()
         {
@@ -130,11 +149,10 @@ namespace CalreTo.Tests
                 Assert.Equal(new[] { "Beleg", "Betrag", "Datum", "Name", "Nummer", "Positionen[Artikel]", "Zeit" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()));
                 var arten = Arten(grid, "Zuweisungsart_Column");
                 Assert.Contains("Feld: Unterordner - Ebene 0", Texte(arten));
-                Zeile(grid, "NAME").Cells[3].Value = Eintrag(arten, "Feld: Dateiname");
-                Zeile(grid, "NUMMER").Cells[3].Value = Eintrag(arten, "fester Wert");
-                Zeile(grid, "NUMMER").Cells[4].Value = "N-1";
-                Zeile(grid, "DATUM").Cells[3].Value = Eintrag(arten, "Tagesdatum");
-                Zeile(grid, "ZEIT").Cells[3].Value = Eintrag(arten, "Zeitstempel");
+                Zuweisen(grid, "NAME", 3, "Feld: Dateiname");
+                Zuweisen(grid, "NUMMER", 3, "fester Wert", "N-1");
+                Zuweisen(grid, "DATUM", 3, "Tagesdatum");
+                Zuweisen(grid, "ZEIT", 3, "Zeitstempel");
                 C<TextBox>(f, "profilname_textBox").Text = "IM-Dialog";
                 C<CheckBox>(f, "manueller_start_checkBox").Checked = true;
                 Waehle(f, "autostart_comboBox", "jeden Montag um 0:00 Uhr");
@@ -218,17 +236,13 @@ namespace CalreTo.Tests
                         return;
                     }
                     var suche = C<DataGridView>(f, "suche_dataGridView");
-                    Zeile(suche, "NUMMER").Cells[3].Value = Eintrag(Arten(suche, "suche_zuweisungsart_Column"), "fester Wert");
-                    Zeile(suche, "NUMMER").Cells[4].Value = "offen";
-                    var verknuepfung = C<DataGridView>(f, "verknuepfung_dataGridView");
-                    Zeile(verknuepfung, "Kundennr").Cells[3].Value = Eintrag(Arten(verknuepfung, "verknuepfung_zuweisungsart_Column"), "Feld: Name");
-                    Zeile(erfolg, "NAME").Cells[3].Value = Eintrag(erfolg_arten, "Feld: Name");
-                    Zeile(erfolg, "NUMMER").Cells[3].Value = Eintrag(erfolg_arten, "fester Wert");
-                    Zeile(erfolg, "NUMMER").Cells[4].Value = "erledigt";
+                    Zuweisen(suche, "NUMMER", 3, "fester Wert", "offen");
+                    Zuweisen(C<DataGridView>(f, "verknuepfung_dataGridView"), "Kundennr", 3, "Feld: Name");
+                    Zuweisen(erfolg, "NAME", 3, "Feld: Name");
+                    Zuweisen(erfolg, "NUMMER", 3, "fester Wert", "erledigt");
                     var misserfolg = C<DataGridView>(f, "zuweisung_misserfolg_dataGridView");
-                    var misserfolg_arten = Arten(misserfolg, "zuweisung_misserfolg_zuweisungsart_Column");
-                    Zeile(misserfolg, "NAME").Cells[3].Value = Eintrag(misserfolg_arten, "Indexfeld leeren");
-                    Zeile(misserfolg, "ZEIT").Cells[3].Value = Eintrag(misserfolg_arten, "Zeitstempel");
+                    Zuweisen(misserfolg, "NAME", 3, "Indexfeld leeren");
+                    Zuweisen(misserfolg, "ZEIT", 3, "Zeitstempel");
                     C<ComboBox>(f, "extras_trennzeichen_comboBox").SelectedIndex = 1;
                     Waehle(f, "extras_erfolg_verschieben_in_briefkorb_comboBox", "Ausgang");
                     Waehle(f, "extras_misserfolg_verschieben_in_briefkorb_comboBox", "Eingang");
@@ -326,12 +340,12 @@ namespace CalreTo.Tests
                 C<TextBox>(f, "prefix_textBox").Text = "#";
                 C<TextBox>(f, "suffix_textBox").Text = "!";
                 var grid = C<DataGridView>(f, "zuweisungen_dataGridView");
-                var arten = Arten(grid, "Zuweisungsart_Column");
-                Zeile(grid, "BELEG").Cells[5].Value = Eintrag(arten, "Barcode - komplett");
-                Zeile(grid, "DATUM").Cells[5].Value = Eintrag(arten, "Tagesdatum");
+                Zuweisen(grid, "BELEG", 5, "Barcode - komplett");
+                Zuweisen(grid, "BETRAG", 5, "fester Wert", "12,50");
+                Zuweisen(grid, "DATUM", 5, "Tagesdatum");
                 foreach (var bereich in new[] { ("NUMMER", "Barcode - Bereich", "bis_numericUpDown", "5"), ("NAME", "Barcode - Bereich (RegEx)", "regex_textBox", "RE-([0-9]+)") })
                 {
-                    Zeile(grid, bereich.Item1).Cells[5].Value = Eintrag(arten, bereich.Item2);
+                    Zuweisen(grid, bereich.Item1, 5, bereich.Item2);
                     Dialoge(g => { C<Control>(g, bereich.Item3).Text = bereich.Item4; C<Button>(g, "ok_button").PerformClick(); });
                     typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                         .Invoke(grid, new object[] { new DataGridViewCellEventArgs(6, Zeile(grid, bereich.Item1).Index) });
@@ -386,7 +400,7 @@ namespace CalreTo.Tests
             Assert.Equal(new object[] { Barcode_Typ.Code128, "RE-[0-9]+", (short)4, (short)7, "#", "!", true, "eingang", true, "RE", File.ReadAllBytes(pdf).Length },
                 new object[] { ganz.barcode_typ, ganz.erkennungsschema_regex, ganz.auslesebereich_von, ganz.auslesebereich_bis, ganz.prefix, ganz.suffix, ganz.barcode_ist_trenner,
                     ganz.uebersteuern_zielbriefkorb_guid, ganz.uebersteuern_ablage_in_archiv, ganz.uebersteuern_dateiname, ganz.anzuhaengendes_dokument_pdf.Length });
-            Assert.Equal("BELEG=barcode: DATUM=tagesdatum: NAME=barcode_bereich_regex:0;RE-([0-9]+) NUMMER=barcode_bereich:1;5",
+            Assert.Equal("BELEG=barcode: BETRAG=fester_wert:12,50 DATUM=tagesdatum: NAME=barcode_bereich_regex:0;RE-([0-9]+) NUMMER=barcode_bereich:1;5",
                 string.Join(" ", ganz.zuweisungen.OrderBy(z => z.dbfieldname).Select(z => z.dbfieldname + "=" + z.zuweisungsart + ":" + z.wert)));
 
             // Bearbeiten: Rahmen, Beispielseite und Einstellungen wie gespeichert
@@ -412,19 +426,14 @@ namespace CalreTo.Tests
                 Assert.Equal("Suche (★)", C<ComboBox>(f, "suchmaske_comboBox").Text);
                 var grid = C<DataGridView>(f, "suchmaske_dataGridView");
                 Assert.Equal(new[] { "NAME", "DATUM" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
-                var arten = Arten(grid, "Suchmaske_Zuweisungsart_Column");
-                Zeile(grid, "NAME").Cells[4].Value = Eintrag(arten, "Suchbegriff");
-                Zeile(grid, "DATUM").Cells[4].Value = Eintrag(arten, "fester Wert");
-                Zeile(grid, "DATUM").Cells[5].Value = "01.02.2024";
+                Zuweisen(grid, "NAME", 4, "Suchbegriff");
+                Zuweisen(grid, "DATUM", 4, "fester Wert", "01.02.2024");
                 C<RadioButton>(f, "oder_verknuepfung_radioButton").Checked = true;
                 C<RadioButton>(f, "suchmodus_zwischenablage_radioButton").Checked = true;
                 C<CheckBox>(f, "hotkey_aktiv_checkBox").Checked = C<CheckBox>(f, "hotkey_strg_checkBox").Checked = true;
                 C<Button>(f, "hotkey_taste_lesen_button").PerformClick();
-                // eine Taste, wie sie X11 in die Nachrichtenschlange des Dialogs legt (SendKeys braucht einen Fenstermanager)
-                Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
-                typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
-                    .Single(m => m.Name == "PostMessage" && m.GetParameters().Length == 4).Invoke(null, new object[] { f.Handle, Enum.ToObject(msg, 0x100), (IntPtr)(int)Keys.Q, IntPtr.Zero });
-                Application.DoEvents();
+                // Q as Mono posts it from X11 (SendKeys needs a window manager): lParam bits 16-23 hold the X keycode 24
+                Nachricht(f, 0x100, (int)Keys.Q, 24 << 16 | 1);
                 Assert.Equal("Taste:   'Q'   (16)", C<Label>(f, "hotkey_taste_lesen_label").Text);
                 var verfuegbar = C<ListBox>(f, "berechtigung_verfuegbar_listBox");
                 Assert.Equal(new[] { "Benutzer: admin", "Gruppe: Alle", "Rolle: Buchhaltung" }, Texte(verfuegbar.Items));
@@ -466,13 +475,22 @@ namespace CalreTo.Tests
             var fehler = new (string Neu, Action<Form> Fehler)[]
             {
                 ("import_neu_button", f => { }),
-                ("autoindex_neu_button", f => { Dialoge(Antwort(meldungen)); C<TabControl>(f, "unten_tabControl").SelectedIndex = 2; Assert.Equal(0, C<TabControl>(f, "unten_tabControl").SelectedIndex); }),
+                // a click on the third tab before the settings are applied: the first page stays shown
+                ("autoindex_neu_button", f =>
+                {
+                    var tabs = C<TabControl>(f, "unten_tabControl");
+                    var reiter = tabs.GetTabRect(2);
+                    Dialoge(Antwort(meldungen));
+                    Nachricht(tabs, 0x201, 1, reiter.Y + reiter.Height / 2 << 16 | reiter.X + reiter.Width / 2);
+                    Nachricht(tabs, 0x202, 0, reiter.Y + reiter.Height / 2 << 16 | reiter.X + reiter.Width / 2);
+                    Assert.Equal(new[] { true, false }, new[] { tabs.TabPages[0].Visible, tabs.TabPages[2].Visible });
+                }),
                 ("barcode_neu_button", f => { Ziehen(C<Control>(f, "viewer_pictureBox"), 10, 10, 50, 50); Dialoge(Antwort(meldungen)); C<Button>(f, "erkennungstest_button").PerformClick(); }),
                 // Suchbegriff ohne Suchmodus, keine Berechtigung: nur rot markiert
                 ("quickfinder_neu_button", f =>
                 {
                     var grid = C<DataGridView>(f, "suchmaske_dataGridView");
-                    grid.Rows[0].Cells[4].Value = Eintrag(Arten(grid, "Suchmaske_Zuweisungsart_Column"), "Suchbegriff");
+                    Zuweisen(grid, "NAME", 4, "Suchbegriff");
                     C<CheckBox>(f, "hotkey_aktiv_checkBox").Checked = true;
                     Assert.Equal(new[] { "Red", "Red", "Red" }, new[] { "suchmodus_label", "berechtigung_label", "profilname_label" }.Select(l => C<Label>(f, l).ForeColor.Name));
                 }),

@@ -68,6 +68,26 @@ namespace CalreTo.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Posts a window message as X11 input reaches Mono's message queue, and lets the queue run.
+        /// </summary>
+        internal static void Nachricht(Control control, int msg, int wparam, int lparam = 0)
+        {
+            Type typ = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+            typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
+                .Single(m => m.Name == "PostMessage" && m.GetParameters().Length == 4).Invoke(null, new object[] { control.Handle, Enum.ToObject(typ, msg), (IntPtr)wparam, (IntPtr)lparam });
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Types the text into the focused control as the keyboard does (WM_CHAR).
+        /// </summary>
+        internal static void Tippen(Control control, string text)
+        {
+            foreach (char zeichen in text)
+                Nachricht(control, 0x102, zeichen);
+        }
+
         internal static string Meldung(Form messagebox) => Feld<string>(messagebox, "msgbox_text");
 
         internal static Action<Form> Antwort(List<string> meldungen, DialogResult antwort = DialogResult.OK) => f =>
@@ -178,7 +198,16 @@ namespace CalreTo.Tests
             Assert.Equal("file:///srv/vorher", C<TextBox>(einstellungen, "ps_baseurl_textBox").Text);
             Assert.Equal(2, C<ComboBox>(einstellungen, "import_comboBox").Items.Count);
             C<TextBox>(einstellungen, "ps_baseurl_textBox").Text = "file:///srv/nachher";
-            C<NumericUpDown>(einstellungen, "barcode_max_threads_numericUpDown").Value = 7;
+            // A number typed over the one typed before, after the box had lost the focus, is the one saved
+            var threads = C<NumericUpDown>(einstellungen, "barcode_max_threads_numericUpDown");
+            foreach (string zahl in new[] { "8", "7" })
+            {
+                threads.Focus();
+                threads.Select(0, threads.Text.Length);
+                Tippen(threads, zahl);
+                C<TextBox>(einstellungen, "org_textBox").Focus();
+            }
+            Assert.Equal("7", threads.Text);
             C<NumericUpDown>(einstellungen, "ausfuehrungsoffset_numericUpDown").Value = 30;
             C<ComboBox>(einstellungen, "import_comboBox").SelectedIndex = 1;
             C<Button>(einstellungen, "import_loeschen_button").PerformClick();

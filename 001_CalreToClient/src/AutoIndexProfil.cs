@@ -69,6 +69,7 @@ namespace CalreTo.Client
 
 			this.InitializeComponent();
 			Shared.Shared_Tools.SetFormVersionText(this);
+			Tools.RaiseCurrentCellDirtyStateChangedOnMono(this.suche_dataGridView, this.verknuepfung_dataGridView, this.zuweisung_erfolg_dataGridView, this.zuweisung_misserfolg_dataGridView);
 		}
 
 		private void AutoIndexProfil_Load(object sender, EventArgs e)
@@ -668,9 +669,10 @@ namespace CalreTo.Client
 			{
 				if (this.aktuelle_einstellungen_sind_vollstaendig == false && e.TabPageIndex != 0)
 				{
-					// The switch is undone by resetting SelectedIndex rather than cancelling the
-					// event.
+					// The switch is undone by resetting SelectedIndex. Mono's TabControl would still
+					// show the clicked page, so there the event is cancelled as well.
 					this.unten_tabControl.SelectedIndex = 0;
+					e.Cancel = Type.GetType("Mono.Runtime") != null;
 					MessageBox.Show("Bevor sie mit der Konfiguration fortfahren können, müssen sie eine Datenbank-Tabelle auswählen und auf \"Einstellungen übernehmen\" drücken.", "INFO!", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 			}

@@ -81,6 +81,7 @@ namespace CalreTo.Client {
             this.docuware_password = docuware_password;
             InitializeComponent();
             Shared.Shared_Tools.SetDoubleBuffered(zuweisungen_dataGridView, true);
+            Tools.RaiseCurrentCellDirtyStateChangedOnMono(zuweisungen_dataGridView);
             viewer_pictureBox.AllowDrop = true;
             // The GdPicture keys are registered before any image or PDF object of the dialog is
             // created.

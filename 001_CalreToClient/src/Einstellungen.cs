@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Reflection;
 using System.Windows.Forms;
 using CalreTo.Remoting;
 using CalreTo.Shared;
@@ -88,6 +89,10 @@ namespace CalreTo.Client
             this.config.docuware_login_org = this.org_textBox.Text;
             this.config.docuware_login_username = this.username_textBox.Text;
             this.config.docuware_login_password = this.password_textBox.Text;
+            // Mono's NumericUpDown misses an edit typed over the text it last validated, and Value keeps the older number.
+            // With UserEdit set, Value first validates the text that the box shows, as after any edit on Windows.
+            foreach (NumericUpDown box in new[] { this.barcode_max_threads_numericUpDown, this.ausfuehrungsoffset_numericUpDown })
+                typeof(UpDownBase).GetProperty("UserEdit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(box, true);
             this.config.barcode_max_threads = (short)this.barcode_max_threads_numericUpDown.Value;
             this.config.profile_ausfuehrungsoffset = (short)this.ausfuehrungsoffset_numericUpDown.Value;
         }

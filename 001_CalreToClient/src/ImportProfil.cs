@@ -53,6 +53,7 @@ namespace CalreTo.Client
 			InitializeComponent();
 
 			Shared_Tools.SetDoubleBuffered(this.zuweisungen_dataGridView, true);
+			Tools.RaiseCurrentCellDirtyStateChangedOnMono(this.zuweisungen_dataGridView);
 			Shared_Tools.SetFormVersionText(this);
 		}
 

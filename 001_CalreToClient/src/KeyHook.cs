@@ -35,8 +35,10 @@ namespace CalreTo.Client
             if (m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN)
             {
                 Keys key = (Keys)(int)m.WParam;
-                // Windows liefert den Scancode in den Bits 16-23 von lParam, Mono nicht
+                // Bits 16-23 of lParam: Windows gives the scan code, Mono (X11) the X keycode, which is the scan code + 8
                 int scancode = (int)((m.LParam.ToInt64() >> 16) & 0xFF);
+                if (Type.GetType("Mono.Runtime") != null)
+                    scancode = Math.Max(scancode - 8, 0);
                 if (scancode == 0)
                     scancode = GetScancode(key);
                 if (scancode > 0)

@@ -34,6 +34,7 @@ namespace CalreTo.Client
             this.docuware_password = docuware_password;
             InitializeComponent();
             Shared_Tools.SetDoubleBuffered(suchmaske_dataGridView, true);
+            Tools.RaiseCurrentCellDirtyStateChangedOnMono(suchmaske_dataGridView);
             Shared_Tools.SetFormVersionText(this);
             keyhook = new KeyHook();
             keyhook.KeyEvent += KeyHook_KeyEvent;

@@ -179,5 +179,28 @@ namespace CalreTo.Client
             status_exception = (StatusException?)antwort.OutArgs[4];
             return (bool?)antwort.ReturnValue;
         }
+
+        /// <summary>
+        /// Mono's DataGridView never raises CurrentCellDirtyStateChanged. There a choice in a combo box cell of the
+        /// grids raises it at once, from the editing control's selection change, as Windows does.
+        /// </summary>
+        internal static void RaiseCurrentCellDirtyStateChangedOnMono(params DataGridView[] grids)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                return;
+            MethodInfo raise = typeof(DataGridView).GetMethod("OnCurrentCellDirtyStateChanged", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (DataGridView grid in grids)
+            {
+                EventHandler selection_changed = (sender, e) => raise.Invoke(grid, new object[] { EventArgs.Empty });
+                grid.EditingControlShowing += (sender, e) =>
+                {
+                    if (e.Control is DataGridViewComboBoxEditingControl combobox)
+                    {
+                        combobox.SelectedIndexChanged -= selection_changed;
+                        combobox.SelectedIndexChanged += selection_changed;
+                    }
+                };
+            }
+        }
     }
 }
