@@ -88,7 +88,7 @@ namespace CalreTo.Tests
         }
 
         /// <summary>
-        /// A page for each text: "" empty, "128:..." a Code128, "EAN:..." an EAN-13.
+        /// A page for each text: "" empty, "128:..." a Code128, "39:..." a Code39, "EAN:..." an EAN-13.
         /// </summary>
         internal static Bitmap Page(string barcode)
         {
@@ -99,7 +99,7 @@ namespace CalreTo.Tests
                 g.Clear(Color.White);
                 if (barcode.Length > 0)
                 {
-                    var writer = new BarcodeWriter { Format = barcode.StartsWith("EAN") ? BarcodeFormat.EAN_13 : BarcodeFormat.CODE_128 };
+                    var writer = new BarcodeWriter { Format = barcode.StartsWith("EAN") ? BarcodeFormat.EAN_13 : barcode.StartsWith("39") ? BarcodeFormat.CODE_39 : BarcodeFormat.CODE_128 };
                     writer.Options.Width = 400;
                     writer.Options.Height = 120;
                     g.DrawImage(writer.Write(barcode.Substring(barcode.IndexOf(':') + 1)), 100, 100);
@@ -175,7 +175,7 @@ namespace CalreTo.Tests
         [Fact]
         public void PagesWithValidBarcodes_StartTheParts_StoredWithTheirSchemesValues()
         {
-            string id = AddDocument("q1", new Dictionary<string, byte[]> { ["scan.pdf"] = Pdf("128:RE-1001", "", "EAN:4006381333931", "128:TR-7", "") }, ("NOTIZ", "aus Quelle"), ("FIRMA", "Alt"));
+            string id = AddDocument("q1", new Dictionary<string, byte[]> { ["scan.pdf"] = Pdf("128:RE-1001", "", "EAN:4006381333931", "128:TR-7", "", "39:AB-12H", "39:AB-34") }, ("NOTIZ", "aus Quelle"), ("FIRMA", "Alt"));
             var rechnung = Schema(Barcode_Typ.Code128, @"RE-\d+", ("BELEG", Feld_Zuweisungsart.barcode, null), ("NUMMER", Feld_Zuweisungsart.barcode_bereich, "4;7"),
                 ("KENNUNG", Feld_Zuweisungsart.barcode_bereich_regex, @"1;RE-(\d)"), ("FIRMA", Feld_Zuweisungsart.fester_wert, "ACME"), ("DATUM", Feld_Zuweisungsart.tagesdatum, null));
             var ean = Schema(Barcode_Typ.EAN13, @"\d+", ("BELEG", Feld_Zuweisungsart.barcode, null));
@@ -184,7 +184,9 @@ namespace CalreTo.Tests
             ean.uebersteuern_ablage_in_archiv = false;
             var trenner = Schema(Barcode_Typ.Code128, @"TR-\d", ("BELEG", Feld_Zuweisungsart.barcode, null));
             trenner.barcode_ist_trenner = true;
-            BarcodeProfil profil = Profil("1", rechnung, ean, trenner);
+            var code39 = Schema(Barcode_Typ.Code39, "AB-.+", ("BELEG", Feld_Zuweisungsart.barcode, null));
+            code39.checksumme_pruefen = true;
+            BarcodeProfil profil = Profil("1", rechnung, ean, trenner, code39);
             profil.ablage_in_archiv = true;
             Run(profil);
 
@@ -195,6 +197,8 @@ namespace CalreTo.Tests
             Assert.Equal(DateTime.Today, DateTime.Parse(re.Felder["DATUM"]));
             // the separator sheet's page is left out
             Assert.Equal(1, archiv.Single(d => d.Felder["BELEG"] == "TR-7").Seiten);
+            // with "Checksumme prüfen" a Code39 starts a part only with its check digit (H, modulo 43): AB-34 has none
+            Assert.Equal(2, archiv.Single(d => d.Felder["BELEG"] == "AB-12H").Seiten);
             Dok ean_dok = Documents("z1").Single();
             Assert.Equal(("EAN-4006381", 1), (ean_dok.Felder["BELEG"], ean_dok.Seiten));
             Assert.Empty(Documents("q1"));

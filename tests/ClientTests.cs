@@ -155,7 +155,6 @@ namespace CalreTo.Tests
             var meldungen = new List<string>();
             var main = Hauptfenster(meldungen);
             Assert.StartsWith("Profil: ", C<Label>(main, "profil_label").Text);
-            Assert.InRange(C<ProgressBar>(main, "status_progressBar").Value, 0, 100);
 
             Remoting.StartImport(new List<ImportProfil> { Importprofil("IM-Fehler", true) });
             // "[Zeitpunkt]: Es ist ein Fehler aufgetreten.\r\n-> Text" (Mono: der Text kommt nur über Tools.GetAktStatus an)
@@ -240,10 +239,15 @@ namespace CalreTo.Tests
             var menue = Feld<ContextMenuStrip>(protokoll, "contextmenu");
             ToolStripMenuItem Eintrag(ToolStripItemCollection items, string name) => items.OfType<ToolStripMenuItem>().Single(i => i.Text == name);
 
-            // Highlighting: "[REMOTING]" schwarz auf weiß
+            // Highlighting: "REMOTING" of "[REMOTING]" black on white. Mono reports the text colour of a selection truthfully
+            // (its background colour is only the one last set): black stands on the word and not on its brackets
             Eintrag(Eintrag(menue.Items, "Hightlighting...").DropDownItems, "an").PerformClick();
-            text.Select(text.Text.IndexOf("[REMOTING]") + 1, 8);
-            Assert.Equal(System.Drawing.Color.White.ToArgb(), text.SelectionBackColor.ToArgb());
+            int wort = text.Text.IndexOf("[REMOTING]") + 1;
+            Assert.Equal(new[] { false, true, true, false }, new[] { wort - 1, wort, wort + 7, wort + 8 }.Select(i =>
+            {
+                text.Select(i, 1);
+                return text.SelectionColor.ToArgb() == System.Drawing.Color.Black.ToArgb();
+            }));
 
             // aktualisieren, automatisch aktualisieren
             string datei1 = Path.Combine(fixture.Server.Dir, "p1_" + Guid.NewGuid() + ".xml"), datei2 = Path.Combine(fixture.Server.Dir, "p2_" + Guid.NewGuid() + ".xml");

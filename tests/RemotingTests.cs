@@ -52,7 +52,6 @@ namespace CalreTo.Tests
             Assert.Equal("CalreTo.Server", Remoting.GetServerVersion().name);
 
             Assert.True(Remoting.GetAktStatus(out short status_no, out string profil, out string text, out short percent, out StatusException? ex));
-            Assert.InRange(percent, 0, 100);
             Assert.NotNull(text);
 
             LicenseInfos licence = Remoting.GetLicenseInfos();

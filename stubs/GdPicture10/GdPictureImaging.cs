@@ -261,7 +261,28 @@ namespace GdPicture10
 
 		public Barcode1DReaderType Barcode1DReaderGetBarcodeType(int index) => barcodes[index - 1].type;
 
-		public bool Barcode1DReaderBarcodeHasChecksum(int index) => with_checksum.Contains(barcodes[index - 1].type);
+		/// <summary>
+		/// The types with a mandatory check digit always have one. A Code39 or Interleaved 2 of 5 code has one when its last
+		/// character is the check digit of the others: Code39 modulo 43, Interleaved 2 of 5 modulo 10 with the weights 3
+		/// and 1 from the right.
+		/// </summary>
+		public bool Barcode1DReaderBarcodeHasChecksum(int index)
+		{
+			Barcode barcode = barcodes[index - 1];
+			string data = barcode.value.Substring(0, Math.Max(barcode.value.Length - 1, 0));
+			char check = barcode.value.LastOrDefault();
+			switch (barcode.type)
+			{
+				case Barcode1DReaderType.Barcode1DReaderCode39:
+					const string code39 = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ-. $/+%";
+					return data.Length > 0 && data.All(c => code39.IndexOf(c) >= 0) && code39[data.Sum(c => code39.IndexOf(c)) % 43] == check;
+				case Barcode1DReaderType.Barcode1DReaderInterleaved2of5:
+					int sum = data.Reverse().Select((c, i) => (c - '0') * (i % 2 == 0 ? 3 : 1)).Sum();
+					return data.Length > 0 && (10 - sum % 10) % 10 == check - '0';
+				default:
+					return with_checksum.Contains(barcode.type);
+			}
+		}
 
 		public float Barcode1DReaderGetBarcodeX1(int index) => barcodes[index - 1].corners[0].X;
 		public float Barcode1DReaderGetBarcodeY1(int index) => barcodes[index - 1].corners[0].Y;
