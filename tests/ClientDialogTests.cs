@@ -10,8 +10,8 @@ using static CalreTo.Tests.ClientTests;
 namespace CalreTo.Tests
 {
     /// <summary>
-    /// Die vier Profil-Dialoge aus den Einstellungen des Clients, gegen den Speicher des DocuWare-Ersatzes und die
-    /// gebauten Plug-ins des Installationsordners.
+    /// The four profile dialogs from the client's settings, against the store of the DocuWare stand-in and the
+    /// built plug-ins of the install folder.
     /// </summary>
     [Collection("Server")]
     public class ClientDialogTests
@@ -22,7 +22,7 @@ namespace CalreTo.Tests
         public ClientDialogTests(ServerFixture fixture)
         {
             Remoting = fixture.Remoting;
-            // Der Client findet die Plug-ins (und was sie brauchen) neben sich, hier: neben den Tests
+            // The client finds the plug-ins (and what they need) next to itself, here: next to the tests
             foreach (string datei in Directory.GetFiles(TestServer.InstallDir))
             {
                 string ziel = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(datei));
@@ -63,8 +63,8 @@ namespace CalreTo.Tests
         }
 
         /// <summary>
-        /// Öffnet die Einstellungen und dort über die Schaltfläche den Profil-Dialog; schritt bedient ihn. Scheitert ein
-        /// Schritt, wird der Dialog geschlossen und der Fehler hier geworfen.
+        /// Opens the settings and there, through the button, the profile dialog; schritt operates it. If a step
+        /// fails, the dialog is closed and the error is thrown here.
         /// </summary>
         private Client.Einstellungen Profildialog(string schaltflaeche, Action<Form> schritt, Client.Einstellungen einstellungen = null)
         {
@@ -133,7 +133,7 @@ namespace CalreTo.Tests
                     "Extensible Markup Language (XML) - Konnektor (4.4.0)", "Internet Message Access Protocol (IMAP) - Konnektor (4.4.0)" }, Texte(treiber.Items).OrderBy(s => s));
                 Assert.Equal(new[] { "-", "Rechnungen" }, Texte(C<ComboBox>(f, "archiv_comboBox").Items));
                 Assert.Equal(new[] { "-", "Ausgang", "Eingang" }, Texte(C<ComboBox>(f, "briefkorb_comboBox").Items));
-                // jedes Plug-in bringt seinen Dialog mit; ohne Einstellungen nimmt es "übernehmen" nicht an
+                // each plug-in brings its own dialog; without settings it does not accept "übernehmen"
                 foreach (var plugin in new[] { ("Comma", "csv_extension_textBox"), ("Extensible", "xml_aufbau_dataGridView"), ("Internet", "server_host_textBox"), ("Dateien", "file_name_regex_textBox") })
                 {
                     treiber.SelectedItem = Eintrag(treiber.Items, plugin.Item1);
@@ -163,7 +163,7 @@ namespace CalreTo.Tests
             Assert.Equal(new object[] { "IM-Dialog", "CalreTo.Data.Import.FilesOnly", "archiv", "eingang", true, AutoStart_Modis.fix_mo_0h },
                 new object[] { profil.profilname, profil.ext_im_connector, profil.archiv_guid, profil.basket_guid, profil.manuell_startbar, profil.autostart_modus });
 
-            // Bearbeiten: alles wie gespeichert, ohne Autostart und Briefkorb
+            // Edit: everything as saved, without autostart and basket
             Profildialog("import_bearbeiten_button", f =>
             {
                 Assert.Equal("IM-Dialog", C<TextBox>(f, "profilname_textBox").Text);
@@ -266,7 +266,7 @@ namespace CalreTo.Tests
             Assert.Equal("NUMMER=fester_wert:offen | Kundennr=db_feld:NAME | NAME=db_feld:Name NUMMER=fester_wert:erledigt | NAME=leer: ZEIT=zeitstempel:",
                 string.Join(" | ", new[] { profil.suche_zuweisungen, profil.verknuepfung_zuweisungen, profil.zuweisung_erfolg_zuweisungen, profil.zuweisung_misserfolg_zuweisungen }.Select(Liste)));
 
-            // Bearbeiten: verbindet selbst und zeigt alles wie gespeichert
+            // Edit: connects by itself and shows everything as saved
             Profildialog("autoindex_bearbeiten_button", f =>
             {
                 Assert.Equal("kunden.csv", C<ComboBox>(f, "externe_db_dbtab_table_comboBox").Text);
@@ -282,7 +282,7 @@ namespace CalreTo.Tests
         }
 
         /// <summary>
-        /// Die Maus im Betrachter an der Stelle (in Prozent der Seite).
+        /// The mouse in the viewer at the position (in percent of the page).
         /// </summary>
         private static void Maus(Control viewer, string ereignis, double x, double y)
         {
@@ -315,7 +315,7 @@ namespace CalreTo.Tests
                 C<ComboBox>(f, "zielbriefkorb_comboBox").SelectedIndex = 1;
                 Dialoge(g => { C<NumericUpDown>(g, "Barcodeerkennung_Aufloesung_numericUpDown").Value = 200; C<Button>(g, "speichern_button").PerformClick(); });
                 C<Button>(f, "experten_einstellungen_button").PerformClick();
-                // Beispieldokument über die Schaltfläche laden und blättern
+                // load a sample document through the button and page through it
                 foreach (var datei in new[] { (png, 1), (tif, 2), (pdf, 2) })
                 {
                     Dialoge(Datei(datei.Item1));
@@ -326,7 +326,7 @@ namespace CalreTo.Tests
                 Assert.Equal("Seite 2 / 2", C<Label>(f, "aktuelle_seite_label").Text);
                 C<Button>(f, "seite_zurueck_button").PerformClick();
 
-                // Rahmen 1 aufziehen und einstellen
+                // drag frame 1 open and set it up
                 var viewer = C<Control>(f, "viewer_pictureBox");
                 Ziehen(viewer, 5, 5, 70, 30);
                 var rahmen = C<ComboBox>(f, "rahmen_comboBox");
@@ -365,7 +365,7 @@ namespace CalreTo.Tests
                 Dialoge(Erkennungstest);
                 C<Button>(f, "erkennungstest_button").PerformClick();
 
-                // kopieren, verschieben (nur noch halb über dem Barcode), umbenennen, aktivieren, Fallback, an die erste Stelle
+                // copy, move (now only half over the barcode), rename, activate, fallback, move to the first position
                 var menue = Feld<ContextMenuStrip>(f, "rahmen_optionen_contextMenuStrip").Items;
                 void Menue(string eintrag) { C<Button>(f, "rahmen_optionen_button").PerformClick(); menue.Cast<ToolStripItem>().Single(i => i.Name == eintrag).PerformClick(); }
                 Menue("rahmen_kopieren_toolStripMenuItem");
@@ -389,7 +389,7 @@ namespace CalreTo.Tests
                 rahmen.SelectedIndex = 1;
                 C<Button>(f, "speichern_button").PerformClick();
             });
-            // der ganze Barcode liegt nur im ersten Rahmen: gültig mit Ausschnitt, Präfix und Suffix; im halben nicht
+            // the whole barcode lies only in the first frame: valid with read range, prefix and suffix; in the half one not
             Assert.Equal(new[] { "Code128 RE-4711 True #4711!", "Code128 RE-4711 False #4711!" }, tests.Select(r => string.Join(" ", r.Cells[0].Value, r.Cells[1].Value, r.Cells[3].Value, r.Cells[4].Value)));
 
             BarcodeProfil profil = Remoting.GetConfig().barcode_profile.Single(p => p.profilname == "BC-Dialog");
@@ -403,7 +403,7 @@ namespace CalreTo.Tests
             Assert.Equal("BELEG=barcode: BETRAG=fester_wert:12,50 DATUM=tagesdatum: NAME=barcode_bereich_regex:0;RE-([0-9]+) NUMMER=barcode_bereich:1;5",
                 string.Join(" ", ganz.zuweisungen.OrderBy(z => z.dbfieldname).Select(z => z.dbfieldname + "=" + z.zuweisungsart + ":" + z.wert)));
 
-            // Bearbeiten: Rahmen, Beispielseite und Einstellungen wie gespeichert
+            // Edit: frames, sample page and settings as saved
             Profildialog("barcode_bearbeiten_button", f =>
             {
                 Assert.Equal(new[] { "Rahmen 1  -  Halb", "Rahmen 2" }, Texte(C<ComboBox>(f, "rahmen_comboBox").Items));
@@ -486,7 +486,7 @@ namespace CalreTo.Tests
                     Assert.Equal(new[] { true, false }, new[] { tabs.TabPages[0].Visible, tabs.TabPages[2].Visible });
                 }),
                 ("barcode_neu_button", f => { Ziehen(C<Control>(f, "viewer_pictureBox"), 10, 10, 50, 50); Dialoge(Antwort(meldungen)); C<Button>(f, "erkennungstest_button").PerformClick(); }),
-                // Suchbegriff ohne Suchmodus, keine Berechtigung: nur rot markiert
+                // search term without search mode, no permission: only marked red
                 ("quickfinder_neu_button", f =>
                 {
                     var grid = C<DataGridView>(f, "suchmaske_dataGridView");

@@ -12,7 +12,7 @@ using Xunit;
 namespace CalreTo.Tests
 {
     /// <summary>
-    /// Die Fenster des Clients im Testprozess (Mono, Xvfb) gegen den Dienst der Sammlung "Server".
+    /// The client's windows in the test process (Mono, Xvfb) against the service of the "Server" collection.
     /// </summary>
     [Collection("Server")]
     public class ClientTests
@@ -43,9 +43,9 @@ namespace CalreTo.Tests
         private static IEnumerable<Control> Alle(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Alle(c)));
 
         /// <summary>
-        /// Bedient die nächsten neu geöffneten modalen Fenster (MessageBox, Dateidialog, Dialog) der Reihe nach, je
-        /// Fenster einen Schritt. Der Schritt läuft aus der Nachrichtenschleife des Fensters, so dass er selbst
-        /// wieder modale Fenster öffnen kann.
+        /// Operates the next newly opened modal windows (MessageBox, file dialog, dialog) in turn, one step per
+        /// window. The step runs from the window's message loop, so that it can itself open modal windows
+        /// again.
         /// </summary>
         internal static void Dialoge(params Action<Form>[] schritte)
         {
@@ -98,8 +98,8 @@ namespace CalreTo.Tests
 
         internal static Action<Form> Datei(string pfad)
         {
-            // Monos Dateidialog öffnet im zuletzt benutzten Ordner (~/.mono/mwf_config); gibt es ihn nicht mehr, im
-            // Desktop, und weist dann jeden Dateinamen ab, solange ~/Desktop fehlt
+            // Mono's file dialog opens in the folder used last (~/.mono/mwf_config); if that no longer exists, in the
+            // Desktop, and then rejects every file name as long as ~/Desktop is missing
             typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetDirectoryName(pfad) });
             return f =>
             {
@@ -112,11 +112,11 @@ namespace CalreTo.Tests
             new ImportProfil { guid = name.GetHashCode(), profilname = name, aktiv = true, manuell_startbar = manuell, ext_im_connector = "CalreTo.Data.Import.Fehlt" };
 
         /// <summary>
-        /// Öffnet das Hauptfenster; jede MessageBox, die es zeigt, wird geschlossen und ihr Text gemerkt.
+        /// Opens the main window; every MessageBox it shows is closed and its text kept.
         /// </summary>
         private Client.MainForm Hauptfenster(List<string> meldungen)
         {
-            // Der Client meldet seinen eigenen TCP-Channel an
+            // The client registers its own TCP channel
             foreach (IChannel channel in ChannelServices.RegisteredChannels)
                 ChannelServices.UnregisterChannel(channel);
             Remoting.GetAktStatus(out _, out _, out _, out _, out _);
@@ -157,7 +157,7 @@ namespace CalreTo.Tests
             Assert.StartsWith("Profil: ", C<Label>(main, "profil_label").Text);
 
             Remoting.StartImport(new List<ImportProfil> { Importprofil("IM-Fehler", true) });
-            // "[Zeitpunkt]: Es ist ein Fehler aufgetreten.\r\n-> Text" (Mono: der Text kommt nur über Tools.GetAktStatus an)
+            // "[Zeitpunkt]: Es ist ein Fehler aufgetreten.\r\n-> Text" (Mono: the text only arrives through Tools.GetAktStatus)
             Warten(() => meldungen.Any(m => m.StartsWith("[") && m.EndsWith("]: Es ist ein Fehler aufgetreten.\r\n-> Der Konnektor konnte nicht gefunden werden.")));
             Assert.Contains("(ERROR!)", C<Label>(main, "status_label").Text);
             main.Close();
@@ -249,7 +249,7 @@ namespace CalreTo.Tests
                 return text.SelectionColor.ToArgb() == System.Drawing.Color.Black.ToArgb();
             }));
 
-            // aktualisieren, automatisch aktualisieren
+            // refresh, refresh automatically
             string datei1 = Path.Combine(fixture.Server.Dir, "p1_" + Guid.NewGuid() + ".xml"), datei2 = Path.Combine(fixture.Server.Dir, "p2_" + Guid.NewGuid() + ".xml");
             Remoting.CreateBackup(datei1);
             C<Button>(protokoll, "update_button").PerformClick();
@@ -258,7 +258,7 @@ namespace CalreTo.Tests
             Remoting.CreateBackup(datei2);
             Warten(() => text.Text.Contains(datei2));
 
-            // speichern, kopieren
+            // save, copy
             string export = Path.Combine(fixture.Server.Dir, "protokoll.txt");
             var meldungen = new List<string>();
             Dialoge(Datei(export), Antwort(meldungen));
@@ -270,7 +270,7 @@ namespace CalreTo.Tests
             Eintrag(menue.Items, "Kopieren").PerformClick();
             Assert.Contains(datei2, Clipboard.GetText());
 
-            // Profile starten: alle, je Art, eines
+            // start profiles: all, per kind, one
             string vorher = RemotingTests.History(Remoting);
             Eintrag(menue.Items, "Alle manuell ausführbare Profile starten").PerformClick();
             Eintrag(Eintrag(menue.Items, "AutoIndex-Profile starten...").DropDownItems, "Alle Profile starten").PerformClick();
@@ -281,7 +281,7 @@ namespace CalreTo.Tests
             Assert.Contains("AutoIndex-Profile werden manuell gestartet (1 Profile)", Neu(vorher));
             Assert.Contains("Import-Profile werden manuell gestartet (1 Profile)", Neu(vorher));
 
-            // Einstellungen: Zeilenzahl
+            // settings: number of lines
             Dialoge(f => { C<NumericUpDown>(f, "max_zeilen_numericUpDown").Value = 3000; C<Button>(f, "uebernehmen_button").PerformClick(); });
             Eintrag(menue.Items, "Einstellungen").PerformClick();
             Assert.Equal(3000, Remoting.GetHistory().max_lines);

@@ -8,8 +8,8 @@ using CalreTo.Shared;
 namespace CalreTo.Client
 {
     /// <summary>
-    /// Einstellungen des Dienstes: DocuWare-Anmeldung, allgemeine Werte, die Profile der vier Arten und
-    /// die Dialoge Protokoll, Registrierung, Admin-Kennwort sowie Sicherung und Wiederherstellung.
+    /// Settings of the service: DocuWare login, general values, the profiles of the four kinds and
+    /// the dialogs Protokoll, Registrierung, admin password as well as backup and restore.
     /// </summary>
     internal partial class Einstellungen : Form
     {
@@ -44,7 +44,7 @@ namespace CalreTo.Client
                 return;
             }
 
-            // Ist ein Admin-Kennwort gesetzt, öffnen sich die Einstellungen nur damit (null = abgebrochen)
+            // If an admin password is set, the settings open only with it (null = cancelled)
             if (this.config.admin_kennwort.Length > 0)
             {
                 bool? kennwort_korrekt = Admin_Kennwort_Abfragen.Abfrage(this.config.admin_kennwort);
@@ -62,7 +62,7 @@ namespace CalreTo.Client
 
         private void Einstellungen_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // MainForm hat beide Schaltflächen beim Öffnen gesperrt
+            // MainForm disabled both buttons when it opened this form
             this.start_button.Enabled = true;
             this.config_button.Enabled = true;
             Shared_Tools.RunGC();
@@ -122,7 +122,7 @@ namespace CalreTo.Client
         #endregion
 
         #region Profile
-        // Profilart einer Schaltfläche (ihre GroupBox): 0 Import, 1 Barcode, 2 AutoIndex, 3 QuickFinder
+        // Profile kind of a button (by its GroupBox): 0 Import, 1 Barcode, 2 AutoIndex, 3 QuickFinder
         private int Profilart(object sender) => Array.IndexOf(new Control[] { this.import_groupBox, this.barcode_groupBox, this.autoindex_groupBox, this.quickfinder_groupBox }, ((Control)sender).Parent);
 
         private IList Profilliste(int art) => new IList[] { this.config.import_profile, this.config.barcode_profile, this.config.autoindex_profile, this.config.quickfinder_profile }[art];
@@ -154,7 +154,7 @@ namespace CalreTo.Client
             }
             if (profil != null)
             {
-                // die Profil-Dialoge vergeben keine Guid
+                // the profile dialogs assign no Guid
                 profil.guid = this.remoting.GetNextGuid();
                 this.Profilliste(art).Add(profil);
                 this.Speichern();
@@ -212,7 +212,7 @@ namespace CalreTo.Client
 
         private void registrierung_button_Click(object sender, EventArgs e)
         {
-            // Registrierung sendet nach dem Einlesen einer Lizenz die ganze Konfiguration
+            // Registrierung sends the whole configuration after reading in a licence
             this.FelderSchreiben();
             new Registrierung(this.config, this.remoting).ShowDialog();
             this.license_infos = this.remoting.GetLicenseInfos();
@@ -221,14 +221,14 @@ namespace CalreTo.Client
 
         private void admin_kennwort_button_Click(object sender, EventArgs e)
         {
-            // Admin_Kennwort_Setzen sendet die ganze Konfiguration
+            // Admin_Kennwort_Setzen sends the whole configuration
             this.FelderSchreiben();
             new Admin_Kennwort_Setzen(this.config, this.remoting).ShowDialog();
         }
 
         private void sicherung_button_Click(object sender, EventArgs e)
         {
-            // Die Datei schreibt der Dienst (auf demselben Rechner)
+            // The service writes the file (on the same machine)
             SaveFileDialog sfd = new SaveFileDialog() { Filter = "CalreTo Sicherung|*.xml", FileName = "CalreTo_Sicherung.xml" };
             if (sfd.ShowDialog() == DialogResult.OK)
             {

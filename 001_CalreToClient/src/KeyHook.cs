@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace CalreTo.Client
 {
     /// <summary>
-    /// Liest die Tastendrücke des eigenen Prozesses (Nachrichtenfilter der Anwendung, ohne user32)
-    /// und meldet jede Taste mit ihrem Scancode (Satz 1).
+    /// Reads the key presses of this process (an application message filter, without user32)
+    /// and reports each key with its scan code (set 1).
     /// </summary>
     internal class KeyHook : IMessageFilter, IDisposable
     {
@@ -21,7 +21,7 @@ namespace CalreTo.Client
         private const int WM_KEYDOWN = 0x0100;
         private const int WM_SYSKEYDOWN = 0x0104;
 
-        // Zeichen der Haupttastatur (deutsches Layout) je Scancode; '\0' = kein Zeichen
+        // Characters of the main keyboard (German layout) per scan code; '\0' = no character
         private const string tastatur =
             "\0\0" + "1234567890ß´" + "\0\0" + "QWERTZUIOPÜ+" + "\0\0" + "ASDFGHJKLÖÄ^" + "\0#" + "YXCVBNM,.-" + "\0\0\0 ";
 

@@ -13,7 +13,7 @@ namespace CalreTo.Client
 {
     internal static class Tools
     {
-        // Farben der Konsole (ConsoleColor 0-15), wie sie der Dienst in seinem Protokoll markiert
+        // Console colours (ConsoleColor 0-15), as the service marks them in its log
         private static readonly Color[] konsolenfarben =
         {
             Color.Black, Color.Navy, Color.Green, Color.Teal, Color.Maroon, Color.Purple, Color.Olive, Color.Silver,
@@ -21,7 +21,7 @@ namespace CalreTo.Client
         };
 
         /// <summary>
-        /// Startet alle manuell startbaren, aktiven Profile (Import, Barcodeerkennung und AutoIndex).
+        /// Starts all active profiles that can be started manually (Import, barcode recognition and AutoIndex).
         /// </summary>
         internal static bool? StartProfile(IRemoting remoting)
         {
@@ -37,9 +37,9 @@ namespace CalreTo.Client
         }
 
         /// <summary>
-        /// Eintrag der Autostart-Auswahl; data ist der Modus. Die Zahl des Modus gibt die Art an (siehe
-        /// Tools.ProfileShouldRunNow des Dienstes): bis eine Woche in Minuten ein Intervall, danach ein
-        /// Zeitpunkt je Woche, danach ein täglicher Zeitpunkt.
+        /// Entry of the autostart selection; data is the mode. The mode's number gives its kind (see the
+        /// service's Tools.ProfileShouldRunNow): up to one week it is an interval in minutes, then a
+        /// weekly point in time, then a daily point in time.
         /// </summary>
         internal static DataWrapper GetDataWrapperFromAutostartModi(AutoStart_Modis modus)
         {
@@ -61,7 +61,7 @@ namespace CalreTo.Client
         }
 
         /// <summary>
-        /// Kürzt den Text am Ende (mit "..."), bis er in die Breite passt.
+        /// Shortens the text at its end (with "...") until it fits the width.
         /// </summary>
         internal static string ShrinkText(Graphics graphics, Font font, string text, int max_width)
         {
@@ -78,19 +78,19 @@ namespace CalreTo.Client
 
         internal static void Clipboard_SetText(string text)
         {
-            // Die Zwischenablage kann kurz von einem anderen Programm belegt sein: 5 Versuche im Abstand von 100 ms
+            // The clipboard may be held briefly by another program: 5 attempts, 100 ms apart
             Clipboard.SetDataObject(text, true, 5, 100);
         }
 
         /// <summary>
-        /// Zeigt das Protokoll des Dienstes. Der Text trägt Farbmarken "ESC[n]m" (n = Hintergrund * 16 +
-        /// Vordergrund als ConsoleColor); mit farben werden sie als Farben gezeigt, sonst nur entfernt.
-        /// Mit highlighting werden zusätzlich die Treffer von Const.History_Highlight_Definition gefärbt.
+        /// Shows the service's log. The text carries colour marks "ESC[n]m" (n = background * 16 +
+        /// foreground as ConsoleColor); with farben they are shown as colours, otherwise just removed.
+        /// With highlighting the matches of Const.History_Highlight_Definition are coloured as well.
         /// </summary>
         internal static void FillRichTextBoxWithHistory(RichTextBox richtextbox, History history, bool highlighting, bool farben)
         {
             StringBuilder text = new StringBuilder();
-            // Abschnitte (Start, Länge, Farbe), deren Farben nicht die der RichTextBox sind
+            // Sections (start, length, colour) whose colours are not those of the RichTextBox
             var abschnitte = new System.Collections.Generic.List<Tuple<int, int, int>>();
             string quelle = (history.formatted_text ?? "").Replace("\r\n", "\n");
             int farbe = (int)ConsoleColor.Gray, pos = 0;
@@ -132,7 +132,7 @@ namespace CalreTo.Client
             richtextbox.Select(0, 0);
         }
 
-        // Färbt Zeile für Zeile ohne die Zeilenumbrüche: Mono scheitert an einer Auswahl, die am Anfang einer Zeile endet
+        // Colours line by line, leaving out the line breaks: Mono fails on a selection that ends at the start of a line
         private static void Faerben(RichTextBox richtextbox, string inhalt, int start, int laenge, Color? vordergrund, Color? hintergrund)
         {
             for (int ende = start + laenge; start < ende; start++)
@@ -153,9 +153,9 @@ namespace CalreTo.Client
         }
 
         /// <summary>
-        /// IRemoting.GetAktStatus. Mono überträgt den Inhalt des out-Parameters StatusException? nicht in
-        /// die Variable des Aufrufers (sie kommt mit HasValue, aber leer an); dort wird der Aufruf als
-        /// Nachricht gesendet und die out-Werte werden aus der Antwort gelesen.
+        /// IRemoting.GetAktStatus. Mono does not carry the content of the out parameter StatusException? into
+        /// the caller's variable (it arrives with HasValue set, but empty); there the call is sent as a
+        /// message and the out values are read from the reply.
         /// </summary>
         internal static bool? GetAktStatus(IRemoting remoting, out short status_no, out string status_profil, out string status_text, out short status_percent, out StatusException? status_exception)
         {

@@ -671,8 +671,8 @@ namespace CalreTo.Server
         }
 
         /// <summary>
-        /// Schreibt die aktuelle Konfiguration (Config.me) so, wie Load sie liest; Kennwörter, Lizenz und
-        /// Connector-Konfigurationen verschlüsselt.
+        /// Writes the current configuration (Config.me) the way Load reads it; passwords, licence and
+        /// connector configurations encrypted.
         /// </summary>
         internal override Save_Status Save(string config_path = null)
         {
@@ -690,7 +690,7 @@ namespace CalreTo.Server
                 xmlRoot.SetAttribute("Version", Shared_Tools.GetVersion().version.ToString());
                 xmlConf.AppendChild(xmlRoot);
 
-                // Hilfsfunktionen: Element mit Text anhängen / Zuweisungsliste anhängen
+                // Helper functions: append an element with text / append an assignment list
                 XmlElement Add(XmlNode parent, string name, object value)
                 {
                     return (XmlElement)parent.AppendChild(Shared_Tools.getXmlElement(xmlConf, name, value?.ToString()));

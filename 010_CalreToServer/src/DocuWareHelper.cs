@@ -27,7 +27,7 @@ namespace CalreTo.Server
                 // in use again.
                 last_logout_second = -1;
 
-                // Wurden die Anmeldedaten seitdem geändert, wird eine neue Verbindung hergestellt.
+                // If the login data has changed since then, a new connection is established.
                 var config = Config.me;
                 string login = string.Join("\n", config.docuware_login_ps_baseurl, config.docuware_login_org, config.docuware_login_username, config.docuware_login_password);
                 if ( sc != null && login != sc_login )

@@ -7,7 +7,7 @@ using CalreTo.Shared;
 namespace CalreTo.Server
 {
     /// <summary>
-    /// Umwandlung von Office-Dokumenten in PDF über LibreOffice (soffice) mit den Einstellungen aus "External-Tools/LibreOffice".
+    /// Converts office documents to PDF through LibreOffice (soffice) with the settings from "External-Tools/LibreOffice".
     /// </summary>
     internal static class LibreOffice
     {
@@ -28,7 +28,7 @@ namespace CalreTo.Server
                     version = FileVersionInfo.GetVersionInfo(Settings.path).ProductVersion;
                     if (string.IsNullOrEmpty(version))
                     {
-                        // ohne Versionsressource (z.B. ein Startskript): Ausgabe von "--version"
+                        // no version resource (e.g. a start script): output of "--version"
                         using (Process process = Process.Start(new ProcessStartInfo(Settings.path, "--version") { UseShellExecute = false, RedirectStandardOutput = true, CreateNoWindow = true }))
                         {
                             version = process.StandardOutput.ReadLine()?.Trim();
@@ -41,13 +41,13 @@ namespace CalreTo.Server
         }
 
         /// <summary>
-        /// Wandelt "file" in eine PDF-Datei im Ordner "output_path" um und liefert deren Pfad.
+        /// Converts "file" into a PDF file in the folder "output_path" and returns its path.
         /// </summary>
         internal static string ConvertToPdf(string file, string output_path)
         {
             Shared_Tools.Assert(Enabled, "LibreOffice ist nicht verfügbar oder deaktiviert.");
 
-            // eigenes Benutzerprofil, damit der Dienst ohne Anmeldung eines Benutzers konvertieren kann
+            // a user profile of its own, so the service can convert without a user being logged on
             string profile = new Uri(Path.Combine(Path.GetTempPath(), "CalreTo_LibreOffice")).AbsoluteUri;
             string arguments = $"-env:UserInstallation={profile} --headless --norestore --convert-to pdf --outdir \"{output_path}\" \"{file}\"";
 

@@ -33,7 +33,8 @@ namespace CalreTo.Server
                 var service = new Service();
                 service.Debug_Start(args);
 
-                // warten, um den Service vor dem Beendigen zu bewahren (ohne Eingabe, z.B. im Hintergrund: bis zum Abbruch)
+                // warten, um den Service vor dem Beendigen zu bewahren
+                // (without input, e.g. in the background, until it is cancelled)
                 if(System.Console.ReadLine() == null) System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
 
                 service.Debug_Stop();

@@ -6,13 +6,13 @@ using CalreTo.Remoting;
 namespace CalreTo.Server
 {
     /// <summary>
-    /// Server-Objekt der Remoting-Schnittstelle (Singleton "Remoting", siehe Service.OnStart).
+    /// Server object of the remoting interface (singleton "Remoting", see Service.OnStart).
     /// </summary>
     internal class Remoting : MarshalByRefObject, IRemoting
     {
         internal static Service parent;
 
-        // das Singleton soll nicht nach 5 Minuten Leerlauf verfallen
+        // the singleton must not expire after 5 minutes of idle time
         public override object InitializeLifetimeService()
         {
             return null;
@@ -42,7 +42,7 @@ namespace CalreTo.Server
             status_text = parent.status_text;
             status_percent = Math.Max((short)0, Math.Min((short)100, parent.status_percent));
 
-            // eine Fehlermeldung wird nur einmal ausgeliefert
+            // an error message is delivered only once
             lock(parent)
             {
                 status_exception = parent.status_exception;
@@ -126,7 +126,7 @@ namespace CalreTo.Server
         public bool RunRecovery(string input_file)
         {
             Console.WriteLine("[" + DateTime.Now + "][REMOTING]: Sicherung wird wiederhergestellt: " + input_file);
-            // Load mit einem anderen Pfad speichert die gelesene Konfiguration sofort als Config.xml
+            // Load with another path immediately saves the configuration read as Config.xml
             bool restored = CalreTo.Remoting.Config.me.Load(input_file) == CalreTo.Remoting.Config.Load_Status.ok;
             parent.force_reset_queue = true;
             return restored;
@@ -156,7 +156,7 @@ namespace CalreTo.Server
                 new Feature_Reply_Entry(config.external_tools.email.enabled, Usable(() => typeof(GemBox.Email.MailMessage).Assembly)));
         }
 
-        // prüft, ob die Bibliothek vorhanden ist und geladen werden kann
+        // checks whether the library is present and can be loaded
         private static bool Usable(Func<object> probe)
         {
             try

@@ -6,8 +6,8 @@ using System.Runtime.InteropServices;
 namespace CalreTo.Server
 {
   /// <summary>
-  /// Startet ein Programm unter einem anderen Benutzerkonto (Windows: CreateProcessWithLogonW).
-  /// Ohne diese Windows-Funktion (z.B. unter Mono) wirft StartProcess eine Exception.
+  /// Starts a program under another user account (Windows: CreateProcessWithLogonW).
+  /// Without this Windows function (e.g. under Mono) StartProcess throws an exception.
   /// </summary>
   internal class RunAs
   {

@@ -64,7 +64,7 @@ namespace CalreTo.Server
 
             // wir möchten den PreShutDown Event empfangen,
             // also die Flag setzen:
-            // (unter Mono gibt es das Feld nicht)
+            // (under Mono the field does not exist)
             FieldInfo serviceflags = typeof(ServiceBase).GetField("acceptedCommands", BindingFlags.NonPublic | BindingFlags.Instance);
             if(serviceflags != null)
                 serviceflags.SetValue(this, (int)serviceflags.GetValue(this) | SERVICE_ACCEPT_PRESHUTDOWN);
@@ -173,11 +173,11 @@ namespace CalreTo.Server
                 var props = new Hashtable();
                 props["port"] = 60284;
                 props["authorizedGroup"] = "INTERACTIVE";
-                props["bindTo"] = Type.GetType("Mono.Runtime") != null ? "127.0.0.1" : "[::1]"; // Mono: keine IPv6-Literale in tcp://-URLs
+                props["bindTo"] = Type.GetType("Mono.Runtime") != null ? "127.0.0.1" : "[::1]"; // Mono: no IPv6 literals in tcp:// URLs
 
                 var provider = new BinaryServerFormatterSinkProvider();
 
-                ChannelServices.RegisterChannel(new TcpServerChannel(props, provider), Type.GetType("Mono.Runtime") == null); // Mono: TCP-Channel nicht absicherbar
+                ChannelServices.RegisterChannel(new TcpServerChannel(props, provider), Type.GetType("Mono.Runtime") == null); // Mono: TCP channel cannot be secured
                 RemotingConfiguration.RegisterWellKnownServiceType(typeof(Remoting), "Remoting", WellKnownObjectMode.Singleton);
             }
             catch(Exception)

@@ -8,8 +8,8 @@ using CalreTo.Shared;
 namespace CalreTo.Server
 {
     /// <summary>
-    /// Steuerung des Windows-Dienstes für die Aufrufe "start", "stop", "install" und "uninstall".
-    /// Fehler (z.B. ohne Windows-Dienststeuerung) werden ausgegeben, der Aufruf kehrt zurück.
+    /// Controls the Windows service for the calls "start", "stop", "install" and "uninstall".
+    /// Errors (e.g. without Windows service control) are printed, and the call returns.
     /// </summary>
     internal static class ServiceControl
     {
@@ -42,7 +42,7 @@ namespace CalreTo.Server
 
         internal static void Install(bool ausgabe)
         {
-            // Dienste älterer Versionen werden zuvor entfernt
+            // services of older versions are removed first
             Run(ausgabe, "Dienste älterer Versionen werden entfernt... ", () =>
             {
                 foreach(ServiceController sc in ServiceController.GetServices().Where(s => Const.Legacy_Service_Names_Server.Contains(s.ServiceName)))
@@ -63,7 +63,7 @@ namespace CalreTo.Server
             Run(ausgabe, "CalreTo-Dienst wird entfernt... ", () => SC("delete " + Const.Service_Name_Server, 0));
         }
 
-        // führt sc.exe aus; ein anderer Rückgabewert als "expected_exitcode" ist ein Fehler
+        // runs sc.exe; an exit code other than "expected_exitcode" is an error
         private static void SC(string arguments, int? expected_exitcode)
         {
             var psi = new ProcessStartInfo("sc.exe", arguments) { UseShellExecute = false, RedirectStandardOutput = true, CreateNoWindow = true };

@@ -14,9 +14,9 @@ namespace CalreTo.Server
   internal partial class SocketHandler
   {
     /// <summary>
-    /// Eine Verbindung eines QuickFinder-Clients. Jede Nachricht ist ein [Serializable]-Objekt aus
-    /// SocketCommunication (BinaryFormatter), davor ihre Länge als 4-Byte-Ganzzahl (Little Endian). Nach
-    /// EnableEncryption ist der Inhalt jeder weiteren Nachricht mit den ausgehandelten AES-Werten verschlüsselt.
+    /// One connection of a QuickFinder client. Each message is a [Serializable] object from
+    /// SocketCommunication (BinaryFormatter), preceded by its length as a 4-byte integer (little endian). After
+    /// EnableEncryption the content of every further message is encrypted with the negotiated AES values.
     /// </summary>
     private partial class Connection
     {
@@ -33,7 +33,7 @@ namespace CalreTo.Server
           if (this.ipaddress.IsIPv4MappedToIPv6)
             this.ipaddress = this.ipaddress.MapToIPv4();
 
-          // gesperrte Adressen werden sofort getrennt
+          // banned addresses are disconnected at once
           if (this.socket_config.fail2ban_enabled && this.fail2ban.IsBanned(this.ipaddress))
           {
             Console.WriteLine("[{0}][SocketHandler]: Verbindung von gesperrter IP: \"{1}\" wurde getrennt.", (object) DateTime.Now, (object) this.ipaddress);
@@ -54,7 +54,7 @@ namespace CalreTo.Server
             }
             catch (SocketException)
             {
-              // Zeitüberschreitung oder Verbindungsabbruch
+              // timeout or connection lost
               break;
             }
             catch (Exception ex)
@@ -81,7 +81,7 @@ namespace CalreTo.Server
               this.fail2ban.TryRemoveSuspect(this.ipaddress);
             this.Send(response);
 
-            // die Antwort auf EnableEncryption geht noch unverschlüsselt hinaus
+            // the response to EnableEncryption still goes out unencrypted
             if (response is SocketCommunication.EnableEncryption_Response)
             {
               this.aes_encryptor = this.pending_aes.CreateEncryptor();
@@ -130,7 +130,7 @@ namespace CalreTo.Server
             byte[] aes_data = Shared_Tools.Serialize(new SocketCommunication.AES() { IV = this.pending_aes.IV, Key = this.pending_aes.Key, KeySize = this.pending_aes.KeySize, Mode = this.pending_aes.Mode, Padding = this.pending_aes.Padding });
             using (var rsa = new RSACryptoServiceProvider())
             {
-              // in Blöcken verschlüsselt, die der RSA-Schlüssel mit OAEP aufnehmen kann
+              // encrypted in blocks that the RSA key can take with OAEP
               rsa.ImportParameters(request.public_rsa_parameters);
               int block = rsa.KeySize / 8 - 42;
               var aes_data_enc = new MemoryStream();

@@ -9,7 +9,7 @@ using CalreTo.Shared;
 namespace CalreTo.Shared.TesseractOCR
 {
     /// <summary>
-    /// Aufruf des Tesseract-Kommandozeilenprogramms (Bild über stdin, Text über stdout).
+    /// Calls the Tesseract command-line program (image via stdin, text via stdout).
     /// </summary>
     internal static class Tesseract
     {
@@ -51,7 +51,7 @@ namespace CalreTo.Shared.TesseractOCR
                     throw new TimeoutException($"Tesseract-OCR hat nicht innerhalb von {timeout}ms geantwortet.");
                 }
                 Shared_Tools.Assert(process.ExitCode == 0, error.Result.Trim());
-                // ältere Versionen geben die Version auf stderr aus
+                // older versions print the version on stderr
                 return output.Result.Length > 0 ? output.Result : error.Result;
             }
         }
@@ -61,7 +61,7 @@ namespace CalreTo.Shared.TesseractOCR
 namespace CalreTo.Server
 {
     /// <summary>
-    /// OCR über Tesseract mit den Einstellungen aus "External-Tools/Tesseract-OCR" (höchstens max_threads gleichzeitig).
+    /// OCR through Tesseract with the settings from "External-Tools/Tesseract-OCR" (at most max_threads at a time).
     /// </summary>
     internal static class TesseractOCR
     {

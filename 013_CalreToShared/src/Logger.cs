@@ -1,7 +1,7 @@
 namespace CalreTo.Shared.Debug;
 
 /// <summary>
-/// Protokoll-Helfer für Fehlersuche; wird bisher nur per "using static" eingebunden.
+/// Logging helper for debugging; so far only pulled in via "using static".
 /// </summary>
 internal static class Logger
 {

@@ -18,14 +18,14 @@ using System;
 namespace CalreTo.Shared;
 
 /// <summary>
-/// Gemeinsame Hilfsfunktionen aller CalreTo-Teile (Client, Dienst, Plug-ins, Tools).
+/// Shared helper functions of all CalreTo parts (client, service, plug-ins, tools).
 /// </summary>
 internal static class Shared_Tools
 {
-	// *** PRÜFUNGEN ***
+	// *** CHECKS ***
 
 	/// <summary>
-	/// Wirft eine Exception mit "error_text", wenn "condition" nicht erfüllt ist (auch im Release-Build).
+	/// Throws an exception with "error_text" if "condition" is not met (in the release build as well).
 	/// </summary>
 	internal static void Assert(bool condition, string error_text = null)
 	{
@@ -35,10 +35,10 @@ internal static class Shared_Tools
 		}
 	}
 
-	// *** PROGRAMM, VERSION UND OBERFLÄCHE ***
+	// *** PROGRAM, VERSION AND USER INTERFACE ***
 
 	/// <summary>
-	/// Installationsordner ohne abschließendes Trennzeichen (nicht das Arbeitsverzeichnis: ein Dienst startet in System32).
+	/// Install folder without a trailing separator (not the working directory: a service starts in System32).
 	/// </summary>
 	internal static string GetProgPath()
 	{
@@ -46,7 +46,7 @@ internal static class Shared_Tools
 	}
 
 	/// <summary>
-	/// Versionsangaben des laufenden Programms; alle CalreTo-Assemblies tragen dieselbe Version.
+	/// Version details of the running program; all CalreTo assemblies carry the same version.
 	/// </summary>
 	internal static Remoting.Version GetVersion(string name = null, System.Version version = null, string version_suffix = null, bool? is_64bit_process = null, string encoding_name = null)
 	{
@@ -54,7 +54,7 @@ internal static class Shared_Tools
 
 		if(version_suffix == null)
 		{
-			// Freigabestatus = Suffix der Produktversion (z.B. "4.4.0-beta" -> "beta")
+			// Release status = suffix of the product version (e.g. "4.4.0-beta" -> "beta")
 			string informational_version = assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>()?.InformationalVersion ?? "";
 			int i = informational_version.IndexOf('-');
 			version_suffix = i >= 0 ? informational_version.Substring(i + 1) : "";
@@ -69,7 +69,7 @@ internal static class Shared_Tools
 	}
 
 	/// <summary>
-	/// Ersetzt den Platzhalter "&lt;version&gt;" im Fenstertitel durch die Programmversion.
+	/// Replaces the placeholder "&lt;version&gt;" in the window title with the program version.
 	/// </summary>
 	internal static void SetFormVersionText(this Form form)
 	{
@@ -82,7 +82,7 @@ internal static class Shared_Tools
 	}
 
 	/// <summary>
-	/// Holt das Fenster in den Vordergrund (z.B. den unsichtbaren Besitzer einer MessageBox).
+	/// Brings the window to the front (e.g. the invisible owner of a MessageBox).
 	/// </summary>
 	internal static void FormToFront(this Form form)
 	{
@@ -98,7 +98,7 @@ internal static class Shared_Tools
 		GC.Collect();
 	}
 
-	// *** VERSCHLÜSSELUNG UND SERIALISIERUNG ***
+	// *** ENCRYPTION AND SERIALIZATION ***
 
 	internal static byte[] private_des_key = new byte[8];
 	internal static byte[] private_des_iv = new byte[8];
@@ -106,8 +106,8 @@ internal static class Shared_Tools
 	internal enum cryptString_CryptMethod { ENCRYPT, DECRYPT }
 
 	/// <summary>
-	/// DES mit "private_des_key" / "private_des_iv"; der verschlüsselte Text wird als Base64 abgelegt.
-	/// Ein leerer Text bleibt leer.
+	/// DES with "private_des_key" / "private_des_iv"; the encrypted text is stored as Base64.
+	/// An empty text stays empty.
 	/// </summary>
 	internal static string cryptString(string text, cryptString_CryptMethod method = cryptString_CryptMethod.DECRYPT)
 	{
@@ -144,7 +144,7 @@ internal static class Shared_Tools
 		return new BinaryFormatter().Deserialize(ms);
 	}
 
-	// *** XML UND TEXT ***
+	// *** XML AND TEXT ***
 
 	internal static XmlElement getXmlElement(XmlDocument doc, string name, string value)
 	{
@@ -154,7 +154,7 @@ internal static class Shared_Tools
 	}
 
 	/// <summary>
-	/// Entfernt (replacement = null) oder ersetzt Zeichen, die in XML 1.0 nicht erlaubt sind.
+	/// Removes (replacement = null) or replaces characters that are not allowed in XML 1.0.
 	/// </summary>
 	internal static string ReplaceInvalidXmlCharacters(string text, string replacement)
 	{
@@ -198,7 +198,7 @@ internal static class Shared_Tools
 	}
 
 	/// <summary>
-	/// Wie "text.Substring(start_index).StartsWith(value)", aber false statt einer Exception am Textende.
+	/// Like "text.Substring(start_index).StartsWith(value)", but false instead of an exception at the end of the text.
 	/// </summary>
 	internal static bool Substring_StartsWith(this string text, int start_index, string value, StringComparison comparison)
 	{
@@ -228,11 +228,11 @@ internal static class Shared_Tools
 		}
 	}
 
-	// *** ZAHLEN, DATUM UND FELDNAMEN ***
+	// *** NUMBERS, DATES AND FIELD NAMES ***
 
 	/// <summary>
-	/// Liest "1.234,50" (de-DE) ebenso wie "19.99" (en-US): das letzte Trennzeichen ist das Dezimaltrennzeichen,
-	/// ein einzelner Punkt ohne Komma ebenfalls. Wirft eine Exception, wenn der Text keine Zahl ist.
+	/// Reads "1.234,50" (de-DE) as well as "19.99" (en-US): the last separator is the decimal separator,
+	/// and so is a single point without a comma. Throws an exception if the text is not a number.
 	/// </summary>
 	internal static decimal Decimal_ParseExt(string text)
 	{
@@ -246,7 +246,7 @@ internal static class Shared_Tools
 	}
 
 	/// <summary>
-	/// Prüft, ob der Wert eine ganze Zahl mit höchstens "max_digits" Stellen ist, die in Int32 passt; sonst eine Exception.
+	/// Checks that the value is a whole number with at most "max_digits" digits that fits in Int32; otherwise an exception.
 	/// </summary>
 	internal static int DecimalToInt32(decimal value, int max_digits)
 	{
@@ -256,7 +256,7 @@ internal static class Shared_Tools
 	}
 
 	/// <summary>
-	/// Liest zuerst die deutschen Formate (Const) und das Format der eingestellten Kultur (so wie "Tagesdatum" geschrieben wird), dann ISO/invariant und en-US. Wirft eine Exception, wenn nichts passt.
+	/// Reads the German formats (Const) and the format of the current culture (the way "Tagesdatum" is written) first, then ISO/invariant and en-US. Throws an exception if nothing matches.
 	/// </summary>
 	internal static DateTime DateTime_ParseExt(string text)
 	{
@@ -281,7 +281,7 @@ internal static class Shared_Tools
 	}
 
 	/// <summary>
-	/// "TABELLE[SPALTE]" ergibt das Tabellenfeld "TABELLE" mit der Spalte "SPALTE"; jeder andere Name ist ein einfaches Feld.
+	/// "TABELLE[SPALTE]" gives the table field "TABELLE" with the column "SPALTE"; any other name is a plain field.
 	/// </summary>
 	internal static FieldDefinition GetFieldDefinition(string dbfieldname)
 	{
@@ -304,21 +304,21 @@ internal static class Shared_Tools
 		return new FieldDefinition { dbfieldname_field = dbfieldname, dbfieldname_column = null, is_table = false };
 	}
 
-	// *** DATEIEN UND ORDNER ***
+	// *** FILES AND FOLDERS ***
 
 	/// <summary>
-	/// Was geschieht, wenn der Name schon vergeben ist: fortlaufend nummerieren (CreateNew) oder einen Zufallsteil anhängen (obfuscate).
+	/// What happens when the name is already taken: number consecutively (CreateNew) or append a random part (obfuscate).
 	/// </summary>
 	internal enum CreateTempFilename_DoubletMode { CreateNew, obfuscate }
 
 	/// <summary>
-	/// Ungültige Zeichen im Dateinamen werden durch '_' ersetzt (Underscore) oder entfernt (orginal).
+	/// Invalid characters in the file name are replaced with '_' (Underscore) or removed (orginal).
 	/// </summary>
 	internal enum CreateTempFilename_NamingMode { Underscore, orginal }
 
 	/// <summary>
-	/// Liefert den vollständigen Pfad eines noch nicht vorhandenen Dateinamens in "path" (es wird keine Datei angelegt).
-	/// "reserved_filenames" gelten als vergeben.
+	/// Returns the full path of a file name in "path" that does not exist yet (no file is created).
+	/// "reserved_filenames" count as taken.
 	/// </summary>
 	internal static string CreateTempFilename(string path, string filename, string[] reserved_filenames = null, CreateTempFilename_DoubletMode doublet_mode = CreateTempFilename_DoubletMode.CreateNew, CreateTempFilename_NamingMode naming_mode = CreateTempFilename_NamingMode.Underscore)
 	{
@@ -345,7 +345,7 @@ internal static class Shared_Tools
 	}
 
 	/// <summary>
-	/// Sammelt "root" und dessen Unterordner bis "depth" Ebenen tief (0 = nur "root"). Ein fehlender Ordner wirft eine Exception.
+	/// Collects "root" and its subfolders down to "depth" levels (0 = only "root"). A missing folder throws an exception.
 	/// </summary>
 	internal static void GetDirectoryTree(List<string> dirs, string root, uint depth)
 	{
@@ -362,7 +362,7 @@ internal static class Shared_Tools
 	}
 
 	/// <summary>
-	/// Leert einen Ordner: die Dateien, mit "recursive" auch die Unterordner; ohne "keep_root" wird der Ordner selbst gelöscht.
+	/// Empties a folder: the files, with "recursive" the subfolders too; without "keep_root" the folder itself is deleted.
 	/// </summary>
 	internal static bool TruncatePath(string path, bool recursive, bool keep_root)
 	{
@@ -403,7 +403,7 @@ internal static class Shared_Tools
 	}
 
 	/// <summary>
-	/// Entpackt das ZIP-Archiv in "output_path" und liefert die vollständigen Pfade der entpackten Dateien.
+	/// Extracts the ZIP archive into "output_path" and returns the full paths of the extracted files.
 	/// </summary>
 	internal static IEnumerable<string> UnzipFile(string zip_file, string output_path)
 	{
@@ -421,8 +421,8 @@ internal static class Shared_Tools
 	}
 
 	/// <summary>
-	/// Prüft, ob das laufende Konto die Rechte "rights" auf die Datei hat. Wo keine Windows-ACL gelesen werden kann
-	/// (Mono), wird das Lesen der Datei und das Schreibrecht auf ihren Ordner (Löschen) geprüft.
+	/// Checks whether the running account has the rights "rights" on the file. Where no Windows ACL can be read
+	/// (Mono), reading the file and write access to its folder (delete) are checked instead.
 	/// </summary>
 	internal static bool CheckEffectiveFilePermission(string file, FileSystemRights rights)
 	{
@@ -470,7 +470,7 @@ internal static class Shared_Tools
 		Array.Copy(data, 0, array, length, count);
 	}
 
-	// *** PROZESSE UND DIENSTE ***
+	// *** PROCESSES AND SERVICES ***
 
 	internal static bool KillProcess(string name)
 	{
