@@ -182,7 +182,13 @@ namespace CalreTo.Tests
 
             Assert.True(Remoting.StartImport(new List<ImportProfil> { profil }));
             Func<string[]> dokumente = () => Directory.GetFiles(Path.Combine(Store, "cabinets", "archiv"), "fields.xml", SearchOption.AllDirectories);
-            Warten(() => dokumente().Length > 0, 60);
+            // the documents are read once the run has ended (the store writes fields.xml while it uploads)
+            Warten(() =>
+            {
+                string history = RemotingTests.History(Remoting);
+                int start = history.LastIndexOf("Aktives Profil: IM-Dialog");
+                return start >= 0 && history.IndexOf("Import wurde beendet.", start) > 0;
+            }, 60);
             var felder = System.Xml.Linq.XDocument.Load(dokumente().Single()).Root.Elements()
                 .ToDictionary(e => (string)e.Attribute("FieldName"), e => e.Value);
             Assert.Equal(new[] { "brief.pdf", "N-1", DateTime.Today.ToString("yyyy-MM-dd") }, new[] { felder["NAME"], felder["NUMMER"], felder["DATUM"] });
@@ -480,9 +486,10 @@ namespace CalreTo.Tests
                 {
                     var tabs = C<TabControl>(f, "unten_tabControl");
                     var reiter = tabs.GetTabRect(2);
+                    int mitte = reiter.Y + reiter.Height / 2 << 16 | reiter.X + reiter.Width / 2;
                     Dialoge(Antwort(meldungen));
-                    Nachricht(tabs, 0x201, 1, reiter.Y + reiter.Height / 2 << 16 | reiter.X + reiter.Width / 2);
-                    Nachricht(tabs, 0x202, 0, reiter.Y + reiter.Height / 2 << 16 | reiter.X + reiter.Width / 2);
+                    Nachricht(tabs, 0x201, 1, mitte);
+                    Nachricht(tabs, 0x202, 0, mitte);
                     Assert.Equal(new[] { true, false }, new[] { tabs.TabPages[0].Visible, tabs.TabPages[2].Visible });
                 }),
                 ("barcode_neu_button", f => { Ziehen(C<Control>(f, "viewer_pictureBox"), 10, 10, 50, 50); Dialoge(Antwort(meldungen)); C<Button>(f, "erkennungstest_button").PerformClick(); }),
