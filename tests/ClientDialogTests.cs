@@ -102,15 +102,37 @@ namespace CalreTo.Tests
 
         /// <summary>
         /// Chooses the kind of the field's row as a user's choice reaches the grid: through the combo box editing
-        /// control of its cell. A value is then typed into the cell to its right, which only "fester Wert" unlocks.
+        /// control of its cell; with taste, the kind below the current one is taken with the Down key, as the
+        /// keyboard reaches that control. A value is then typed into the cell to its right, which only "fester Wert"
+        /// unlocks.
         /// </summary>
-        private static void Zuweisen(DataGridView grid, string feld, int spalte, string art, string wert = null)
+        private static void Zuweisen(DataGridView grid, string feld, int spalte, string art, string wert = null, bool taste = false)
         {
             DataGridViewRow zeile = Zeile(grid, feld);
             grid.CurrentCell = zeile.Cells[spalte];
             Assert.True(grid.CurrentCell.IsInEditMode || grid.BeginEdit(false));
             var combobox = (ComboBox)grid.EditingControl;
-            combobox.SelectedIndex = Texte(combobox.Items).ToList().FindIndex(t => t.StartsWith(art));
+            int index = Texte(combobox.Items).ToList().FindIndex(t => t.StartsWith(art));
+            if (taste)
+            {
+                Assert.Equal(index, combobox.SelectedIndex + 1);
+                int mitte = combobox.Height / 2 << 16 | combobox.Width - combobox.Height / 2;
+                Nachricht(combobox, 0x201, 1, mitte);
+                Nachricht(combobox, 0x202, 0, mitte);
+                Assert.True(combobox.DroppedDown);
+                // an error in the key's handling would end the client (here: Mono's error dialog)
+                Exception fehler = null;
+                System.Threading.ThreadExceptionEventHandler merken = (s, e) => fehler = e.Exception;
+                Application.ThreadException += merken;
+                Nachricht(combobox, 0x100, (int)Keys.Down);
+                Application.DoEvents();
+                Application.ThreadException -= merken;
+                Assert.Null(fehler);
+            }
+            else
+                combobox.SelectedIndex = index;
+            // the grid takes the choice once the combo box has handled it
+            Application.DoEvents();
             if (wert == null)
                 return;
             grid.CurrentCell = zeile.Cells[spalte + 1];
@@ -150,7 +172,7 @@ namespace CalreTo.Tests
                 var arten = Arten(grid, "Zuweisungsart_Column");
                 Assert.Contains("Feld: Unterordner - Ebene 0", Texte(arten));
                 Zuweisen(grid, "NAME", 3, "Feld: Dateiname");
-                Zuweisen(grid, "NUMMER", 3, "fester Wert", "N-1");
+                Zuweisen(grid, "NUMMER", 3, "fester Wert", "N-1", taste: true);
                 Zuweisen(grid, "DATUM", 3, "Tagesdatum");
                 Zuweisen(grid, "ZEIT", 3, "Zeitstempel");
                 C<TextBox>(f, "profilname_textBox").Text = "IM-Dialog";

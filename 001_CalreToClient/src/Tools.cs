@@ -182,7 +182,8 @@ namespace CalreTo.Client
 
         /// <summary>
         /// Mono's DataGridView never raises CurrentCellDirtyStateChanged. There a choice in a combo box cell of the
-        /// grids raises it at once, from the editing control's selection change, as Windows does.
+        /// grids raises it at once, from the editing control's selection change, as Windows does. The call is queued, so
+        /// that the handler ends the edit only once the combo box has handled its own input (key or mouse).
         /// </summary>
         internal static void RaiseCurrentCellDirtyStateChangedOnMono(params DataGridView[] grids)
         {
@@ -191,7 +192,7 @@ namespace CalreTo.Client
             MethodInfo raise = typeof(DataGridView).GetMethod("OnCurrentCellDirtyStateChanged", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (DataGridView grid in grids)
             {
-                EventHandler selection_changed = (sender, e) => raise.Invoke(grid, new object[] { EventArgs.Empty });
+                EventHandler selection_changed = (sender, e) => grid.BeginInvoke(new Action(() => raise.Invoke(grid, new object[] { EventArgs.Empty })));
                 grid.EditingControlShowing += (sender, e) =>
                 {
                     if (e.Control is DataGridViewComboBoxEditingControl combobox)
