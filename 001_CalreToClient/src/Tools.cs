@@ -182,8 +182,8 @@ namespace CalreTo.Client
 
         /// <summary>
         /// Mono's DataGridView never raises CurrentCellDirtyStateChanged. There a choice in a combo box cell of the
-        /// grids raises it at once, from the editing control's selection change, as Windows does. The call is queued, so
-        /// that the handler ends the edit only once the combo box has handled its own input (key or mouse).
+        /// grids raises it from the editing control's selection change, as Windows does; the call is queued, so that the
+        /// handler ends the edit only once the combo box has handled its own input (key or mouse).
         /// </summary>
         internal static void RaiseCurrentCellDirtyStateChangedOnMono(params DataGridView[] grids)
         {
