@@ -80,6 +80,11 @@ namespace CalreTo.Client
             UpdateOberflaeche();
         }
 
+        private void regex_textBox_TextChanged(object sender, EventArgs e)
+        {
+            UpdateOberflaeche();
+        }
+
         private void regex_group_numericUpDown_ValueChanged(object sender, EventArgs e)
         {
             UpdateOberflaeche();
@@ -91,7 +96,7 @@ namespace CalreTo.Client
         }
 
         /// <summary>
-        /// Reruns the whole check on every key release or group change. OK is enabled only while
+        /// Reruns the whole check on every pattern text change, key release or group change. OK is enabled only while
         /// the pattern text compiles.
         /// </summary>
         private void UpdateOberflaeche()
@@ -221,6 +226,7 @@ namespace CalreTo.Client
             this.regex_textBox.Size = new System.Drawing.Size(231, 20);
             this.regex_textBox.TabIndex = 4;
             this.regex_textBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.regex_textBox_KeyUp);
+            this.regex_textBox.TextChanged += new System.EventHandler(this.regex_textBox_TextChanged);
             // 
             // regex_label
             // 
