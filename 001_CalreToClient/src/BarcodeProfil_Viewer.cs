@@ -521,11 +521,10 @@ namespace CalreTo.Client
 				if (rahmen.Count <= 0)
 					break;
 
-				if (i != akt_rahmen_index)
+				if (i != akt_rahmen_index && (i < rahmen.Count || akt_rahmen_index >= 0))
 				{
 					// For i == Count this reads the selected zone. If nothing is selected
-					// (akt_rahmen_index is -1), that extra pass is skipped by the check above,
-					// since i equals -1 never holds.
+					// (akt_rahmen_index is -1), that extra pass is skipped by the check above.
 					Rahmen current_razepta = rahmen[rahmen.Count > i ? i : akt_rahmen_index];
 					int rect_top    = (int)(current_razepta.rahmen.Top    * image_bounds.Height / POSITION_BASE) + image_bounds.Top;
 					int rect_left   = (int)(current_razepta.rahmen.Left   * image_bounds.Width  / POSITION_BASE) + image_bounds.Left;
@@ -571,7 +570,7 @@ namespace CalreTo.Client
 						// its outline.
 						for (int j = i + 1; j <= rahmen.Count; j++)
 						{
-							if (j != akt_rahmen_index)
+							if (j != akt_rahmen_index && (j < rahmen.Count || akt_rahmen_index >= 0))
 							{
 								Rahmen new_razepta = rahmen[rahmen.Count > j ? j : akt_rahmen_index];
 								if (current_razepta.rahmen.IntersectsWith(new_razepta.rahmen))
