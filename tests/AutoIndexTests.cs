@@ -44,7 +44,7 @@ namespace CalreTo.Tests
             Write("cabinets/rechnungen/cabinet.xml", $"<FileCabinet Name=\"Rechnungseingang\"><Field DBFieldName=\"RECHNUNGSNR\" {text} /></FileCabinet>");
             Write("cabinets/erfolg/cabinet.xml", "<FileCabinet Name=\"Erfolg\" IsBasket=\"true\" />");
             Write("cabinets/fehler/cabinet.xml", "<FileCabinet Name=\"Fehler\" IsBasket=\"true\" />");
-            Write("kunden.csv", "Kundennr;Name;Ort;Preise\nK1;Müller GmbH;Bonn;\nK5;Schmidt AG;Köln;1.50,2.50\n");
+            Write("kunden.csv", "Kundennr;Name;Ort;Preise\nK1;Müller GmbH;Bonn;\nK5;Schmidt AG;Köln;1.50,2.50\n\" K7 \";Schulz OHG;Essen;\n");
             Write("programm.sh", "echo \"$@\" >> \"$(dirname \"$0\")/programme.txt\"\n");
         }
 
@@ -153,8 +153,12 @@ namespace CalreTo.Tests
             profile.runapp_pre_filename = profile.runapp_post_filename = "/bin/sh";
             profile.runapp_pre_args = Path.Combine(store.Dir, "programm.sh") + " vorher CSV";
             profile.runapp_post_args = Path.Combine(store.Dir, "programm.sh") + " nachher CSV";
+            // the quoted key cell of this row has spaces inside the quotes
+            store.Document(102, "ANGEFUEHRT", AutoIndexStore.Text("KUNDENNR", "K7"));
+            AutoIndexProfil quoted = Csv("ANGEFUEHRT", store.Dir, "kunden.csv", Z("NAME", Feld_Zuweisungsart.db_feld, "Name"));
+            quoted.ext_db_connector_config = quoted.ext_db_connector_config.Replace("<Anführungszeichen>-1", "<Anführungszeichen>34");
 
-            string history = Run(profile);
+            string history = Run(profile, quoted);
 
             Dictionary<string, string> fields = store.Fields("erfolg", 101);
             Assert.True(fields != null, history);
@@ -162,6 +166,7 @@ namespace CalreTo.Tests
             Assert.Null(store.Fields("belege", 101));
             Assert.Equal("vorher CSV\nnachher CSV\n", File.ReadAllText(Path.Combine(store.Dir, "programme.txt")));
             Assert.Contains("-> Erfolg: 1   Misserfolg: 0   Fehler: 0", history);
+            Assert.True(store.Fields("erfolg", 102)?["NAME"] == "Schulz OHG", history);
         }
 
         [Fact]

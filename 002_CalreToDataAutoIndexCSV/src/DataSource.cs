@@ -171,10 +171,10 @@ namespace CalreTo.Data.AutoIndex.CSV
                             break;
                         }
 
-                        // Cells are compared as exact, case-sensitive strings against
-                        // value.ToString(); no trimming is applied here, although GetData trims,
-                        // so a cell with surrounding spaces never matches its trimmed value.
-                        uebereinstimmung &= ndzeile[where[i].field.id].Equals(where[i].value.ToString());
+                        // Cells are compared as case-sensitive strings against value.ToString();
+                        // both sides are trimmed, as GetData trims, so a cell with surrounding
+                        // spaces still matches its trimmed value.
+                        uebereinstimmung &= ndzeile[where[i].field.id].Trim().Equals(where[i].value.ToString().Trim());
                     }
                 }
 
