@@ -81,8 +81,8 @@ namespace CalreTo.Data.AutoIndex.ERechnung
         foreach (DataGridViewCell cell in item.Cells) { row_isnot_empty |= cell.Value != null; }
         if (row_isnot_empty) belegart_definitionen.belegart_definitionen.Add(new DataSource_Form.Belegart_Definitionen.Belegart_Definition
         {
-          code = (string)(item.Cells[(int)Definition_DGV_Columns.Code].Value ?? ""),
-          belegart = (string)(item.Cells[(int)Definition_DGV_Columns.Belegart].Value ?? ""),
+          code = item.Cells[(int)Definition_DGV_Columns.Code].Value as string ?? "",
+          belegart = item.Cells[(int)Definition_DGV_Columns.Belegart].Value as string ?? "",
           betraege_invertieren = (bool)(item.Cells[(int)Definition_DGV_Columns.Betraege_invertieren].Value ?? false)
         });
       }
