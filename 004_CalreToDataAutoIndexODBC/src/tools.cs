@@ -126,8 +126,8 @@ namespace CalreTo.Data.AutoIndex.ODBC
         internal static DriverInfos GetDriverInfos(OdbcConnection connection)
         {
             // The parameterless new on a struct gives the default value, not the optional-argument
-            // constructor. Unknown drivers therefore get null delimiters and a null escape map.
-            DriverInfos rueckgabe = new DriverInfos();
+            // constructor. Unknown drivers therefore get empty delimiters and the default escape map.
+            DriverInfos rueckgabe = new DriverInfos(null);
 
             if (connection != null && connection.Driver != null )
             {
