@@ -168,10 +168,12 @@ namespace CalreTo.Server
 
         internal static void PerformHeartBeat()
         {
+            lock ( lock_obj )
+            {
             try
             {
-                // Read once into a local because Logout can change the volatile field from another
-                // thread during this check.
+                // Read once into a local; lock_obj keeps Login, Logout and GetFileCabinet out
+                // during this check.
                 int l = last_logout_second;
 
                 if ( l >= 0 )
@@ -203,6 +205,7 @@ namespace CalreTo.Server
                 // After any failure the cached connection and cabinet list are dropped, so the
                 // next Login builds a new connection.
                 Reset(false);
+            }
             }
         }
         
