@@ -231,9 +231,8 @@ namespace CalreTo.Shared
 
 					if (download_external_content == false)
 					{
-						// Cancels http and https resources unless downloads were allowed; data
-						// URIs and other schemes still load.
-						cancel = (e.Uri != null && e.Uri.Scheme != null && e.Uri.Scheme.ToLower().StartsWith("http") == true);
+						// Cancels every resource except data URIs unless downloads were allowed.
+						cancel = (e.Uri != null && (e.Uri.IsAbsoluteUri == false || string.Equals(e.Uri.Scheme, "data", StringComparison.OrdinalIgnoreCase) == false));
 					}
 
 					e.Cancel = (cancel);
