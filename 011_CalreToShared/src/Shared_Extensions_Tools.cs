@@ -108,6 +108,7 @@ namespace CalreTo.Shared
 						using (MemoryStream msOutput = new MemoryStream())
 						{
 							image.Write(msOutput, im_options.output_format);
+							msOutput.Position = 0;
 
 							// The stream is passed to GdPicture while still open and still inside
 							// the using block.
