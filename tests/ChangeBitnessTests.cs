@@ -82,6 +82,12 @@ namespace CalreTo.Tests
                 Assert.Equal(0u, ReadCorFlags(Path.Combine(dir, "CalreTo.Client.exe")) & 0x20002u);
                 Assert.Equal(0u, ReadCorFlags(Path.Combine(dir, "CalreTo.Server.exe")) & 0x20002u);
                 Assert.Equal("Bitness=64", File.ReadAllText(Path.Combine(dir, "CalreTo.Tools.ChangeBitness.exe.settings")));
+
+                // an executable that cannot be patched: the error is shown and the choice is not saved
+                File.Delete(Path.Combine(dir, "CalreTo.Tools.ChangeBitness.exe.settings"));
+                File.Delete(Path.Combine(dir, "CalreTo.Server.exe"));
+                Assert.Matches(@"64Bit-Modus wird gesetzt\.\.\. .*\n.*\nError!", RunMono(dir, "CalreTo.Tools.ChangeBitness.exe", "init"));
+                Assert.False(File.Exists(Path.Combine(dir, "CalreTo.Tools.ChangeBitness.exe.settings")));
             }
             finally
             {

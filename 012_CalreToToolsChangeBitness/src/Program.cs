@@ -162,14 +162,19 @@ namespace CalreTo.Tools.ChangeBitness
             try
             {
                 // 64-bit mode clears the 32-bit flags, and 32-bit mode sets them.
-                Tools.SetCorFlags(akt_pfad + "\\CalreTo.Client.exe", !is64bitmode);
-                Tools.SetCorFlags(akt_pfad + "\\CalreTo.Server.exe", !is64bitmode);
+                bool patched = Tools.SetCorFlags(akt_pfad + "\\CalreTo.Client.exe", !is64bitmode);
+                patched &= Tools.SetCorFlags(akt_pfad + "\\CalreTo.Server.exe", !is64bitmode);
 
-                // The choice is saved only after both patch calls return, so "init" can reapply it
+                // The choice is saved only after both patch calls succeed, so "init" can reapply it
                 // later.
-                File.WriteAllText(akt_pfad + "\\" + Const.File_Name_Bitness_Settings, ("Bitness=" + (is64bitmode ? "64" : "32")), Const.Encoding_ANSI);
+                if (patched)
+                {
+                    File.WriteAllText(akt_pfad + "\\" + Const.File_Name_Bitness_Settings, ("Bitness=" + (is64bitmode ? "64" : "32")), Const.Encoding_ANSI);
 
-                Console.WriteLine("OK!");
+                    Console.WriteLine("OK!");
+                }
+                else
+                    Console.WriteLine("Error!");
             }
             catch (Exception)
             {
