@@ -80,7 +80,7 @@ internal class DataWrapper
 
 	public override int GetHashCode()
 	{
-		return base.GetHashCode();
+		return id.HasValue ? id.Value.GetHashCode() : text.GetHashCode();
 	}
 
 	private readonly object?[]? _data;
