@@ -268,6 +268,16 @@ namespace CalreTo.Tests
             return Encoding.ASCII.GetBytes(pdf.ToString());
         }
 
+        /// <summary>
+        /// Appends an incremental update whose cross-reference stream (W [1 4 1]) lists only itself and points back to the first revision with Prev.
+        /// </summary>
+        private static byte[] Nachtrag(byte[] pdf)
+        {
+            int xref = Encoding.ASCII.GetString(pdf).IndexOf("\nxref\n") + 1, stm = pdf.Length;
+            return pdf.Concat(Encoding.ASCII.GetBytes($"6 0 obj\n<< /Type /XRef /Size 7 /W [1 4 1] /Index [6 1] /Prev {xref} /Root 1 0 R /Length 6 >>\nstream\n"))
+                .Concat(new byte[] { 1, 0, 0, (byte)(stm >> 8), (byte)stm, 0 }).Concat(Encoding.ASCII.GetBytes($"\nendstream\nendobj\nstartxref\n{stm}\n%%EOF\n")).ToArray();
+        }
+
         [Fact]
         public void ERechnung_InvoiceOfTheSecondCabinet_GivesNumberDateAndAmounts_NegatedForACreditNote()
         {
@@ -283,6 +293,8 @@ namespace CalreTo.Tests
             store.Document(352, null, AutoIndexStore.Text("RECHNUNGSNR", "R-200"), "rechnungen", "rechnung.xml", Encoding.UTF8.GetBytes(ubl));
             store.Document(151, "ER", AutoIndexStore.Text("RECHNUNGSNR", "R-100"));
             store.Document(152, "ER", AutoIndexStore.Text("RECHNUNGSNR", "R-200"));
+            store.Document(353, null, AutoIndexStore.Text("RECHNUNGSNR", "R-300"), "rechnungen", "nachtrag.pdf", Nachtrag(Pdf("zugferd-invoice.xml", cii.Replace("R-100", "R-300"))));
+            store.Document(153, "ER", AutoIndexStore.Text("RECHNUNGSNR", "R-300"));
             string config = "<CONFIG><PS_URL>file://" + store.Dir + "</PS_URL><Organisation>Muster GmbH</Organisation><Benutzername>admin</Benutzername><Passwort>geheim</Passwort>"
                 + "<Stichwort_Trennzeichen>,</Stichwort_Trennzeichen><Systemfelder_anzeigen>False</Systemfelder_anzeigen><Belegarten_Definition><Standard_Belegart>Handelsrechnung</Standard_Belegart>"
                 + "<Standard_Betraege_invertieren>False</Standard_Betraege_invertieren><Belegarten_definieren_Enabled>True</Belegarten_definieren_Enabled>"
@@ -297,6 +309,8 @@ namespace CalreTo.Tests
             Assert.True(pdf != null && xml != null, history);
             Assert.Equal(new[] { "R-100", "2024-03-15", "119.00", "Handelsrechnung" }, new[] { pdf["BELEGNR"], pdf["DATUM"], pdf["BETRAG"], pdf["BELEGART"] });
             Assert.Equal(new[] { "R-200", "2024-03-20", "-59.50", "Gutschrift" }, new[] { xml["BELEGNR"], xml["DATUM"], xml["BETRAG"], xml["BELEGART"] });
+            // an invoice PDF updated incrementally with a cross-reference stream still gives its embedded XML
+            Assert.True(store.Fields("erfolg", 153)?["BELEGNR"] == "R-300", history);
         }
     }
 }

@@ -199,6 +199,10 @@ namespace CalreTo.Shared {
 				return;
 			}
 			if (!pdf_content.Substring(xref_ptr, 4).Equals("xref")) {
+				var xref_stm_prev = GetParameterStringValue(ReadObjFromPointer(xref_ptr), "Prev", false);
+				if (xref_stm_prev.Length > 0) {
+					ReadPdfStructure(int.Parse(xref_stm_prev));
+				}
 				XRef xref_stm = ReadXRefStmData(xref_ptr);
 				pdf_xrefs.Add(xref_stm);
 				return;
@@ -385,7 +389,7 @@ namespace CalreTo.Shared {
 							if (akt_word.Equals("obj")) {
 								pdf_obj.obj_number = int.Parse(obj_number_raw);
 								pdf_obj.gen_number = int.Parse(gen_number_raw);
-								pdf_obj.data_ptr = RemoveLineFeedFromPointer(i - obj_ptr - 1, true) + 1;
+								pdf_obj.data_ptr = RemoveLineFeedFromPointer(i - 1, true) + 1 - obj_ptr;
 								break;
 							}
 							else {
@@ -496,7 +500,7 @@ namespace CalreTo.Shared {
 				var pdf_type = GetParameterStringValue(akt_obj, "Type", false);
 				if (pdf_type.Equals("/ObjStm", StringComparison.InvariantCultureIgnoreCase)) {
 					var objstm_data_array = ReadObjStream(akt_obj);
-					info_dicts = new object[objstm_data_array.Length];
+					info_dicts = new object[objstm_data_array == null ? 0 : objstm_data_array.Length];
 					for (int i = 0; i < info_dicts.Length; i++) {
 						info_dicts[i] = ResolveObjData(objstm_data_array[i]);
 					}
@@ -506,6 +510,7 @@ namespace CalreTo.Shared {
 					if (pdf_type_internal.Equals("/Filespec", StringComparison.InvariantCultureIgnoreCase)) {
 						var pdf_f = GetParameterStringValue(akt_dict, "F", false);
 						var pdf_e_param_value = GetParameterValue(akt_dict, "EF", true);
+						if (pdf_e_param_value == null) { continue; }
 						string pdf_ef;
 						if (pdf_e_param_value.GetType() == typeof(string)) {
 							pdf_ef = (string)pdf_e_param_value;
