@@ -1205,7 +1205,7 @@ namespace CalreTo.Client {
                     }
                     //---
                     check = true;
-                    wert = (string)zuweisungen_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Wert].Value;
+                    wert = zuweisungen_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Wert].Value as string;
                     dbfeldtyp = (DWFieldType)zuweisungen_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.FeldTyp].Value;
                     dec_max_digits = (int)zuweisungen_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Praezision].Value;
                     //---

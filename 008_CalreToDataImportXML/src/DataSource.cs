@@ -190,8 +190,8 @@ namespace CalreTo.Data.Import.XML
                 context.AddNamespace("Ext", "https://www.dorleza.com/xpath_extensions");
                 foreach (DataGridViewRow r in config_form.xml_namespace_dataGridView.Rows)
                 {
-                    string ns_prefix = (string)r.Cells[0].Value ?? "";
-                    string ns_uri = (string)r.Cells[1].Value ?? "";
+                    string ns_prefix = r.Cells[0].Value as string ?? "";
+                    string ns_uri = r.Cells[1].Value as string ?? "";
                     if (ns_prefix.Length > 0 && ns_uri.Length > 0)
                     {
                         context.AddNamespace(ns_prefix, ns_uri);
@@ -261,7 +261,7 @@ namespace CalreTo.Data.Import.XML
                             string _name = r.Cells[0].Value.ToString();
                             if (csv_fieldname.Equals(_name))
                             {
-                                Attr_XPath = (string)r.Cells[1].Value;
+                                Attr_XPath = r.Cells[1].Value as string;
                                 Attr_Trim = (bool)r.Cells[2].Value;
                                 Attr_Merge = (bool)r.Cells[3].Value;
                                 break;
@@ -406,8 +406,8 @@ namespace CalreTo.Data.Import.XML
                     XmlElement xmlAufbau = xml.CreateElement("Aufbau");
                     foreach (DataGridViewRow r in config_form.xml_aufbau_dataGridView.Rows)
                     {
-                        string cell_stichwort = (string)r.Cells[0].Value ?? "";
-                        string cell_xpath = (string)r.Cells[1].Value ?? "";
+                        string cell_stichwort = r.Cells[0].Value as string ?? "";
+                        string cell_xpath = r.Cells[1].Value as string ?? "";
                         bool cell_trim = (bool?)r.Cells[2].Value ?? false;
                         bool cell_merge = (bool?)r.Cells[3].Value ?? false;
 
@@ -423,8 +423,8 @@ namespace CalreTo.Data.Import.XML
                     XmlElement xmlNamespace = xml.CreateElement("Namespace");
                     foreach (DataGridViewRow r in config_form.xml_namespace_dataGridView.Rows)
                     {
-                        string cell_prefix = (string)r.Cells[0].Value ?? "";
-                        string cell_uri = (string)r.Cells[1].Value ?? "";
+                        string cell_prefix = r.Cells[0].Value as string ?? "";
+                        string cell_uri = r.Cells[1].Value as string ?? "";
 
                         XmlElement zeile = xml.CreateElement("Zeile");
                         zeile.AppendChild(Shared_Tools.getXmlElement(xml, "Prefix", cell_prefix));
