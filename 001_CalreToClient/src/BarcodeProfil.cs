@@ -154,13 +154,13 @@ namespace CalreTo.Client {
                     }
                 }
                 for (int i = 0; i < Enum.GetValues(typeof(Barcode_Typ)).Length; i++) {
-                    string String = (Enum.GetNames(typeof(Barcode_Typ)))[i];
-                    int Int = ((int[])Enum.GetValues(typeof(Barcode_Typ)))[i];
+                    string typ_name = (Enum.GetNames(typeof(Barcode_Typ)))[i];
+                    int typ_wert = ((int[])Enum.GetValues(typeof(Barcode_Typ)))[i];
                     // The first Barcode_Typ member stands for all types and gets a readable name.
                     if (i == 0) { // ist ALL
-                        String = "Alle Barcodetypen";
+                        typ_name = "Alle Barcodetypen";
                     }
-                    DataWrapper dw = new DataWrapper(String, Int);
+                    DataWrapper dw = new DataWrapper(typ_name, typ_wert);
                     barcode_typ_comboBox.Items.Add(dw);
                 }
                 // Frames are added while OnSelectRahmen is not yet subscribed. The forced call
@@ -543,11 +543,11 @@ namespace CalreTo.Client {
         private void rahmen_loeschen_button_Click(object sender, EventArgs e) {
             try {
                 if (MessageBox.Show($"Sind sie sicher?", "Frage?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
-                    int rahemn_index = ((DataWrapper)rahmen_comboBox.SelectedItem).id.Value;
+                    int rahmen_index = ((DataWrapper)rahmen_comboBox.SelectedItem).id.Value;
                     // The index is cleared before deleting. Any reselection that follows must not
                     // write the form's values into the frame that moves up into this position.
                     akt_rahmen_id = -1;
-                    viewer_pictureBox.DeleteRahmen(rahemn_index);
+                    viewer_pictureBox.DeleteRahmen(rahmen_index);
                 }
             } catch (Exception ex) {
                 MessageBox.Show($"Es ist ein Fehler aufgetreten!\r\n-> {ex.Message}", "ERROR!", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -38,7 +38,7 @@ namespace CalreTo.Client
 		private MouseDownType mouse_is_down = MouseDownType.not_down;
 		private Rectangle mouse_rectangle = new Rectangle();
 		private RectangleF mouse_rectangle_original = new RectangleF();
-		private bool mouse_rectange_has_min_size = false;
+		private bool mouse_rectangle_has_min_size = false;
 
 		private const double POSITION_ZERO = 0; //The value of a rectangle, corresponding to zero in the real image.
 		private const double POSITION_BASE = 100; //The value of a rectangle, corresponding to 100% in the real image.
@@ -144,20 +144,20 @@ namespace CalreTo.Client
 						// Converts the drawn pixel rectangle to percent of the page. The
 						// Image.Width factors cancel, so this is 100 * (x - left) / width.
 						// Example: x 210, left 10, width 400 gives 50.
-						double contorl_x = POSITION_BASE * (Image.Width * (mouse_rectangle.Left - (double)image_bounds.Left) / image_bounds.Width) / Image.Width;
+						double control_x = POSITION_BASE * (Image.Width * (mouse_rectangle.Left - (double)image_bounds.Left) / image_bounds.Width) / Image.Width;
 						double control_y = POSITION_BASE * (Image.Height * (mouse_rectangle.Top - (double)image_bounds.Top) / image_bounds.Height) / Image.Height;
 						double control_x2 = POSITION_BASE * (Image.Width * (mouse_rectangle.Right - (double)image_bounds.Left) / image_bounds.Width) / Image.Width;
 						double control_y2 = POSITION_BASE * (Image.Height * (mouse_rectangle.Bottom - (double)image_bounds.Top) / image_bounds.Height) / Image.Height;
 
 						// Rounded to two decimals so stored zones keep a fixed precision. Move and
 						// resize round the same way.
-						contorl_x = Math.Round(contorl_x, ROUND_PRECISION);
+						control_x = Math.Round(control_x, ROUND_PRECISION);
 						control_y = Math.Round(control_y, ROUND_PRECISION);
 						control_x2 = Math.Round(control_x2, ROUND_PRECISION);
 						control_y2 = Math.Round(control_y2, ROUND_PRECISION);
 
 						Rahmen neu_rahmen = new Rahmen();
-						neu_rahmen.rahmen = new RectangleF((float)contorl_x, (float)control_y, (float)(control_x2 - contorl_x), (float)(control_y2 - control_y));
+						neu_rahmen.rahmen = new RectangleF((float)control_x, (float)control_y, (float)(control_x2 - control_x), (float)(control_y2 - control_y));
 						neu_rahmen.passthrough_obj = null;
 						rahmen.Add(neu_rahmen);
 						SelectRahmen(rahmen.Count - 1, true, Event_Reason.Select_Internal);
@@ -165,39 +165,39 @@ namespace CalreTo.Client
 					// Menu zum aktivieren eines Rahmens anzeigen
 					if (mouse_rectangle.Height == 0 && mouse_rectangle.Width == 0)
 					{
-						System.Collections.Generic.List<int> razepta_list = new System.Collections.Generic.List<int>();
+						System.Collections.Generic.List<int> getroffene_rahmen = new System.Collections.Generic.List<int>();
 
 						// A 2x2 box around the click, in image-relative pixels. That is why the
 						// zone rectangles below are built without the image_bounds offset.
 						Rectangle click_rect = new Rectangle(e.X - image_bounds.Left - 1, e.Y - image_bounds.Top - 1, 2, 2);
 						for (int r = 0; r < rahmen.Count; r++)
 						{
-							Rahmen tmp_razepta = rahmen[r];
-							int rect_top    = (int)(tmp_razepta.rahmen.Top    * image_bounds.Height / POSITION_BASE);
-							int rect_left   = (int)(tmp_razepta.rahmen.Left   * image_bounds.Width  / POSITION_BASE);
-							int rect_bottom = (int)(tmp_razepta.rahmen.Bottom * image_bounds.Height / POSITION_BASE);
-							int rect_right  = (int)(tmp_razepta.rahmen.Right  * image_bounds.Width  / POSITION_BASE);
+							Rahmen tmp_rahmen = rahmen[r];
+							int rect_top    = (int)(tmp_rahmen.rahmen.Top    * image_bounds.Height / POSITION_BASE);
+							int rect_left   = (int)(tmp_rahmen.rahmen.Left   * image_bounds.Width  / POSITION_BASE);
+							int rect_bottom = (int)(tmp_rahmen.rahmen.Bottom * image_bounds.Height / POSITION_BASE);
+							int rect_right  = (int)(tmp_rahmen.rahmen.Right  * image_bounds.Width  / POSITION_BASE);
 							Rectangle tmp_rect = new Rectangle(rect_left, rect_top, rect_right - rect_left, rect_bottom - rect_top);
 
 							if (tmp_rect.IntersectsWith(click_rect))
-								razepta_list.Add(r);
+								getroffene_rahmen.Add(r);
 						}
 
-						if (razepta_list.Count == 1)
+						if (getroffene_rahmen.Count == 1)
 						{
-							SelectRahmen(razepta_list[0], true, Event_Reason.Click);
+							SelectRahmen(getroffene_rahmen[0], true, Event_Reason.Click);
 							Refresh();
 						}
 						// When zones overlap at the click, a menu lets the user choose one. Each
 						// item's Tag holds the zone index that the draw and click handlers read
 						// back.
-						if (razepta_list.Count > 1)
+						if (getroffene_rahmen.Count > 1)
 						{
 							ContextMenu tmp = new ContextMenu();
-							for (int i = 0; i < razepta_list.Count; i++)
+							for (int i = 0; i < getroffene_rahmen.Count; i++)
 							{
-								string text = "Rahmen " + (razepta_list[i] + 1).ToString();
-								Rahmen tmp_rahmen = rahmen[razepta_list[i]];
+								string text = "Rahmen " + (getroffene_rahmen[i] + 1).ToString();
+								Rahmen tmp_rahmen = rahmen[getroffene_rahmen[i]];
 								if (tmp_rahmen.passthrough_obj != null && tmp_rahmen.passthrough_obj.GetType() == typeof(BarcodeProfil_Erkennungsschema))
 								{
 									string erkennungsschema_bezeichnung = ((BarcodeProfil_Erkennungsschema)tmp_rahmen.passthrough_obj).bezeichnung;
@@ -206,7 +206,7 @@ namespace CalreTo.Client
 								}
 
 								MenuItem mi = new MenuItem(text);
-								mi.Tag = razepta_list[i];
+								mi.Tag = getroffene_rahmen[i];
 								mi.OwnerDraw = true;
 								mi.MeasureItem += Selektion_MenuItem_MeasureItem;
 								mi.DrawItem += Selektion_MenuItem_DrawItem;
@@ -222,7 +222,7 @@ namespace CalreTo.Client
 				// next move event sees not_down.
 				mouse_is_down = MouseDownType.not_down;
 				mouse_rectangle = new Rectangle();
-				mouse_rectange_has_min_size = false;
+				mouse_rectangle_has_min_size = false;
 				Refresh();
 			}
 		}
@@ -304,14 +304,14 @@ namespace CalreTo.Client
 				mouse_rectangle = new Rectangle(rect_x1, rect_y1, rect_x2 - rect_x1, rect_y2 - rect_y1);
 				// Same threshold as the create check in OnMouseUp. While it is false, the preview
 				// outline is drawn red.
-				mouse_rectange_has_min_size = mouse_rectangle.Width > FRAME_MIN_SIZE && mouse_rectangle.Height > FRAME_MIN_SIZE;
+				mouse_rectangle_has_min_size = mouse_rectangle.Width > FRAME_MIN_SIZE && mouse_rectangle.Height > FRAME_MIN_SIZE;
 				Refresh();
 			}
 			if (mouse_is_down != MouseDownType.not_down && mouse_is_down != MouseDownType.down_and_create_rahmen)
 			{
 				// Reached only for move and resize states, which OnMouseDown sets only when a zone
 				// is selected, so the index is valid here.
-				Rahmen selektiertes_razepta = rahmen[akt_rahmen_index];
+				Rahmen selektierter_rahmen = rahmen[akt_rahmen_index];
 
 				// Minimal mögliche Frame-Grösse in Pixel
 				double min_frame_rows = 1500.0 / (float)image_bounds.Height;	// 1500px / Bildzeilen
@@ -342,7 +342,7 @@ namespace CalreTo.Client
 						control_y = POSITION_BASE - control_height;
 
 					//Korrekturen speichern
-					selektiertes_razepta.rahmen = new RectangleF((float)control_x, (float)control_y, (float)control_width, (float)control_height);
+					selektierter_rahmen.rahmen = new RectangleF((float)control_x, (float)control_y, (float)control_width, (float)control_height);
 				}
 
 				if (mouse_is_down == MouseDownType.down_and_resize_nw)
@@ -380,7 +380,7 @@ namespace CalreTo.Client
 						rect_height = min_frame_rows;
 					}
 
-					selektiertes_razepta.rahmen = new RectangleF((float)rect_x, (float)rect_y, (float)rect_width, (float)rect_height);
+					selektierter_rahmen.rahmen = new RectangleF((float)rect_x, (float)rect_y, (float)rect_width, (float)rect_height);
 				}
 				if (mouse_is_down == MouseDownType.down_and_resize_ne)
 				{
@@ -409,7 +409,7 @@ namespace CalreTo.Client
 						rect_height = min_frame_rows;
 					}
 
-					selektiertes_razepta.rahmen = new RectangleF((float)rect_x, (float)rect_y, (float)rect_width, (float)rect_height);
+					selektierter_rahmen.rahmen = new RectangleF((float)rect_x, (float)rect_y, (float)rect_width, (float)rect_height);
 				}
 				if (mouse_is_down == MouseDownType.down_and_resize_sw)
 				{
@@ -436,7 +436,7 @@ namespace CalreTo.Client
 						rect_height = min_frame_rows;
 					}
 
-					selektiertes_razepta.rahmen = new RectangleF((float)rect_x, (float)rect_y, (float)rect_width, (float)rect_height);
+					selektierter_rahmen.rahmen = new RectangleF((float)rect_x, (float)rect_y, (float)rect_width, (float)rect_height);
 				}
 				if (mouse_is_down == MouseDownType.down_and_resize_se)
 				{
@@ -458,7 +458,7 @@ namespace CalreTo.Client
 						rect_height = min_frame_rows;
 					}
 
-					selektiertes_razepta.rahmen = new RectangleF((float)rect_x, (float)rect_y, (float)rect_width, (float)rect_height);
+					selektierter_rahmen.rahmen = new RectangleF((float)rect_x, (float)rect_y, (float)rect_width, (float)rect_height);
 				}
 
 				Refresh();
@@ -525,19 +525,19 @@ namespace CalreTo.Client
 				{
 					// For i == Count this reads the selected zone. If nothing is selected
 					// (akt_rahmen_index is -1), that extra pass is skipped by the check above.
-					Rahmen current_razepta = rahmen[rahmen.Count > i ? i : akt_rahmen_index];
-					int rect_top    = (int)(current_razepta.rahmen.Top    * image_bounds.Height / POSITION_BASE) + image_bounds.Top;
-					int rect_left   = (int)(current_razepta.rahmen.Left   * image_bounds.Width  / POSITION_BASE) + image_bounds.Left;
-					int rect_bottom = (int)(current_razepta.rahmen.Bottom * image_bounds.Height / POSITION_BASE) + image_bounds.Top;
-					int rect_right  = (int)(current_razepta.rahmen.Right  * image_bounds.Width  / POSITION_BASE) + image_bounds.Left;
+					Rahmen current_rahmen = rahmen[rahmen.Count > i ? i : akt_rahmen_index];
+					int rect_top    = (int)(current_rahmen.rahmen.Top    * image_bounds.Height / POSITION_BASE) + image_bounds.Top;
+					int rect_left   = (int)(current_rahmen.rahmen.Left   * image_bounds.Width  / POSITION_BASE) + image_bounds.Left;
+					int rect_bottom = (int)(current_rahmen.rahmen.Bottom * image_bounds.Height / POSITION_BASE) + image_bounds.Top;
+					int rect_right  = (int)(current_rahmen.rahmen.Right  * image_bounds.Width  / POSITION_BASE) + image_bounds.Left;
 					Rectangle rect = new Rectangle(rect_left, rect_top, rect_right - rect_left, rect_bottom - rect_top);
 
 					if (i == rahmen.Count)
 					{
 						Color fill_color_alpha = Color.LightGreen;
-						if (current_razepta.passthrough_obj != null && current_razepta.passthrough_obj.GetType() == typeof(BarcodeProfil_Erkennungsschema))
+						if (current_rahmen.passthrough_obj != null && current_rahmen.passthrough_obj.GetType() == typeof(BarcodeProfil_Erkennungsschema))
 						{
-							BarcodeProfil_Erkennungsschema tmp_erkennungsschema = (BarcodeProfil_Erkennungsschema)current_razepta.passthrough_obj;
+							BarcodeProfil_Erkennungsschema tmp_erkennungsschema = (BarcodeProfil_Erkennungsschema)current_rahmen.passthrough_obj;
 							fill_color_alpha = tmp_erkennungsschema.aktiv ? Color.LightGreen : Color.LightPink;
 							if (tmp_erkennungsschema.fallback)
 							{
@@ -572,8 +572,8 @@ namespace CalreTo.Client
 						{
 							if (j != akt_rahmen_index && (j < rahmen.Count || akt_rahmen_index >= 0))
 							{
-								Rahmen new_razepta = rahmen[rahmen.Count > j ? j : akt_rahmen_index];
-								if (current_razepta.rahmen.IntersectsWith(new_razepta.rahmen))
+								Rahmen other_rahmen = rahmen[rahmen.Count > j ? j : akt_rahmen_index];
+								if (current_rahmen.rahmen.IntersectsWith(other_rahmen.rahmen))
 								{
 									if (fill_color_alpha2 > FRAME_ALPHA_OVERLAY_DECREMENT)
 										fill_color_alpha2 -= FRAME_ALPHA_OVERLAY_DECREMENT;
@@ -625,7 +625,7 @@ namespace CalreTo.Client
 			if (mouse_is_down == MouseDownType.down_and_create_rahmen)
 			{
 				g.FillRectangle(new SolidBrush(Color.FromArgb(50, Color.LightGray)), mouse_rectangle);
-				g.DrawRectangle(mouse_rectange_has_min_size ? Pens.Black : Pens.Red, mouse_rectangle);
+				g.DrawRectangle(mouse_rectangle_has_min_size ? Pens.Black : Pens.Red, mouse_rectangle);
 			}
 		}
 
@@ -748,12 +748,12 @@ namespace CalreTo.Client
 			if (rahmen_index_neu < 0)
 				rahmen_index_neu = 0;
 
-			Rahmen tmp_razepta = rahmen[rahmen_index_alt];
-			rahmen.Remove(tmp_razepta);
-			rahmen.Insert(rahmen_index_neu, tmp_razepta);
+			Rahmen tmp_rahmen = rahmen[rahmen_index_alt];
+			rahmen.Remove(tmp_rahmen);
+			rahmen.Insert(rahmen_index_neu, tmp_rahmen);
 
 			if (OnSelectRahmen != null)
-				OnSelectRahmen(rahmen_index_neu, tmp_razepta, Event_Reason.Move);
+				OnSelectRahmen(rahmen_index_neu, tmp_rahmen, Event_Reason.Move);
 		}
 
 
