@@ -32,7 +32,7 @@ namespace CalreTo.Tools.ChangeBitness
                 {
                     uint OriginalFlags = 0;
                     uint ActualFlags = 0;
-                    uint PE32_HeaderOffset = 0;
+                    uint CorFlagsOffset = 0;
 
                     // Reader and writer share the stream and leave it open, so the using block
                     // alone disposes it.
@@ -63,22 +63,22 @@ namespace CalreTo.Tools.ChangeBitness
                     // SizeOfRawData and 20 PointerToRawData.
                     for (int Index = 0; Index < NumberOfSections; Index++)
                     {
-                        uint SeactionEntryBase = (uint)(SectionsTableOffset + Index * 40);
+                        uint SectionEntryBase = (uint)(SectionsTableOffset + Index * 40);
 
-                        uint SectionVA = BinaryReader_ReadUInt32AtPos(binReader, SeactionEntryBase + 12);
-                        uint SectionVS = BinaryReader_ReadUInt32AtPos(binReader, SeactionEntryBase + 16);
+                        uint SectionVA = BinaryReader_ReadUInt32AtPos(binReader, SectionEntryBase + 12);
+                        uint SectionRawSize = BinaryReader_ReadUInt32AtPos(binReader, SectionEntryBase + 16);
 
-                        if (RVA >= SectionVA && RVA < SectionVA + SectionVS)
+                        if (RVA >= SectionVA && RVA < SectionVA + SectionRawSize)
                         {
                             // The RVA is converted to a file offset: raw pointer + (RVA - section
                             // VA). The extra 16 skips cb, the runtime version and the metadata
                             // directory to reach the Flags field.
-                            PE32_HeaderOffset = BinaryReader_ReadUInt32AtPos(binReader, SeactionEntryBase + 20) + (RVA - SectionVA) + 16;
+                            CorFlagsOffset = BinaryReader_ReadUInt32AtPos(binReader, SectionEntryBase + 20) + (RVA - SectionVA) + 16;
                             break;
                         }
                     }
 
-                    OriginalFlags = BinaryReader_ReadUInt32AtPos(binReader, PE32_HeaderOffset);
+                    OriginalFlags = BinaryReader_ReadUInt32AtPos(binReader, CorFlagsOffset);
 
                     // 0x00000002 is 32BITREQUIRED and 0x00020000 is 32BITPREFERRED. Both are set
                     // together or cleared together.
@@ -86,7 +86,7 @@ namespace CalreTo.Tools.ChangeBitness
 
                     if (OriginalFlags != ActualFlags)
                     {
-                        s.Position = PE32_HeaderOffset;
+                        s.Position = CorFlagsOffset;
 
                         binWriter.Write(ActualFlags);
                         binWriter.Flush();
