@@ -263,12 +263,12 @@ namespace CalreTo.Server
 								// True means a failure tray GUID is configured but could not be
 								// resolved, so it blocks the profile; an empty or null GUID means
 								// no failure tray and is allowed.
-								bool fault_briefkorb_ok = ((profile[i].misserfolg_verschieben_in_briefkorb_guid != null) && (profile[i].misserfolg_verschieben_in_briefkorb_guid != String.Empty) && (filecabinet_fault == null));
+								bool fault_briefkorb_fehlt = ((profile[i].misserfolg_verschieben_in_briefkorb_guid != null) && (profile[i].misserfolg_verschieben_in_briefkorb_guid != String.Empty) && (filecabinet_fault == null));
 
 								// With a faulty profile only a status is set; the post program,
 								// status reset and temp cleanup are skipped and the loop continues
 								// with the next profile.
-								if ((filecabinet == null) || (autoindex_datasource == null) || (autoindex_datasource_opened == false) || (ext_database == null) || (ext_table == null) || fault_briefkorb_ok)
+								if ((filecabinet == null) || (autoindex_datasource == null) || (autoindex_datasource_opened == false) || (ext_database == null) || (ext_table == null) || fault_briefkorb_fehlt)
 								{
 									Console.WriteLine("-> Einstellungen sind fehlerhaft!");
 									Console.WriteLine("   -> Archiv: " + (filecabinet != null ? "OK" : "ERROR!"));
@@ -287,7 +287,7 @@ namespace CalreTo.Server
 									}
 									// Printed as OK when the failure tray is either unset or
 									// resolved.
-									Console.WriteLine("   -> Misserfolg Briefkorb: " + (!fault_briefkorb_ok ? "OK" : "ERROR!"));
+									Console.WriteLine("   -> Misserfolg Briefkorb: " + (!fault_briefkorb_fehlt ? "OK" : "ERROR!"));
 									Remoting.parent.status_no = 1;
 									Remoting.parent.status_text += " (ERROR!)";
 									Remoting.parent.status_exception = new CalreTo.Remoting.StatusException("Die Einstellungen von Profil: \"" + profile[i].profilname + "\" sind fehlerhaft. Bitte überprüfen sie die Profilkonfiguration!");
@@ -352,7 +352,7 @@ namespace CalreTo.Server
 										{
 											ThreadMonitor.Update();
 
-											bool todelete = false;
+											bool treffer = false;
 											Remoting.parent.status_text = "[" + (i4 + 1).ToString() + "/" + ResultList.Items.Count.ToString() + "]: Dokument wird indexiert...";
 											// Example: item 3 of 8 gives (3 * 100) / 8 = 37 with
 											// integer division; the last item always gives 100.
@@ -491,7 +491,7 @@ namespace CalreTo.Server
 												// Set only when the reader returned a row; it marks
 												// the document for the success tray and for the
 												// success count, even if no field was mapped.
-												todelete = true;
+												treffer = true;
 											}
 											else {
 
@@ -632,7 +632,7 @@ namespace CalreTo.Server
 													// Patchen
 													document.PutToFieldsRelationForDocumentIndexFields(patch_indexfields);
 
-													if (todelete)
+													if (treffer)
 													{
 														dok_erfolg++;
 													}
@@ -648,7 +648,7 @@ namespace CalreTo.Server
 											//  Verschieben der Dokumente
 											// -------------------------------------------
 
-											if (todelete && (filecabinet_success != null))
+											if (treffer && (filecabinet_success != null))
 											{
 												// Erfolgreich verschieben
 												DocumentsTransferInfo info = new DocumentsTransferInfo()
@@ -660,12 +660,12 @@ namespace CalreTo.Server
 
 												// A document with a match is moved to the success
 												// tray even when its index patch threw, because
-												// todelete is not reset in the catch.
+												// treffer is not reset in the catch.
 												Tools.RepairSystemIndexFields(filecabinet_success.PostToTransferRelationForDocumentsQueryResult(info).Items[0]);
 											}
 											// Without a failure tray, unmatched documents stay in
 											// the archive and are found again on the next run.
-											if (!todelete && (filecabinet_fault != null))
+											if (!treffer && (filecabinet_fault != null))
 											{
 												// Misserfolg verschieben
 												DocumentsTransferInfo info = new DocumentsTransferInfo()

@@ -52,7 +52,7 @@ namespace CalreTo.Server
                     {
                         if ( !Directory.Exists(temp_pfad) ) Directory.CreateDirectory(temp_pfad);
 
-                        DWFileCabinet archive_default = null;
+                        DWFileCabinet default_basket = null;
 
                         for ( int pi = 0; pi < profile.Count; pi++ )
                         {
@@ -198,9 +198,9 @@ namespace CalreTo.Server
 
                                             try
                                             {
-                                                archive_default = DocuWareHelper.GetDefaultWebBasket();
+                                                default_basket = DocuWareHelper.GetDefaultWebBasket();
 
-                                                Shared_Tools.Assert(archive_default != null);
+                                                Shared_Tools.Assert(default_basket != null);
                                             }
                                             catch ( Exception )
                                             {
@@ -228,7 +228,7 @@ namespace CalreTo.Server
                                                 DWFileCabinet archive = null;
                                                 DWFileCabinet basket = null;
 
-                                                bool archive_default_use = false;
+                                                bool default_basket_use = false;
 
                                                 if ( document.archiv_guid != null && document.archiv_guid.Length > 0 )
                                                 {
@@ -250,19 +250,19 @@ namespace CalreTo.Server
                                                     {
                                                         Console.WriteLine("[" + DateTime.Now.ToString() + "][" + pi.ToString() + "]: Warnung: Briefkorb mit Id: \"" + document.basket_guid + "\" wurde nicht gefunden.");
 
-                                                        archive_default_use = true;
+                                                        default_basket_use = true;
 
                                                         import_status = IImportDataSource.ImportStatus.erfolgreich_mit_fehlern;
                                                     }
                                                 }
 
-                                                if ( archive_default_use || (basket == null && archive == null) )
+                                                if ( default_basket_use || (basket == null && archive == null) )
                                                 {
                                                     Console.WriteLine("[" + DateTime.Now.ToString() + "][" + pi.ToString() + "]: Warnung: Der Standardbriefkorb wird für die Ablage genutzt.");
 
-                                                    Shared_Tools.Assert(archive_default != null, "Es ist kein Standardbriefkorb vorhanden. Der Import des Dokuments kann nicht durchgeführt werden.");
+                                                    Shared_Tools.Assert(default_basket != null, "Es ist kein Standardbriefkorb vorhanden. Der Import des Dokuments kann nicht durchgeführt werden.");
 
-                                                    basket = archive_default;
+                                                    basket = default_basket;
 
                                                     import_status = IImportDataSource.ImportStatus.erfolgreich_mit_fehlern;
                                                 }

@@ -300,13 +300,13 @@ namespace CalreTo.Server
                 {
                     lastProcessedMinute = dt;
 
-                    var formularablagenpfad_copy = (Config)CalreTo.Remoting.Config.me;
-                    bool gc_flag = !Monitor.TryEnter(lock_obj);
+                    var config = (Config)CalreTo.Remoting.Config.me;
+                    bool lock_belegt = !Monitor.TryEnter(lock_obj);
                     #region GC-Workaround: lokale Nutzung einer zusätzlichen Referenz
 
-                    // wenn gc_flag true ist, dann ist der Lock noch standhaft
+                    // wenn lock_belegt true ist, dann ist der Lock noch standhaft
                     // so können wir also diese Zeile ohne Monitor.Exit lassen
-                    if(gc_flag == false) Monitor.Exit(lock_obj);
+                    if(lock_belegt == false) Monitor.Exit(lock_obj);
                     #endregion
 
                     if(force_reset_queue == true)
@@ -326,9 +326,9 @@ namespace CalreTo.Server
                         List<RunnableProfil> profil_list;
                         switch(i)
                         {
-                            case 0: profil_list = formularablagenpfad_copy.import_profile.Select(p => (RunnableProfil)p).ToList(); break;
-                            case 1: profil_list = formularablagenpfad_copy.barcode_profile.Select(p => (RunnableProfil)p).ToList(); break;
-                            case 2: profil_list = formularablagenpfad_copy.autoindex_profile.Select(p => (RunnableProfil)p).ToList(); break;
+                            case 0: profil_list = config.import_profile.Select(p => (RunnableProfil)p).ToList(); break;
+                            case 1: profil_list = config.barcode_profile.Select(p => (RunnableProfil)p).ToList(); break;
+                            case 2: profil_list = config.autoindex_profile.Select(p => (RunnableProfil)p).ToList(); break;
                             default: throw new Exception();
                         }
 
@@ -346,7 +346,7 @@ namespace CalreTo.Server
 
                     if(execution_queue.Count > 0)
                     {
-                        if(gc_flag == false)
+                        if(lock_belegt == false)
                         {
                             #region wenn GarbageCollector inaktiv ist, werden Profile ausgeführt
                             for(int i = 0; i < 3; i++)
