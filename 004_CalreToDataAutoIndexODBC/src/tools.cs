@@ -143,7 +143,7 @@ namespace CalreTo.Data.AutoIndex.ODBC
 
                 switch (driver)
                 {
-                    case "odbcjt32.dll": //Jeton4
+                    case "odbcjt32.dll": //Jet 4.0
                         rueckgabe = new DriverInfos("[", "]");
                         break;
                     case "sqlsrv32.dll": //MSSQL2000
