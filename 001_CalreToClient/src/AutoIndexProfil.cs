@@ -15,8 +15,7 @@ namespace CalreTo.Client
 	internal partial class AutoIndexProfil : Form
 	{
 		/// <summary>
-		/// Column order shared by all four grids as laid out in the designer. Several places index
-		/// cells by raw 3 and 4, which must stay equal to Zuweisungsart and Wert.
+		/// Column order shared by all four grids as laid out in the designer.
 		/// </summary>
 		private enum Zuweisung_DGV_Columns
 		{
@@ -391,7 +390,7 @@ namespace CalreTo.Client
 						{
 							// The cell holds a value whose text is compared with each item's text,
 							// ignoring case. The first match wins.
-							if (dgv_temp.Rows[j].Cells[3].Value.ToString().Equals(comboBoxColumn_temp.Items[k].ToString(), StringComparison.InvariantCultureIgnoreCase))
+							if (dgv_temp.Rows[j].Cells[(int)Zuweisung_DGV_Columns.Zuweisungsart].Value.ToString().Equals(comboBoxColumn_temp.Items[k].ToString(), StringComparison.InvariantCultureIgnoreCase))
 							{
 								var dw_temp_data = ((DataWrapper)comboBoxColumn_temp.Items[k]).data;
 								var dw_temp_data_toString = "";
@@ -408,8 +407,8 @@ namespace CalreTo.Client
 							}
 						}
 
-						// A row whose type matches no item, or resolves to 0, is not saved at all.
-						if (dgv_rowcell_cell3_value_datawrapper_id != 0)
+						// A row whose type matches no item, or resolves to keine_zuweisung, is not saved at all.
+						if (dgv_rowcell_cell3_value_datawrapper_id != Remoting.Feld_Zuweisungsart.keine_zuweisung)
 						{
 							Remoting.Zuweisung zuweisung_temp = new Remoting.Zuweisung();
 							// For this type the saved wert is the chosen item's name, not the Wert
@@ -417,14 +416,14 @@ namespace CalreTo.Client
 							// DBFieldName in the link grid.
 							if (dgv_rowcell_cell3_value_datawrapper_id == Remoting.Feld_Zuweisungsart.db_feld) //Ausnahmebehandlung wg. Umbenennung vom Indexfeld!
 							{
-								zuweisung_temp.dbfieldname = dgv_temp.Rows[j].Cells[1].Value.ToString();
+								zuweisung_temp.dbfieldname = dgv_temp.Rows[j].Cells[(int)Zuweisung_DGV_Columns.DBFieldName].Value.ToString();
 								zuweisung_temp.zuweisungsart = dgv_rowcell_cell3_value_datawrapper_id;
 								zuweisung_temp.wert = dgv_rowcell_cell3_value_datawrapper_data;
 							}
 							else
 							{
-								var zuweisung_temp_wert = dgv_temp.Rows[j].Cells[4].Value;
-								zuweisung_temp.dbfieldname = dgv_temp.Rows[j].Cells[1].Value.ToString();
+								var zuweisung_temp_wert = dgv_temp.Rows[j].Cells[(int)Zuweisung_DGV_Columns.Wert].Value;
+								zuweisung_temp.dbfieldname = dgv_temp.Rows[j].Cells[(int)Zuweisung_DGV_Columns.DBFieldName].Value.ToString();
 								zuweisung_temp.zuweisungsart = dgv_rowcell_cell3_value_datawrapper_id;
 								zuweisung_temp.wert = zuweisung_temp_wert == null ? "" : zuweisung_temp_wert.ToString();
 							}
@@ -962,7 +961,7 @@ namespace CalreTo.Client
 								this.suche_dataGridView.Rows.Add(row);
 								if (docuware_feld.Scope == DocuWare.Platform.ServerClient.FileCabinetFieldScope.System)
 								{
-									this.suche_dataGridView.Rows[this.suche_dataGridView.Rows.Count - 1].Cells[2].Style.ForeColor = Color.DarkRed;
+									this.suche_dataGridView.Rows[this.suche_dataGridView.Rows.Count - 1].Cells[(int)Zuweisung_DGV_Columns.Feld].Style.ForeColor = Color.DarkRed;
 								}
 							}
 
@@ -1082,7 +1081,7 @@ namespace CalreTo.Client
 								object dgv_row_cell_value = null;
 								for (int k = 0; k < dgv_temp.Rows.Count; k++)
 								{
-									if (dgv_temp.Rows[k].Cells[1].Value.ToString().Equals(zuweisungen_temp[j].dbfieldname, StringComparison.InvariantCultureIgnoreCase))
+									if (dgv_temp.Rows[k].Cells[(int)Zuweisung_DGV_Columns.DBFieldName].Value.ToString().Equals(zuweisungen_temp[j].dbfieldname, StringComparison.InvariantCultureIgnoreCase))
 									{
 										dgv_row_index = k;
 										break;
@@ -1127,7 +1126,7 @@ namespace CalreTo.Client
 								{
 									if (dgv_temp != verknuepfung_dataGridView)
 									{
-										dgv_temp.Rows[dgv_row_index].Cells[3].Value = dgv_row_cell_value;
+										dgv_temp.Rows[dgv_row_index].Cells[(int)Zuweisung_DGV_Columns.Zuweisungsart].Value = dgv_row_cell_value;
 									}
 									else
 									{
@@ -1140,7 +1139,7 @@ namespace CalreTo.Client
 										{
 											if (((DataWrapper)comboBoxColumn_temp.Items[k]).data != null && ((DataWrapper)comboBoxColumn_temp.Items[k]).data.ToString().Equals(suche, StringComparison.InvariantCultureIgnoreCase))
 											{
-												dgv_temp.Rows[dgv_row_index].Cells[3].Value = comboBoxColumn_temp.Items[k];
+												dgv_temp.Rows[dgv_row_index].Cells[(int)Zuweisung_DGV_Columns.Zuweisungsart].Value = comboBoxColumn_temp.Items[k];
 												break;
 											}
 
@@ -1150,13 +1149,13 @@ namespace CalreTo.Client
 								else
 								{
 									//normaler modus
-									dgv_temp.Rows[dgv_row_index].Cells[3].Value = dgv_row_cell_value;
+									dgv_temp.Rows[dgv_row_index].Cells[(int)Zuweisung_DGV_Columns.Zuweisungsart].Value = dgv_row_cell_value;
 								}
 
 								// The stored wert goes into every restored row. The dirty-state
 								// call after this loop blanks it again for every type except
 								// "fester Wert".
-								dgv_temp.Rows[dgv_row_index].Cells[4].Value = zuweisungen_temp[j].wert;
+								dgv_temp.Rows[dgv_row_index].Cells[(int)Zuweisung_DGV_Columns.Wert].Value = zuweisungen_temp[j].wert;
 							}
 
 							all_dataGridView_CurrentCellDirtyStateChanged(dgv_temp, new EventArgs());
@@ -1295,7 +1294,7 @@ namespace CalreTo.Client
 
 			if (e.ColumnIndex == (int)Zuweisung_DGV_Columns.Zuweisungsart)
 			{
-				all_dataGridView_zuweisung_beginedit = dgv.Rows[e.RowIndex].Cells[3].Value.ToString();
+				all_dataGridView_zuweisung_beginedit = dgv.Rows[e.RowIndex].Cells[(int)Zuweisung_DGV_Columns.Zuweisungsart].Value.ToString();
 			}
 		}
 
@@ -1307,13 +1306,13 @@ namespace CalreTo.Client
 				if (e.ColumnIndex == (int)Zuweisung_DGV_Columns.Zuweisungsart)
 				{
 					DataGridView dgv = (DataGridView)sender;
-					string value_new = dgv.Rows[e.RowIndex].Cells[3].Value.ToString();
+					string value_new = dgv.Rows[e.RowIndex].Cells[(int)Zuweisung_DGV_Columns.Zuweisungsart].Value.ToString();
 
 					if (!all_dataGridView_zuweisung_beginedit.Equals(value_new))
 					{
 						// A changed type drops the old value so it cannot be saved with the wrong
 						// type.
-						dgv.Rows[e.RowIndex].Cells[4].Value = null;
+						dgv.Rows[e.RowIndex].Cells[(int)Zuweisung_DGV_Columns.Wert].Value = null;
 					}
 				}
 			}
@@ -1339,8 +1338,8 @@ namespace CalreTo.Client
 
 				for (int i = 0; i < dgv.Rows.Count; i++)
 				{
-					DataGridViewTextBoxCell cell_val = (DataGridViewTextBoxCell)dgv.Rows[i].Cells[4]; //wert
-					DataGridViewComboBoxCell cell_combobox = (DataGridViewComboBoxCell)dgv.Rows[i].Cells[3]; //zuweisungsart
+					DataGridViewTextBoxCell cell_val = (DataGridViewTextBoxCell)dgv.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Wert]; //wert
+					DataGridViewComboBoxCell cell_combobox = (DataGridViewComboBoxCell)dgv.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Zuweisungsart]; //zuweisungsart
 
 					Remoting.Feld_Zuweisungsart cell_combobox_value_id = 0;
 					for (int j = 0; j < cell_combobox.Items.Count; j++)

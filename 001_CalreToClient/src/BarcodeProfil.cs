@@ -701,7 +701,7 @@ namespace CalreTo.Client {
                 erkennungsschema.zuweisungen = new List<Zuweisung>();
                 for (int i = 0; i < zuweisungen_dataGridView.Rows.Count; i++) {
                     string dbfieldname = zuweisungen_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.DBFieldName].Value.ToString();
-                    Feld_Zuweisungsart zuweisungsart = 0;
+                    Feld_Zuweisungsart zuweisungsart = Feld_Zuweisungsart.keine_zuweisung;
                     string wert = zuweisungen_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Wert].Value != null ? zuweisungen_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Wert].Value.ToString() : "";
                     for (int j = 0; j < Zuweisungsart_Column.Items.Count; j++) {
                         if (zuweisungen_dataGridView.Rows[i].Cells[(int)Zuweisung_DGV_Columns.Zuweisungsart].Value.ToString().Equals(((DataWrapper)Zuweisungsart_Column.Items[j]).text)) {
@@ -1126,7 +1126,7 @@ namespace CalreTo.Client {
         private void zuweisungen_dataGridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e) {
             if (e.RowIndex < 0 || e.ColumnIndex < 0) { return; }
             if (e.ColumnIndex != (int)Zuweisung_DGV_Columns.Wert) { return; }
-            Feld_Zuweisungsart zuweisungsart = 0;
+            Feld_Zuweisungsart zuweisungsart = Feld_Zuweisungsart.keine_zuweisung;
             for (int j = 0; j < Zuweisungsart_Column.Items.Count; j++) {
                 if (zuweisungen_dataGridView.Rows[e.RowIndex].Cells[(int)Zuweisung_DGV_Columns.Zuweisungsart].Value.ToString().Equals(((DataWrapper)Zuweisungsart_Column.Items[j]).text)) {
                     zuweisungsart = (Feld_Zuweisungsart)((DataWrapper)Zuweisungsart_Column.Items[j]).id.Value;
@@ -1192,7 +1192,7 @@ namespace CalreTo.Client {
         private void CheckWerte() {
             try {
                 for (int i = 0; i < zuweisungen_dataGridView.Rows.Count; i++) {
-                    Feld_Zuweisungsart zuweisungsart = 0;
+                    Feld_Zuweisungsart zuweisungsart = Feld_Zuweisungsart.keine_zuweisung;
                     bool check;
                     string wert;
                     DWFieldType dbfeldtyp;
