@@ -66,7 +66,7 @@ namespace CalreTo.Data.Import.XML
             List<string> l = new List<string>();
             foreach (DataGridViewRow r in config_form.xml_aufbau_dataGridView.Rows)
             {
-                string name = (r.Cells[0].Value ?? "").ToString();
+                string name = (r.Cells[(int)DataSource_Form.Xml_Aufbau_DGV.Name].Value ?? "").ToString();
                 if (name.Length > 0) { l.Add(name); }
             }
             return l;
@@ -190,8 +190,8 @@ namespace CalreTo.Data.Import.XML
                 context.AddNamespace("Ext", "https://www.dorleza.com/xpath_extensions");
                 foreach (DataGridViewRow r in config_form.xml_namespace_dataGridView.Rows)
                 {
-                    string ns_prefix = r.Cells[0].Value as string ?? "";
-                    string ns_uri = r.Cells[1].Value as string ?? "";
+                    string ns_prefix = r.Cells[(int)DataSource_Form.Xml_Namespace_DGV.Prefix].Value as string ?? "";
+                    string ns_uri = r.Cells[(int)DataSource_Form.Xml_Namespace_DGV.Uri].Value as string ?? "";
                     if (ns_prefix.Length > 0 && ns_uri.Length > 0)
                     {
                         context.AddNamespace(ns_prefix, ns_uri);
@@ -258,12 +258,12 @@ namespace CalreTo.Data.Import.XML
                         values.Clear();
                         foreach (DataGridViewRow r in config_form.xml_aufbau_dataGridView.Rows)
                         {
-                            string _name = r.Cells[0].Value.ToString();
+                            string _name = r.Cells[(int)DataSource_Form.Xml_Aufbau_DGV.Name].Value.ToString();
                             if (csv_fieldname.Equals(_name))
                             {
-                                Attr_XPath = r.Cells[1].Value as string;
-                                Attr_Trim = (bool)r.Cells[2].Value;
-                                Attr_Merge = (bool)r.Cells[3].Value;
+                                Attr_XPath = r.Cells[(int)DataSource_Form.Xml_Aufbau_DGV.XPath].Value as string;
+                                Attr_Trim = (bool)r.Cells[(int)DataSource_Form.Xml_Aufbau_DGV.Flag_Trim].Value;
+                                Attr_Merge = (bool)r.Cells[(int)DataSource_Form.Xml_Aufbau_DGV.Flag_Merge].Value;
                                 break;
                             }
                         }
@@ -406,10 +406,10 @@ namespace CalreTo.Data.Import.XML
                     XmlElement xmlAufbau = xml.CreateElement("Aufbau");
                     foreach (DataGridViewRow r in config_form.xml_aufbau_dataGridView.Rows)
                     {
-                        string cell_stichwort = r.Cells[0].Value as string ?? "";
-                        string cell_xpath = r.Cells[1].Value as string ?? "";
-                        bool cell_trim = (bool?)r.Cells[2].Value ?? false;
-                        bool cell_merge = (bool?)r.Cells[3].Value ?? false;
+                        string cell_stichwort = r.Cells[(int)DataSource_Form.Xml_Aufbau_DGV.Name].Value as string ?? "";
+                        string cell_xpath = r.Cells[(int)DataSource_Form.Xml_Aufbau_DGV.XPath].Value as string ?? "";
+                        bool cell_trim = (bool?)r.Cells[(int)DataSource_Form.Xml_Aufbau_DGV.Flag_Trim].Value ?? false;
+                        bool cell_merge = (bool?)r.Cells[(int)DataSource_Form.Xml_Aufbau_DGV.Flag_Merge].Value ?? false;
 
                         XmlElement zeile = xml.CreateElement("Zeile");
                         zeile.AppendChild(Shared_Tools.getXmlElement(xml, "Name", cell_stichwort));
@@ -423,8 +423,8 @@ namespace CalreTo.Data.Import.XML
                     XmlElement xmlNamespace = xml.CreateElement("Namespace");
                     foreach (DataGridViewRow r in config_form.xml_namespace_dataGridView.Rows)
                     {
-                        string cell_prefix = r.Cells[0].Value as string ?? "";
-                        string cell_uri = r.Cells[1].Value as string ?? "";
+                        string cell_prefix = r.Cells[(int)DataSource_Form.Xml_Namespace_DGV.Prefix].Value as string ?? "";
+                        string cell_uri = r.Cells[(int)DataSource_Form.Xml_Namespace_DGV.Uri].Value as string ?? "";
 
                         XmlElement zeile = xml.CreateElement("Zeile");
                         zeile.AppendChild(Shared_Tools.getXmlElement(xml, "Prefix", cell_prefix));

@@ -118,10 +118,10 @@ namespace CalreTo.Data.Import.XML
             // The slots follow the Xml_Aufbau_DGV order. The Trim and Merge checkbox columns get
             // false instead of null.
             object[] row = new object[xml_aufbau_dataGridView.ColumnCount];
-            row[0] = "";
-            row[1] = "";
-            row[2] = false;
-            row[3] = false;
+            row[(int)Xml_Aufbau_DGV.Name] = "";
+            row[(int)Xml_Aufbau_DGV.XPath] = "";
+            row[(int)Xml_Aufbau_DGV.Flag_Trim] = false;
+            row[(int)Xml_Aufbau_DGV.Flag_Merge] = false;
 
             xml_aufbau_dataGridView.Rows.Add(row);
         }
@@ -138,8 +138,8 @@ namespace CalreTo.Data.Import.XML
         private void xml_namespace_add_row_button_Click(object sender, EventArgs e)
         {
             object[] row = new object[xml_namespace_dataGridView.ColumnCount];
-            row[0] = "";
-            row[1] = "";
+            row[(int)Xml_Namespace_DGV.Prefix] = "";
+            row[(int)Xml_Namespace_DGV.Uri] = "";
 
             xml_namespace_dataGridView.Rows.Add(row);
         }
