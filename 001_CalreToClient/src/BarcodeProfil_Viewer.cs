@@ -624,7 +624,7 @@ namespace CalreTo.Client
 
 			if (mouse_is_down == MouseDownType.down_and_create_rahmen)
 			{
-				g.FillRectangle(new SolidBrush(Color.FromArgb(50, Color.LightGray)), mouse_rectangle);
+				g.FillRectangle(new SolidBrush(Color.FromArgb(FRAME_ALPHA_ONCREATE, Color.LightGray)), mouse_rectangle);
 				g.DrawRectangle(mouse_rectangle_has_min_size ? Pens.Black : Pens.Red, mouse_rectangle);
 			}
 		}

@@ -20,7 +20,7 @@ namespace CalreTo.Data.AutoIndex.ODBC
 
             // Setting the index raises SelectedIndexChanged, which starts the form in table/view
             // mode with both query boxes read-only and empty.
-            this.abfrage_typ_comboBox.SelectedIndex = 0;
+            this.abfrage_typ_comboBox.SelectedIndex = (int)DataSource.AbfrageTyp.Tabelle;
         }
 
         private void abfrage_typ_comboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -29,13 +29,13 @@ namespace CalreTo.Data.AutoIndex.ODBC
             // switching back.
             switch (this.abfrage_typ_comboBox.SelectedIndex)
             {
-                case 0:
+                case (int)DataSource.AbfrageTyp.Tabelle:
                     this.sql_abfrage_textBox.ReadOnly = true;
                     this.bedingung_textBox.ReadOnly = true;
                     this.sql_abfrage_textBox.Text = "";
                     this.bedingung_textBox.Text = "";
                     break;
-                case 1:
+                case (int)DataSource.AbfrageTyp.SQL_Abfrage:
                     this.sql_abfrage_textBox.ReadOnly = false;
                     this.bedingung_textBox.ReadOnly = false;
                     this.sql_abfrage_textBox.Text = "";

@@ -378,9 +378,9 @@ namespace CalreTo.Data.Import.FilesOnly
 
                             if (wert.ToString().StartsWith(prefix))
                             {
-                                // 7 is the length of "RegEx #". The number is used directly as the
-                                // enum value for the collection lookup.
-                                var i = int.Parse(wert.ToString().Substring(7));
+                                // The number is used directly as the enum value for the collection
+                                // lookup.
+                                var i = int.Parse(wert.ToString().Substring(prefix.Length));
                                 Tools.RegexCollectionEntry regex = null;
 
                                 regex_collection.TryGetValue((Tools.RegexCollectionEntryType)i, out regex);

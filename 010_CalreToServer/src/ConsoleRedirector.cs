@@ -221,7 +221,7 @@ namespace CalreTo.Server
                             if(z1 == zeile_pointer || data[z1] == null) continue;
 
                             char letzte_farbe = '\x00';
-                            for(int c = 0; c < data[z1][0].Length; c++)
+                            for(int c = 0; c < data[z1][(int)Datentyp.Zeichen].Length; c++)
                             {
                                 char zeichen = data[z1][(int)Datentyp.Zeichen][c];
                                 char farbe = data[z1][(int)Datentyp.Farbe][c];
