@@ -36,7 +36,7 @@ namespace CalreTo.Server
           // banned addresses are disconnected at once
           if (this.socket_config.fail2ban_enabled && this.fail2ban.IsBanned(this.ipaddress))
           {
-            Console.WriteLine("[{0}][SocketHandler]: Verbindung von gesperrter IP: \"{1}\" wurde getrennt.", (object) DateTime.Now, (object) this.ipaddress);
+            Console.WriteLine("[{0}][SocketHandler]: Verbindung von gesperrter IP: \"{1}\" wurde getrennt.", DateTime.Now, this.ipaddress);
             return;
           }
 
@@ -92,7 +92,7 @@ namespace CalreTo.Server
         }
         catch (Exception ex)
         {
-          Console.WriteLine("[{0}][SocketHandler]: Exception!\r\n-> {1}", (object) DateTime.Now, (object) ex.Message);
+          Console.WriteLine("[{0}][SocketHandler]: Exception!\r\n-> {1}", DateTime.Now, ex.Message);
         }
         finally
         {
@@ -139,7 +139,7 @@ namespace CalreTo.Server
                 byte[] enc = rsa.Encrypt(aes_data.Skip(i).Take(block).ToArray(), true);
                 aes_data_enc.Write(enc, 0, enc.Length);
               }
-              Console.WriteLine("[{0}][SocketHandler]: Verschlüsselung für IP: \"{1}\" aktiviert.", (object) DateTime.Now, (object) this.ipaddress);
+              Console.WriteLine("[{0}][SocketHandler]: Verschlüsselung für IP: \"{1}\" aktiviert.", DateTime.Now, this.ipaddress);
               return new SocketCommunication.EnableEncryption_Response() { aes_data_enc = aes_data_enc.ToArray() };
             }
 
@@ -147,7 +147,7 @@ namespace CalreTo.Server
             Shared_Tools.Assert(QuickFinderLicensed(), "Das Modul: \"QuickFinder\" ist nicht lizenziert.");
             var comparer = new EqualityComparer.Berechtigung();
             var profile = Config.me.quickfinder_profile.Where(p => p.aktiv && p.berechtigungen.Any(b => request.berechtigungen.Contains(b, comparer))).ToList();
-            Console.WriteLine("[{0}][SocketHandler]: {1} QuickFinder-Profil(e) an IP: \"{2}\" übermittelt.", (object) DateTime.Now, (object) profile.Count, (object) this.ipaddress);
+            Console.WriteLine("[{0}][SocketHandler]: {1} QuickFinder-Profil(e) an IP: \"{2}\" übermittelt.", DateTime.Now, profile.Count, this.ipaddress);
             return new SocketCommunication.GetQuickFinderProfiles_Response() { profile = profile };
 
           case SocketCommunication.GetTextFromImage_Request request:
@@ -162,7 +162,7 @@ namespace CalreTo.Server
               }
             }
             string text = TesseractOCR.GetTextFromImage(img_data);
-            Console.WriteLine("[{0}][SocketHandler]: OCR für IP: \"{1}\" ausgeführt ({2} Zeichen).", (object) DateTime.Now, (object) this.ipaddress, (object) text.Length);
+            Console.WriteLine("[{0}][SocketHandler]: OCR für IP: \"{1}\" ausgeführt ({2} Zeichen).", DateTime.Now, this.ipaddress, text.Length);
             return new SocketCommunication.GetTextFromImage_Response() { text = text };
 
           default:
@@ -178,7 +178,7 @@ namespace CalreTo.Server
 
       private void SendError(int error_code, string message)
       {
-        Console.WriteLine("[{0}][SocketHandler]: Fehler bei IP: \"{1}\"\r\n-> {2}", (object) DateTime.Now, (object) this.ipaddress, (object) message);
+        Console.WriteLine("[{0}][SocketHandler]: Fehler bei IP: \"{1}\"\r\n-> {2}", DateTime.Now, this.ipaddress, message);
         if (this.socket_config.fail2ban_enabled)
           this.fail2ban.AddSuspect(this.ipaddress);
         try

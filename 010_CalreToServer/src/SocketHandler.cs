@@ -34,7 +34,7 @@ namespace CalreTo.Server
         return;
       this.force_close = true;
       this.socket.Dispose();
-      this.socket = (Socket) null;
+      this.socket = null;
     }
 
     internal bool Available => this.available;
@@ -43,28 +43,28 @@ namespace CalreTo.Server
 
     private void Worker()
     {
-      ServiceSocket socket = Config.me.servicesocket;
+      ServiceSocket socket_config = Config.me.servicesocket;
       this.available = false;
       try
       {
-        if (!socket.socket_enabled || socket.socket_port <= 0 || !socket.ipv4_enabled && !socket.ipv6_enabled)
+        if (!socket_config.socket_enabled || socket_config.socket_port <= 0 || !socket_config.ipv4_enabled && !socket_config.ipv6_enabled)
         {
-          Console.WriteLine("[{0}][SocketHandler]: SocketHandler wird NICHT initialisiert da per Konfiguration deaktiviert.", (object) DateTime.Now);
+          Console.WriteLine("[{0}][SocketHandler]: SocketHandler wird NICHT initialisiert da per Konfiguration deaktiviert.", DateTime.Now);
         }
         else
         {
-          Console.Write("[{0}][SocketHandler]: SocketHandler wird initialisiert... ", (object) DateTime.Now);
-          this.fail2ban = new SocketHandler.Fail2Ban(socket);
+          Console.Write("[{0}][SocketHandler]: SocketHandler wird initialisiert... ", DateTime.Now);
+          this.fail2ban = new SocketHandler.Fail2Ban(socket_config);
           // With IPv6 enabled the socket is IPv6 and IPv4 clients reach it only through DualMode
           // below. If IPv6 alone is enabled, DualMode stays off and only IPv6 clients connect.
-          this.socket = new Socket(socket.ipv6_enabled ? AddressFamily.InterNetworkV6 : AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-          if (socket.ipv4_enabled && socket.ipv6_enabled)
+          this.socket = new Socket(socket_config.ipv6_enabled ? AddressFamily.InterNetworkV6 : AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+          if (socket_config.ipv4_enabled && socket_config.ipv6_enabled)
             this.socket.DualMode = true;
-          this.socket.Bind((EndPoint) new IPEndPoint(socket.ipv6_enabled ? IPAddress.IPv6Any : IPAddress.Any, socket.socket_port));
+          this.socket.Bind(new IPEndPoint(socket_config.ipv6_enabled ? IPAddress.IPv6Any : IPAddress.Any, socket_config.socket_port));
           this.socket.Listen(1024);
           Console.WriteLine("OK!");
-          Console.WriteLine("-> [Socket]: Enabled: {0} / Port: {1} / Timeout: {2}s / IPv4: {3} / IPv6: {4} / Encryption: {5}", (object) socket.socket_enabled, (object) socket.socket_port, (object) socket.socket_timeout_seconds, (object) socket.ipv4_enabled, (object) socket.ipv6_enabled, (object) socket.encryption_enabled);
-          Console.WriteLine("-> [Socket.Fail2Ban]: Enabled: {0} / Schwelle: {1}x / Dauer: {2}min", (object) socket.fail2ban_enabled, (object) socket.fail2ban_schwelle, (object) socket.fail2ban_ban_minutes);
+          Console.WriteLine("-> [Socket]: Enabled: {0} / Port: {1} / Timeout: {2}s / IPv4: {3} / IPv6: {4} / Encryption: {5}", socket_config.socket_enabled, socket_config.socket_port, socket_config.socket_timeout_seconds, socket_config.ipv4_enabled, socket_config.ipv6_enabled, socket_config.encryption_enabled);
+          Console.WriteLine("-> [Socket.Fail2Ban]: Enabled: {0} / Schwelle: {1}x / Dauer: {2}min", socket_config.fail2ban_enabled, socket_config.fail2ban_schwelle, socket_config.fail2ban_ban_minutes);
           this.available = true;
           try
           {
@@ -75,7 +75,7 @@ namespace CalreTo.Server
             {
               // Each accepted client gets its own thread, so the number of threads grows with the
               // number of clients connected at the same time.
-              Thread thread = new Thread(new ThreadStart(new SocketHandler.Connection(this.socket.Accept(), socket, this.fail2ban).Worker));
+              Thread thread = new Thread(new ThreadStart(new SocketHandler.Connection(this.socket.Accept(), socket_config, this.fail2ban).Worker));
               thread.Start();
             }
           }
@@ -86,7 +86,7 @@ namespace CalreTo.Server
       }
       catch (Exception ex)
       {
-        Console.WriteLine("Error!\r\n-> {0}", (object) ex.Message);
+        Console.WriteLine("Error!\r\n-> {0}", ex.Message);
       }
       // Reached on every exit path, whether disabled, failed to bind or stopped, so Available is
       // true only while the accept loop runs.
@@ -121,7 +121,7 @@ namespace CalreTo.Server
 
       internal void AddSuspect(IPAddress ipaddress)
       {
-        SocketHandler.Fail2Ban.Entry entry = (SocketHandler.Fail2Ban.Entry) null;
+        SocketHandler.Fail2Ban.Entry entry = null;
         // Runs outside the lock and takes it on its own, so an entry can expire between cleanup
         // and lookup. Cleanup gets the lock first and then the lookup takes it again.
         this.CleanUpSuspectsList();
@@ -129,7 +129,7 @@ namespace CalreTo.Server
         {
           foreach (SocketHandler.Fail2Ban.Entry suspects in this.suspects_list)
           {
-            if (suspects.ipaddress.Equals((object) ipaddress))
+            if (suspects.ipaddress.Equals(ipaddress))
             {
               entry = suspects;
               break;
@@ -141,10 +141,10 @@ namespace CalreTo.Server
             {
               ipaddress = ipaddress,
               timestamp = DateTime.Now,
-              count = (uint) 1
+              count = 1
             };
             this.suspects_list.Add(entry);
-            Console.WriteLine("[{0}][SocketHandler.Fail2Ban]: IP: \"{1}\" wurde der Beobachtungsliste hinzugefügt.", (object) DateTime.Now, (object) entry.ipaddress);
+            Console.WriteLine("[{0}][SocketHandler.Fail2Ban]: IP: \"{1}\" wurde der Beobachtungsliste hinzugefügt.", DateTime.Now, entry.ipaddress);
           }
           else
           {
@@ -152,7 +152,7 @@ namespace CalreTo.Server
             // from the last offence, not the first. The counter keeps rising past the threshold.
             entry.timestamp = DateTime.Now;
             ++entry.count;
-            Console.WriteLine("[{0}][SocketHandler.Fail2Ban]: IP: \"{1}\" ist {2}-mal auffällig geworden. ", (object) DateTime.Now, (object) entry.ipaddress, (object) entry.count);
+            Console.WriteLine("[{0}][SocketHandler.Fail2Ban]: IP: \"{1}\" ist {2}-mal auffällig geworden. ", DateTime.Now, entry.ipaddress, entry.count);
             Console.Write("-> Aktueller Status: ");
             // A ban applies once count reaches fail2ban_schwelle. With a threshold of 3, the third
             // offence within the window blocks the host.
@@ -168,14 +168,14 @@ namespace CalreTo.Server
         this.CleanUpSuspectsList();
         lock (this.suspects_lock)
         {
-          int count = ((IEnumerable<SocketHandler.Fail2Ban.Entry>) this.suspects_list).Count<SocketHandler.Fail2Ban.Entry>();
+          int count = this.suspects_list.Count();
           // Rebuilds the list instead of removing in place and drops every entry for the address.
           // Comparing the count before and after tells whether anything was removed.
-          this.suspects_list = ((IEnumerable<SocketHandler.Fail2Ban.Entry>) ((IEnumerable<SocketHandler.Fail2Ban.Entry>) this.suspects_list).Where<SocketHandler.Fail2Ban.Entry>((Func<SocketHandler.Fail2Ban.Entry, bool>) (e => !e.ipaddress.Equals((object) ipaddress)))).ToList<SocketHandler.Fail2Ban.Entry>();
+          this.suspects_list = this.suspects_list.Where(e => !e.ipaddress.Equals(ipaddress)).ToList();
           flag = count > this.suspects_list.Count;
         }
         if (flag)
-          Console.WriteLine("[{0}][SocketHandler.Fail2Ban]: IP: \"{1}\" wurde von Beobachtungsliste entfernt.", (object) DateTime.Now, (object) ipaddress);
+          Console.WriteLine("[{0}][SocketHandler.Fail2Ban]: IP: \"{1}\" wurde von Beobachtungsliste entfernt.", DateTime.Now, ipaddress);
         return flag;
       }
 
@@ -184,7 +184,7 @@ namespace CalreTo.Server
         bool flag = false;
         this.CleanUpSuspectsList();
         lock (this.suspects_lock)
-          flag = ((IEnumerable<SocketHandler.Fail2Ban.Entry>) this.suspects_list).Where<SocketHandler.Fail2Ban.Entry>((Func<SocketHandler.Fail2Ban.Entry, bool>) (e => e.ipaddress.Equals((object) ipaddress) && e.count >= this.socket_config.fail2ban_schwelle)).Count<SocketHandler.Fail2Ban.Entry>() > 0;
+          flag = this.suspects_list.Where(e => e.ipaddress.Equals(ipaddress) && e.count >= this.socket_config.fail2ban_schwelle).Count() > 0;
         return flag;
       }
 
@@ -194,7 +194,7 @@ namespace CalreTo.Server
         // window both ends a ban and forgets hosts that are only being watched, so with 10 minutes
         // an offence from 11 minutes ago no longer counts.
         lock (this.suspects_lock)
-          this.suspects_list = ((IEnumerable<SocketHandler.Fail2Ban.Entry>) ((IEnumerable<SocketHandler.Fail2Ban.Entry>) this.suspects_list).Where<SocketHandler.Fail2Ban.Entry>((Func<SocketHandler.Fail2Ban.Entry, bool>) (e => e.timestamp >= DateTime.Now - TimeSpan.FromMinutes((double) this.socket_config.fail2ban_ban_minutes)))).ToList<SocketHandler.Fail2Ban.Entry>();
+          this.suspects_list = this.suspects_list.Where(e => e.timestamp >= DateTime.Now - TimeSpan.FromMinutes(this.socket_config.fail2ban_ban_minutes)).ToList();
       }
 
       private class Entry
