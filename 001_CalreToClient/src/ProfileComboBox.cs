@@ -50,7 +50,7 @@ namespace CalreTo.Client
                     var rp = (RunnableProfil)p;
 
                     // Any autostart mode other than kein_autostart counts as automatic start.
-                    var autostart = (int)rp.autostart_modus != (int)AutoStart_Modis.kein_autostart;
+                    var autostart = rp.autostart_modus != AutoStart_Modis.kein_autostart;
                     var manualstart = rp.manuell_startbar;
 
                     // The 23-pixel green or pink strip holds both the A and M letters. The text

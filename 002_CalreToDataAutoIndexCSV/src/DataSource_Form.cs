@@ -12,15 +12,15 @@ namespace CalreTo.Data.AutoIndex.CSV
         internal DataSource_Form()
         {
             InitializeComponent();
-            tz_comboBox.Items.Add((object) new Shared.DataWrapper("Semikolon", null, new object[] { ';' }));
-            tz_comboBox.Items.Add((object) new Shared.DataWrapper("Komma", null, new object[] { ',' }));
-            tz_comboBox.Items.Add((object) new Shared.DataWrapper("Tabulator", null, new object[] { '\t' }));
+            tz_comboBox.Items.Add(new Shared.DataWrapper("Semikolon", null, new object[] { ';' }));
+            tz_comboBox.Items.Add(new Shared.DataWrapper("Komma", null, new object[] { ',' }));
+            tz_comboBox.Items.Add(new Shared.DataWrapper("Tabulator", null, new object[] { '\t' }));
             // "{Kein}" carries no character data.
-            az_comboBox.Items.Add((object) new Shared.DataWrapper("{Kein}", null, null));
-            az_comboBox.Items.Add((object) new Shared.DataWrapper("Anführungszeichen", null, new object[] { '"' }));
-            az_comboBox.Items.Add((object) new Shared.DataWrapper("Hochkomma", null, new object[] { '\'' }));
-            esc_comboBox.Items.Add((object) new Shared.DataWrapper("{Kein}", null, null));
-            esc_comboBox.Items.Add((object) new Shared.DataWrapper("Backslash", null, new object[] { '\\' }));
+            az_comboBox.Items.Add(new Shared.DataWrapper("{Kein}", null, null));
+            az_comboBox.Items.Add(new Shared.DataWrapper("Anführungszeichen", null, new object[] { '"' }));
+            az_comboBox.Items.Add(new Shared.DataWrapper("Hochkomma", null, new object[] { '\'' }));
+            esc_comboBox.Items.Add(new Shared.DataWrapper("{Kein}", null, null));
+            esc_comboBox.Items.Add(new Shared.DataWrapper("Backslash", null, new object[] { '\\' }));
             // Setting SelectedIndex needs the items added above; index 0 preselects semicolon and
             // "{Kein}" for both qualifier and escape.
             tz_comboBox.SelectedIndex = 0;

@@ -562,7 +562,7 @@ namespace CalreTo.Server
 															{
 																// A failing single field is only logged; the other
 																// fields of the same document are still patched.
-																Console.WriteLine("[" + DateTime.Now.ToString() + "]: Fehler beim Setzen der Metadaten.\r\n-> DbFieldName: " + field.dbfieldname.ToString() + " Wert: " + field.wert);
+																Console.WriteLine("[" + DateTime.Now.ToString() + "]: Fehler beim Setzen der Metadaten.\r\n-> DbFieldName: " + field.dbfieldname + " Wert: " + field.wert);
 															}
 														}
 														else {

@@ -112,7 +112,7 @@ namespace CalreTo.Server
                 }
                 catch (Exception)
                 {
-                    tmp_config.barcode_max_threads = (short)(-1);
+                    tmp_config.barcode_max_threads = -1;
                     config_update_oldver_required = true;
                 }
 

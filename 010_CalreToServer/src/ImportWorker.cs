@@ -299,7 +299,7 @@ namespace CalreTo.Server
 
                                                             if ( !fdef.is_table )
                                                             {
-                                                                DWDocumentIndexField index = Tools.GetDocumentIndexField(archive, fdef.dbfieldname_field, (List<object>)z.werte, (Trennzeichen)document.trennzeichen);
+                                                                DWDocumentIndexField index = Tools.GetDocumentIndexField(archive, fdef.dbfieldname_field, z.werte, (Trennzeichen)document.trennzeichen);
 
                                                                 indices.Add(index);
                                                             }
@@ -324,13 +324,13 @@ namespace CalreTo.Server
                                                                 }
 
                                                                 Tools.Table_Column column = new Tools.Table_Column() { dbfieldname = fdef.dbfieldname_column };
-                                                                column.werte.AddRange((List<object>)z.werte);
+                                                                column.werte.AddRange(z.werte);
                                                                 table.columns.Add(column);
                                                             }
                                                         }
                                                         catch ( Exception )
                                                         {
-                                                            Console.WriteLine("[" + DateTime.Now.ToString() + "]: Fehler beim Setzen der Metadaten.\r\n-> DbFieldName: " + z.dbfieldname + " Wert: " + ((List<object>)z.werte)[0]?.ToString());
+                                                            Console.WriteLine("[" + DateTime.Now.ToString() + "]: Fehler beim Setzen der Metadaten.\r\n-> DbFieldName: " + z.dbfieldname + " Wert: " + z.werte[0]?.ToString());
 
                                                             import_status = IImportDataSource.ImportStatus.erfolgreich_mit_fehlern;
                                                         }

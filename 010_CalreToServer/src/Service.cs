@@ -300,7 +300,7 @@ namespace CalreTo.Server
                 {
                     lastProcessedMinute = dt;
 
-                    var config = (Config)CalreTo.Remoting.Config.me;
+                    var config = CalreTo.Remoting.Config.me;
                     bool lock_belegt = !Monitor.TryEnter(lock_obj);
                     #region GC-Workaround: lokale Nutzung einer zusätzlichen Referenz
 
