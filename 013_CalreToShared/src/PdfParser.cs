@@ -140,13 +140,13 @@ namespace CalreTo.Shared {
 			var xref_ptr = -1;
 			char akt_char;
 			var pdf_eof_found = false;
-			var endword_end = (int)(pdf_content.Length - 1);
+			var endword_end = pdf_content.Length - 1;
 			var endword_prev = "";
-			for (int i = (int)(pdf_content.Length - 1); i >= 0; i--) {
+			for (int i = pdf_content.Length - 1; i >= 0; i--) {
 				akt_char = pdf_content[i];
 				if (whitespace_chars.Contains(akt_char) || i == 0) {
 					if (endword_end >= 0) {
-						var endword = pdf_content.Substring(i + 1, (int)(endword_end - i));
+						var endword = pdf_content.Substring(i + 1, endword_end - i);
 						if (pdf_eof_found && startxref_keyword_regex.IsMatch(endword)) {
 							xref_ptr = int.Parse(endword_prev);
 							break;
@@ -409,7 +409,7 @@ namespace CalreTo.Shared {
 			}
 
 			var collection_depth = 0;
-			for (int i = (int)(pdf_obj.obj_ptr + pdf_obj.data_ptr); i < pdf_content.Length; i++) {
+			for (int i = pdf_obj.obj_ptr + pdf_obj.data_ptr; i < pdf_content.Length; i++) {
 				var akt_char = pdf_content[i];
 				var current_open_collection = delimiter_open_chars.Contains(akt_char);
 				var current_close_collection = delimiter_close_chars.Contains(akt_char);
@@ -422,21 +422,21 @@ namespace CalreTo.Shared {
 				else if (collection_depth == 0) {
 					if (pdf_content.Substring_StartsWith(i, "stream", StringComparison.InvariantCulture)) {
 						if (pdf_obj.data_stream_ptr < 0) {
-							pdf_obj.data_len = RemoveLineFeedFromPointer(i, false) - (int)pdf_obj.obj_ptr - (int)pdf_obj.data_ptr;
-							pdf_obj.structured_data = ResolveObjData(pdf_content.Substring((int)pdf_obj.obj_ptr + (int)pdf_obj.data_ptr, (int)pdf_obj.data_len));
-							pdf_obj.data_stream_ptr = RemoveLineFeedFromPointer(i + 5, true) + 1 - (int)pdf_obj.obj_ptr;
+							pdf_obj.data_len = RemoveLineFeedFromPointer(i, false) - pdf_obj.obj_ptr - pdf_obj.data_ptr;
+							pdf_obj.structured_data = ResolveObjData(pdf_content.Substring(pdf_obj.obj_ptr + pdf_obj.data_ptr, pdf_obj.data_len));
+							pdf_obj.data_stream_ptr = RemoveLineFeedFromPointer(i + 5, true) + 1 - pdf_obj.obj_ptr;
 							pdf_obj.data_stream_len = int.Parse(GetParameterStringValue(pdf_obj.structured_data, "Length", true));
-							i = (int)pdf_obj.obj_ptr + (int)pdf_obj.data_stream_ptr + (int)pdf_obj.data_stream_len;
+							i = pdf_obj.obj_ptr + pdf_obj.data_stream_ptr + pdf_obj.data_stream_len;
 						}
 					}
 					else if (pdf_content.Substring_StartsWith(i, "endobj", StringComparison.InvariantCulture)) {
-						pdf_obj.data = pdf_content.Substring((int)pdf_obj.obj_ptr, i + 6 - (int)pdf_obj.obj_ptr);
+						pdf_obj.data = pdf_content.Substring(pdf_obj.obj_ptr, i + 6 - pdf_obj.obj_ptr);
 						if (pdf_obj.data_stream_ptr >= 0) {
 							break;
 						}
 						else {
-							pdf_obj.data_len = RemoveLineFeedFromPointer(i, false) - (int)pdf_obj.obj_ptr - (int)pdf_obj.data_ptr;
-							pdf_obj.structured_data = ResolveObjData(pdf_obj.data.Substring((int)pdf_obj.data_ptr, (int)pdf_obj.data_len));
+							pdf_obj.data_len = RemoveLineFeedFromPointer(i, false) - pdf_obj.obj_ptr - pdf_obj.data_ptr;
+							pdf_obj.structured_data = ResolveObjData(pdf_obj.data.Substring(pdf_obj.data_ptr, pdf_obj.data_len));
 							break;
 						}
 					}
@@ -792,7 +792,7 @@ namespace CalreTo.Shared {
 		private string ReadStream(Obj obj) {
 			string result = "";
 			if (obj.data_stream_ptr > 0) {
-				result = obj.data.Substring((int)obj.data_stream_ptr, (int)obj.data_stream_len);
+				result = obj.data.Substring(obj.data_stream_ptr, obj.data_stream_len);
 				if (GetParameterStringValue(obj, "Filter", false).IndexOf("/FlateDecode") >= 0) {
 					var null_param_value = GetParameterValue(obj, "DecodeParms", false);
 					var decodeparm_columns = GetParameterStringValue(null_param_value, "Columns", false);
