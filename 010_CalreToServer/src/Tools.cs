@@ -582,8 +582,7 @@ namespace CalreTo.Server
         }
       }
 
-      DocumentIndexField result = GetDocumentIndexField(archiv, tabelle.dbfieldname, tableWerte);
-      return result;
+      return GetDocumentIndexField(archiv, tabelle.dbfieldname, tableWerte);
     }
 
     internal static Table GetTable(Document document, string dbfieldname)

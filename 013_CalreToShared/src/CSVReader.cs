@@ -87,28 +87,27 @@ internal class CSVReader : IDisposable
 
 						if(!in_az && !in_esc && c == tz_char)
 						{
-							var buffer2 = buffer;
-							buffer2 = buffer2.Trim();
+							var feld = buffer.Trim();
 							if(az_char.HasValue)
 							{
-								if(buffer2.Length >= 2 && buffer2[0] == az_char.Value && buffer2[buffer2.Length - 1] == az_char.Value)
+								if(feld.Length >= 2 && feld[0] == az_char.Value && feld[feld.Length - 1] == az_char.Value)
 								{
-									buffer2 = buffer2.Substring(1, buffer2.Length - 2);
+									feld = feld.Substring(1, feld.Length - 2);
 								}
 
-								buffer2 = buffer2.Replace($"{az_char.Value}{az_char.Value}", az_char.Value.ToString());
+								feld = feld.Replace($"{az_char.Value}{az_char.Value}", az_char.Value.ToString());
 							}
 
 							if(esc_char.HasValue)
 							{
-								buffer2 = buffer2.Replace($"{esc_char.Value}{tz_char}", tz_char.ToString());
-								buffer2 = buffer2.Replace($"{esc_char.Value}{esc_char.Value}", esc_char.Value.ToString());
+								feld = feld.Replace($"{esc_char.Value}{tz_char}", tz_char.ToString());
+								feld = feld.Replace($"{esc_char.Value}{esc_char.Value}", esc_char.Value.ToString());
 								if(az_char.HasValue)
 								{
-									buffer2 = buffer2.Replace($"{esc_char.Value}{az_char.Value}", az_char.Value.ToString());
+									feld = feld.Replace($"{esc_char.Value}{az_char.Value}", az_char.Value.ToString());
 								}
 							}
-							liste.Add(buffer2);
+							liste.Add(feld);
 							buffer = "";
 						}
 						else

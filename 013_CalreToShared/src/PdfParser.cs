@@ -217,7 +217,7 @@ namespace CalreTo.Shared {
 				xref_ptr = xref_ptr,
 				data = new List<XRef_Data>()
 			};
-			var akt_data = (object)"";
+			object akt_data = "";
 			for (int i = xref_ptr; i < pdf_content.Length; i++) {
 				var akt_char = pdf_content[i];
 				akt_line_status_old = akt_line_status;
@@ -376,8 +376,8 @@ namespace CalreTo.Shared {
 				data_stream_len = -1
 			};
 			var word_start = -1;
-			var obj_number_raw = (string)null;
-			var gen_number_raw = (string)null;
+			string obj_number_raw = null;
+			string gen_number_raw = null;
 			var prepos = -1;
 			for (int i = obj_ptr; i < pdf_content.Length; i++) {
 				var akt_char = pdf_content[i];
@@ -520,7 +520,7 @@ namespace CalreTo.Shared {
 							pdf_ef = GetParameterStringValue(pdf_ef_dict, "F", false);
 						}
 						Obj? akt_embeddedfile_obj = null;
-						var match = (Match)null;
+						Match match = null;
 						while ((match = indirect_reference_regex.Match(pdf_ef)).Success) {
 							var akt_obj_number = int.Parse(match.Groups[1].Value);
 							var akt_obj_gen = int.Parse(match.Groups[2].Value);
