@@ -444,8 +444,8 @@ namespace CalreTo.Server
                     // The page is converted to 1 bit per pixel before the barcode scan.
                     gdpiF.ConvertTo1Bpp(id);
                     gdpiF.Barcode1DReaderDoScan(id);
-                    int image_largest = gdpiF.GetWidth(id);
-                    int image_highest = gdpiF.GetHeight(id);
+                    int image_width = gdpiF.GetWidth(id);
+                    int image_height = gdpiF.GetHeight(id);
                     for (int i = 1; i <= gdpiF.Barcode1DReaderGetBarcodeCount(); i++)
                     {
                         // The four corner points may come in any order, so min and max are taken
@@ -507,24 +507,24 @@ namespace CalreTo.Server
                         {
                             x_min = 0;
                         }
-                        if (x_max > image_largest)
+                        if (x_max > image_width)
                         {
-                            x_max = image_largest;
+                            x_max = image_width;
                         }
                         if (y_min < 0)
                         {
                             y_min = 0;
                         }
-                        if (y_max > image_highest)
+                        if (y_max > image_height)
                         {
-                            y_max = image_highest;
+                            y_max = image_height;
                         }
                         // Converted to percent of the image size, to compare with the schema
                         // frames. Example: x 310..930 on a width of 2480 gives 12.5..37.5.
-                        x_min = (float)(100.0 * x_min / image_largest);
-                        x_max = (float)(100.0 * x_max / image_largest);
-                        y_min = (float)(100.0 * y_min / image_highest);
-                        y_max = (float)(100.0 * y_max / image_highest);
+                        x_min = (float)(100.0 * x_min / image_width);
+                        x_max = (float)(100.0 * x_max / image_width);
+                        y_min = (float)(100.0 * y_min / image_height);
+                        y_max = (float)(100.0 * y_max / image_height);
                         Barcode barcode = new Barcode();
                         barcode.text = gdpiF.Barcode1DReaderGetBarcodeValue(i);
                         barcode.typ = gdpiF.Barcode1DReaderGetBarcodeType(i);

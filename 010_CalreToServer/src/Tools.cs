@@ -533,9 +533,9 @@ namespace CalreTo.Server
         {
           if (column.werte.Count == 1 && column.werte[0] != null)
           {
-            List<string> dbfieldnames = SplitText(column.werte[0].ToString(), trennzeichen, StringSplitOptions.None, true, -1);
+            List<string> werte = SplitText(column.werte[0].ToString(), trennzeichen, StringSplitOptions.None, true, -1);
             column.werte.Clear();
-            column.werte.AddRange(dbfieldnames);
+            column.werte.AddRange(werte);
           }
         }
       }
@@ -544,28 +544,28 @@ namespace CalreTo.Server
 
       // Each pass builds one table row from the value at this index in every column. The loop ends
       // at the first index no column reaches. Shorter columns simply leave that cell out.
-      for (int spalten_index = 0; ; spalten_index++)
+      for (int zeilen_index = 0; ; zeilen_index++)
       {
         bool any = false;
         DocumentIndexFieldTableRow tableRow = new DocumentIndexFieldTableRow()
         {
           ColumnValue = new List<DocumentIndexField>()
         };
-        foreach (Table_Column zelle_wert in tabelle.columns)
+        foreach (Table_Column spalte in tabelle.columns)
         {
-          if (spalten_index < zelle_wert.werte.Count)
+          if (zeilen_index < spalte.werte.Count)
           {
-            string dbfieldname = tabelle.dbfieldname + "[" + zelle_wert.dbfieldname + "]";
+            string dbfieldname = tabelle.dbfieldname + "[" + spalte.dbfieldname + "]";
             try
             {
-              DocumentIndexField field = GetDocumentIndexField(archiv, dbfieldname, zelle_wert.werte[spalten_index], Trennzeichen.kein_trennzeichen);
+              DocumentIndexField field = GetDocumentIndexField(archiv, dbfieldname, spalte.werte[zeilen_index], Trennzeichen.kein_trennzeichen);
               tableRow.ColumnValue.Add(field);
             }
             catch (Exception)
             {
               Console.WriteLine(
                 "[" + DateTime.Now.ToString() + "]: Fehler beim Setzen der Metadaten.\r\n" +
-                "-> DbFieldName: " + dbfieldname + " Zeile: " + spalten_index.ToString() + " Wert: " + zelle_wert.werte[spalten_index].ToString()
+                "-> DbFieldName: " + dbfieldname + " Zeile: " + zeilen_index.ToString() + " Wert: " + spalte.werte[zeilen_index].ToString()
                 );
             }
             any = true;
