@@ -124,6 +124,15 @@ namespace CalreTo.Tests
             Assert.Equal("G1", restored.quickfinder_profile.Single(p => p.guid == 104).berechtigungen.Single().guid);
             // the restored configuration is the service's Config.xml again
             Assert.Contains("<Profilname>QF</Profilname>", File.ReadAllText(Path.Combine(fixture.Server.Dir, "Config.xml")));
+
+            // a backup with a damaged import or QuickFinder profile is refused, no profile is dropped
+            foreach (string element in new[] { "Basket_Guid", "Hotkey" })
+            {
+                var damaged = System.Xml.Linq.XDocument.Parse(xml);
+                damaged.Descendants(element).First().Remove();
+                damaged.Save(backup);
+                Assert.False(Remoting.RunRecovery(backup));
+            }
         }
 
         [Fact]

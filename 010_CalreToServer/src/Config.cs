@@ -201,7 +201,8 @@ namespace CalreTo.Server
                         tmp_config.import_profile.Add(importprofile);
                     }
                 }
-                catch (Exception)
+                // Only a file without this section is upgraded; a damaged profile fails the load.
+                catch (Exception) when (xmlRoot["Import-Profile"] == null)
                 {
                     config_update_oldver_required = true;
                 }
@@ -569,7 +570,8 @@ namespace CalreTo.Server
                         tmp_config.quickfinder_profile.Add(quickfinderprofile);
                     }
                 }
-                catch (Exception)
+                // Only a file without this section is upgraded; a damaged profile fails the load.
+                catch (Exception) when (xmlRoot["QuickFinder-Profile"] == null)
                 {
                     config_update_oldver_required = true;
                 }
