@@ -173,6 +173,9 @@ namespace CalreTo.Tests
         public void NoMatchingRow_GivesTheFailureValues_AndMovesToTheFailureBasket()
         {
             store.Document(111, "KEIN", AutoIndexStore.Text("KUNDENNR", "K9") + AutoIndexStore.Text("NAME", "alt"));
+            // no search value without the document's field; a matching row whose index patch fails (read-only field)
+            store.Document(112, "KEIN");
+            store.Document(113, "KEIN", AutoIndexStore.Text("KUNDENNR", "K1") + "<Field FieldName=\"NAME\" ReadOnly=\"true\"><String>alt</String></Field>");
             AutoIndexProfil profile = Csv("KEIN", store.Dir, "kunden.csv", Z("NAME", Feld_Zuweisungsart.db_feld, "Name"));
             profile.zuweisung_misserfolg_zuweisungen.Add(Z("NAME", Feld_Zuweisungsart.leer));
             // a field the archive lacks is only logged, the other values are still written
@@ -183,6 +186,7 @@ namespace CalreTo.Tests
             Dictionary<string, string> fields = store.Fields("fehler", 111);
             Assert.True(fields != null, history);
             Assert.Equal(new[] { "unbekannt", "" }, new[] { fields["STATUS"], fields["NAME"] });
+            Assert.True(store.Fields("fehler", 112)?["STATUS"] == "unbekannt" && store.Fields("fehler", 113) != null, history);
         }
 
         [Fact]

@@ -392,8 +392,7 @@ namespace CalreTo.Server
 														case Feld_Zuweisungsart.db_feld:
 															// Here the profile value names a document field; if
 															// the document has no such field, no search value is
-															// added and the database search runs without this
-															// condition.
+															// added and the document counts as not found.
 															for (int this_value = 0; this_value < document.Fields.Count; this_value++)
 															{
 																if (document.Fields[this_value].FieldName.Equals(datenbank_suche_zuweisungen[j].wert, StringComparison.InvariantCultureIgnoreCase))
@@ -420,8 +419,9 @@ namespace CalreTo.Server
 											// Read from Database
 											autoindex_datasource.StartReader(ext_table, datenbank_suche_werte);
 											// Only the first row returned by the reader is used
-											// for the success assignments.
-											if (autoindex_datasource.Read())
+											// for the success assignments. A condition that could not
+											// be formed (column or document field missing) finds no row.
+											if ((datenbank_suche_werte.Count == datenbank_suche_zuweisungen.Count) && autoindex_datasource.Read())
 											{
 												// Zuweisungen vorverarbeiten
 												List<CalreTo.Remoting.Zuweisung> datenbank_erfolg_zuweisungen = profile[i].zuweisung_erfolg_zuweisungen;
@@ -641,6 +641,7 @@ namespace CalreTo.Server
 												{
 													Console.WriteLine("-> Das Dokument: " + document.Id + " konnte nicht indexiert werden.\r\n  -> " + ex.Message);
 													dok_fehler++;
+													treffer = false;
 												}
 											}
 
@@ -658,9 +659,8 @@ namespace CalreTo.Server
 													KeepSource = false
 												};
 
-												// A document with a match is moved to the success
-												// tray even when its index patch threw, because
-												// treffer is not reset in the catch.
+												// A document whose index patch threw is not moved
+												// here, because the catch resets treffer.
 												Tools.RepairSystemIndexFields(filecabinet_success.PostToTransferRelationForDocumentsQueryResult(info).Items[0]);
 											}
 											// Without a failure tray, unmatched documents stay in
