@@ -454,6 +454,8 @@ namespace CalreTo.Tests
                 Assert.Equal("Suche (★)", C<ComboBox>(f, "suchmaske_comboBox").Text);
                 var grid = C<DataGridView>(f, "suchmaske_dataGridView");
                 Assert.Equal(new[] { "NAME", "DATUM" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+                // the current date is offered for the date field alone
+                Assert.Equal(new[] { "Suchbegriff", "Tagesdatum" }, grid.Rows.Cast<DataGridViewRow>().Select(r => Texte(((DataGridViewComboBoxCell)r.Cells[4]).Items).Last()));
                 Zuweisen(grid, "NAME", 4, "Suchbegriff");
                 Zuweisen(grid, "DATUM", 4, "fester Wert", "01.02.2024");
                 C<RadioButton>(f, "oder_verknuepfung_radioButton").Checked = true;

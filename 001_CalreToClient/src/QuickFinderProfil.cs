@@ -512,7 +512,7 @@ namespace CalreTo.Client
                                 for (int j = 0; j < Suchmaske_Zuweisungsart_Column.Items.Count; j++)
                                 {
                                     Feld_Zuweisungsart zuweisungsart = (Feld_Zuweisungsart)((DataWrapper)Suchmaske_Zuweisungsart_Column.Items[j]).id;
-                                    if ((((field.DWFieldType == DocuWare.Platform.ServerClient.DWFieldType.Date) || (field.DWFieldType == DocuWare.Platform.ServerClient.DWFieldType.DateTime)) && (zuweisungsart == Feld_Zuweisungsart.tagesdatum)) == false)
+                                    if ((((field.DWFieldType != DocuWare.Platform.ServerClient.DWFieldType.Date) && (field.DWFieldType != DocuWare.Platform.ServerClient.DWFieldType.DateTime)) && (zuweisungsart == Feld_Zuweisungsart.tagesdatum)) == false)
                                     {
                                         cb.Items.Add(Suchmaske_Zuweisungsart_Column.Items[j]);
                                     }
